@@ -1,0 +1,7 @@
+namespace Norroto.ElriZa.Core.Entity
+{
+	public class DatabaseEntityBase
+	{
+        public DatabaseEntityBase() {}
+    }
+}

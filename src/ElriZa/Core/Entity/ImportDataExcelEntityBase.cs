@@ -1,0 +1,9 @@
+namespace Norroto.ElriZa.Core.Entity
+{
+	public class ImportDataExcelEntityBase : ImportDataEntityBase
+	{
+        public ImportDataExcelEntityBase()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Norroto.ElriZa.Core.Entity
+{
+	public class PrintEntityBase
+	{
+        public PrintEntityBase() {}
+    }
+}

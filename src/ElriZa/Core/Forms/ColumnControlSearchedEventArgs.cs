@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+
+namespace Norroto.ElriZa.Core.Forms
+{
+	public class ColumnControlSearchedEventArgs : ControlSearchedEventArgs
+	{
+		private DataGridViewColumn _column;
+
+		/// <summary>
+		/// Copies the search outcome from the params through the base constructor, then adds the
+		/// column.
+		/// </summary>
+		public ColumnControlSearchedEventArgs(DataGridViewColumn col, EasySearchWindowParams param)
+			: base(param)
+		{
+			_column = null;
+
+			this._column = col;
+		}
+
+		public DataGridViewColumn Column
+		{
+			get
+			{
+				return this._column;
+			}
+			// Only this assembly or subclasses may swap the column after construction.
+			protected internal set
+			{
+				this._column = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+
+namespace Norroto.ElriZa.Core.Forms
+{
+	public class ColumnSemiAutoSearchEventArgs : SemiAutoSearchEventArgs
+	{
+		private DataGridViewColumn _column;
+
+		/// <summary>
+		/// Keeps the search parameter entity in the base and the column here.
+		/// </summary>
+		public ColumnSemiAutoSearchEventArgs(object paramEntity, DataGridViewColumn col)
+			: base(paramEntity)
+		{
+			_column = null;
+
+			this._column = col;
+		}
+
+		public DataGridViewColumn Column
+		{
+			get
+			{
+				return this._column;
+			}
+			protected internal set
+			{
+				this._column = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Norroto.ElriZa.Core.Forms {
+    /// <summary>
+    /// Messages collected at the start of a grid-wide check; empty means no errors.
+    /// </summary>
+    public class GridBeginErrorCheckedEventArgs : EventArgs {
+
+        private List<string> _errorMessage;
+
+        public GridBeginErrorCheckedEventArgs() {
+            _errorMessage = new List<string>();
+        }
+
+        public List<string> ErrorMessage {
+            get {
+                return _errorMessage;
+            }
+        }
+
+        public void AddError(string msg) {
+            _errorMessage.Add(msg);
+        }
+    }
+
+}

@@ -1,0 +1,22 @@
+using Norroto.ElriZa.Core.Forms;
+
+namespace Norroto.ElriZa.Core.Intfs
+{
+    /// <summary>
+    /// Each delegate takes its own event-args type, so handlers need no casting.
+    /// </summary>
+    public delegate void ControlClearedEventHandler(object sender, ControlClearedEventArgs e);
+
+    public delegate void ControlClearingEventHandler(object sender, ControlClearingEventArgs e);
+
+    public interface IControlClear
+    {
+        event ControlClearingEventHandler ControlClearing;
+
+        event ControlClearedEventHandler ControlCleared;
+
+        bool IsControlClear { get; set; }
+
+        void ControlClear();
+    }
+}
