@@ -469,7 +469,7 @@ namespace Norroto.ElriZa.Core
                         }
 
                         // onlyreadで設定ファイルがある場合
-                        if (_myPrintSetting.IsReadComplete && this.SettingModePaperSize == EnumType.PrintSettingType.OnlyRead)
+                        if (_myPrintSetting.IsReadComplete && this.SettingModePaperSize == EnumType.PrintSettingType.User)
                         {
                             // ProgramPaperSize から設定したことになっているので再設定
                             this.SetPaperSize(_myPrintSetting.MyPaperSize);
@@ -495,7 +495,7 @@ namespace Norroto.ElriZa.Core
                         SetPaperSource((int)this.ProgramPaperSource);
 
                         // onlyreadで設定ファイルがある場合
-                        if (_myPrintSetting.IsReadComplete && this.SettingModePaperSource == EnumType.PrintSettingType.OnlyRead)
+                        if (_myPrintSetting.IsReadComplete && this.SettingModePaperSource == EnumType.PrintSettingType.User)
                         {
                             this.SetPaperSource(_myPrintSetting.MyPaperSource);
                         }
@@ -514,10 +514,10 @@ namespace Norroto.ElriZa.Core
         /// <remarks></remarks>
         private void InitPaperSizeStatus()
         {
-            // Only OnlyRead mode lets the user edit the size. PrinterDefault and Program lock the
+            // Only User mode lets the user edit the size. PrinterDefault and Program lock the
             // combo, although Program mode can unlock it later in InitPrintInfo.
             bool status = true;
-            if (this.SettingModePaperSize != EnumType.PrintSettingType.OnlyRead)
+            if (this.SettingModePaperSize != EnumType.PrintSettingType.User)
             {
                 status = false;
             }
@@ -541,7 +541,7 @@ namespace Norroto.ElriZa.Core
         private void InitPaperSourceStatus()
         {
             bool status = true;
-            if (this.SettingModePaperSource != EnumType.PrintSettingType.OnlyRead)
+            if (this.SettingModePaperSource != EnumType.PrintSettingType.User)
             {
                 status = false;
             }

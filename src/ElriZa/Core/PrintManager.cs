@@ -15,7 +15,6 @@ using System.Linq;
 
 using Norroto;
 using Norroto.ElriZa;
-using Norroto.ElriZa.Intfs;
 
 using Norroto.ElriZa.Core;
 using Norroto.ElriZa.Core.Utility;
@@ -38,7 +37,7 @@ namespace Norroto.ElriZa.Core
 				MyProgram
 			}
 
-			public delegate void PrintPageExEventHandler(object sender, System.Drawing.Printing.PrintPageEventArgs e, Core.PrintPageExEventArgs s);
+			public delegate void PrintPageExEventHandler(object sender, System.Drawing.Printing.PrintPageEventArgs e, Core.Forms.PrintPageExEventArgs s);
 
 			public event PrintPageExEventHandler PrintPageEx;
 			Core.EnumType.PrintSettingType _settingModePaperSize;
@@ -385,7 +384,7 @@ namespace Norroto.ElriZa.Core
 
 			public bool PrintForDialog(Core.Print.PrintOrderSetting setting)
 			{
-				return Print(Core.PrintPageExEventArgs.PrintTypeList.PreViewPrint, setting);
+				return Print(Core.Forms.PrintPageExEventArgs.PrintTypeList.PreViewPrint, setting);
 			}
 
 
@@ -401,7 +400,7 @@ namespace Norroto.ElriZa.Core
 				if (PrintInit() == false)
 					return false;
 
-				_printType = Core.PrintPageExEventArgs.PrintTypeList.PreView;
+				_printType = Core.Forms.PrintPageExEventArgs.PrintTypeList.PreView;
 
 				PrintPreView fr = new PrintPreView(_pDocument);
 				try
@@ -424,7 +423,7 @@ namespace Norroto.ElriZa.Core
 
 			public bool Print()
 			{
-				return Print(Core.PrintPageExEventArgs.PrintTypeList.Print, 1, true, 0, 0);
+				return Print(Core.Forms.PrintPageExEventArgs.PrintTypeList.Print, 1, true, 0, 0);
 			}
 
 
@@ -432,7 +431,7 @@ namespace Norroto.ElriZa.Core
 			/// startPageN and endPageN both 0 mean all pages; any other pair is passed on as an
 			/// ordered range for the host to honour in PrintPageEx.
 			/// </summary>
-			public bool Print(Core.PrintPageExEventArgs.PrintTypeList ptype, int nCopies, bool collated, int startPageN, int endPageN)
+			public bool Print(Core.Forms.PrintPageExEventArgs.PrintTypeList ptype, int nCopies, bool collated, int startPageN, int endPageN)
 			{
 
 				Core.Print.PrintOrderSetting setting = new Core.Print.PrintOrderSetting();
@@ -521,7 +520,7 @@ namespace Norroto.ElriZa.Core
 			private void _pDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 			{
 
-				Core.PrintPageExEventArgs s = new Core.PrintPageExEventArgs();
+				Core.Forms.PrintPageExEventArgs s = new Core.Forms.PrintPageExEventArgs();
 				s.PrintType = _printType;
 				s.CurrentPage = _printCurrentPage;
 				s.JustifyLeftRight = _readPrintSetting.JustifyLeftRight;
@@ -582,7 +581,7 @@ namespace Norroto.ElriZa.Core
 			/// Stores the order first, because the PrintPage handler reads the page range from
 			/// _printOrderSetting during printing.
 			/// </summary>
-			private bool Print(Core.PrintPageExEventArgs.PrintTypeList ptype, Core.Print.PrintOrderSetting setting)
+			private bool Print(Core.Forms.PrintPageExEventArgs.PrintTypeList ptype, Core.Print.PrintOrderSetting setting)
 			{
 
 				//---------------------------------------------------------------------

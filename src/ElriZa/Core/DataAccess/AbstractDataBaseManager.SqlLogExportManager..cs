@@ -51,6 +51,31 @@ namespace Norroto.ElriZa.Core.DataAccess
                     _sqlSw.Start();
                 }
             }
+
+            ///============================================
+            /// <summary>計測を終了し、SQLログを出力する</summary>
+            ///============================================
+            public void Dispose()
+            {
+                if (_sqlSw == null)
+                {
+                    return;
+                }
+                _sqlSw.Stop();
+
+                var sb = new System.Text.StringBuilder();
+                sb.AppendLine($"[ 実行日時 ] {DateTime.Now:yyyy/MM/dd HH:mm:ss.fff}　[ 実行時間 ] {_sqlSw.ElapsedMilliseconds}ms");
+                sb.Append(Utility.SharedSql.ConvertSqlCharacter(_sql, _mode, _dbManager.BindInfo, _dbManager.BindArrayInfo));
+
+                if (_dbManager.SqlLogExportMode == SqlLogExportModeList.FileAppend)
+                {
+                    System.IO.File.AppendAllText(_dbManager.SqlLogFileFullPath, sb.ToString());
+                }
+                else
+                {
+                    Debug.WriteLine(sb.ToString());
+                }
+            }
         }
     }
 }

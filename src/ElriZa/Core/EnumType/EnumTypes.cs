@@ -83,6 +83,25 @@ namespace Norroto.ElriZa.Core.EnumType
         Button5 = 4,
     }
 
+    /// <summary>
+    /// 0 はどのボタンにも当たらない値
+    /// </summary>
+    public enum MsbResult
+    {
+        OK = 1,
+        Cancel = 2,
+        Abort = 3,
+        Retry = 4,
+        Ignore = 5,
+        Yes = 6,
+        No = 7,
+        Button1 = 8,
+        Button2 = 9,
+        Button3 = 10,
+        Button4 = 11,
+        Button5 = 12,
+    }
+
     public enum MsbIcon
     {
         None = 0,

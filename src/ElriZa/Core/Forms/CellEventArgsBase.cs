@@ -32,7 +32,7 @@ namespace Norroto.ElriZa.Core.Forms
 		/// <summary>
 		/// 対象のカラム
 		/// </summary>
-		public DataGridViewColumn Col
+		public System.Windows.Forms.DataGridViewColumn Col
 		{
 			get
 			{

@@ -817,7 +817,7 @@ namespace Norroto.ElriZa.Core.Forms
                     }
                     // The messages are joined with CRLF into one provider text. For example, two
                     // messages "A" and "B" show as "A\r\nB".
-                    MyForm().MyErrProvider.SetError(this, _errorInfo.ToString("\r\n"), _errorProviderSetting);
+                    MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
                     return false;
                 }
                 else
@@ -1092,7 +1092,7 @@ namespace Norroto.ElriZa.Core.Forms
             // Errors are added to the existing list, and the provider then shows all of them
             // joined by CRLF.
             _errorInfo.AddError(errMsg);
-            MyForm().MyErrProvider.SetError(this, _errorInfo.ToString("\r\n"), _errorProviderSetting);
+            MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
         }
 
         /// <summary>
@@ -1152,7 +1152,7 @@ namespace Norroto.ElriZa.Core.Forms
         {
             // Never and UserCallOnly both count as a pass here. Automatic checks from Enter, Tab
             // or Validating then always succeed, and ErrorCheck runs only when called directly.
-            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.Never || ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
+            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NoCheck || ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
             {
                 // 実行しないようの指定だったので復帰
                 return true;

@@ -1018,7 +1018,7 @@ namespace Norroto.ElriZa.Core.Forms
         {
             // Automatic checks from Enter, Tab and Validating are skipped in these modes.
             // ErrorCheck can still be called directly.
-            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NotRun || ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
+            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NoCheck || ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
                 return true;
 
             if (!ErrorCheck())

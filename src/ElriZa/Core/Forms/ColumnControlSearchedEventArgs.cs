@@ -4,13 +4,13 @@ namespace Norroto.ElriZa.Core.Forms
 {
 	public class ColumnControlSearchedEventArgs : ControlSearchedEventArgs
 	{
-		private DataGridViewColumn _column;
+		private System.Windows.Forms.DataGridViewColumn _column;
 
 		/// <summary>
 		/// Copies the search outcome from the params through the base constructor, then adds the
 		/// column.
 		/// </summary>
-		public ColumnControlSearchedEventArgs(DataGridViewColumn col, EasySearchWindowParams param)
+		public ColumnControlSearchedEventArgs(System.Windows.Forms.DataGridViewColumn col, EasySearchWindowParams param)
 			: base(param)
 		{
 			_column = null;
@@ -18,7 +18,7 @@ namespace Norroto.ElriZa.Core.Forms
 			this._column = col;
 		}
 
-		public DataGridViewColumn Column
+		public System.Windows.Forms.DataGridViewColumn Column
 		{
 			get
 			{

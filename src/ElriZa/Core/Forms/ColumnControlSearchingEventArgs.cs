@@ -4,13 +4,13 @@ namespace Norroto.ElriZa.Core.Forms
 {
 	public class ColumnControlSearchingEventArgs : ControlSearchingEventArgs
 	{
-		private DataGridViewColumn _column;
+		private System.Windows.Forms.DataGridViewColumn _column;
 
 		/// <summary>
 		/// Column variant of the searching event; the dialog and data-source slots come from the
 		/// base.
 		/// </summary>
-		public ColumnControlSearchingEventArgs(DataGridViewColumn col)
+		public ColumnControlSearchingEventArgs(System.Windows.Forms.DataGridViewColumn col)
 			: base()
 		{
 			_column = null;
@@ -18,7 +18,7 @@ namespace Norroto.ElriZa.Core.Forms
 			this._column = col;
 		}
 
-		public DataGridViewColumn Column
+		public System.Windows.Forms.DataGridViewColumn Column
 		{
 			get
 			{

@@ -4,12 +4,12 @@ namespace Norroto.ElriZa.Core.Forms
 {
 	public class ColumnSemiAutoSearchEventArgs : SemiAutoSearchEventArgs
 	{
-		private DataGridViewColumn _column;
+		private System.Windows.Forms.DataGridViewColumn _column;
 
 		/// <summary>
 		/// Keeps the search parameter entity in the base and the column here.
 		/// </summary>
-		public ColumnSemiAutoSearchEventArgs(object paramEntity, DataGridViewColumn col)
+		public ColumnSemiAutoSearchEventArgs(object paramEntity, System.Windows.Forms.DataGridViewColumn col)
 			: base(paramEntity)
 		{
 			_column = null;
@@ -17,7 +17,7 @@ namespace Norroto.ElriZa.Core.Forms
 			this._column = col;
 		}
 
-		public DataGridViewColumn Column
+		public System.Windows.Forms.DataGridViewColumn Column
 		{
 			get
 			{

@@ -8,7 +8,7 @@ namespace Norroto.ElriZa.Core.Forms
 	/// </summary>
 	public class ColumnUserControlSearchEventArgs
 	{
-		private DataGridViewColumn _column;
+		private System.Windows.Forms.DataGridViewColumn _column;
 
 		private bool _cancel;
 
@@ -18,7 +18,7 @@ namespace Norroto.ElriZa.Core.Forms
 		/// Cancel starts false and SearchValue null, so a handler that sets nothing lets the search
 		/// go on with no value.
 		/// </summary>
-		public ColumnUserControlSearchEventArgs(DataGridViewColumn col)
+		public ColumnUserControlSearchEventArgs(System.Windows.Forms.DataGridViewColumn col)
 		{
 			_column = null;
 
@@ -29,7 +29,7 @@ namespace Norroto.ElriZa.Core.Forms
 			this._column = col;
 		}
 
-		public DataGridViewColumn Column
+		public System.Windows.Forms.DataGridViewColumn Column
 		{
 			get
 			{

@@ -2163,7 +2163,7 @@ namespace Norroto.ElriZa.Core.Forms
             bool ecr = false;
             // Under None or UserCallOnly this path runs no check and counts as passed; linked
             // controls are still updated.
-            if (!(this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.None || this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly))
+            if (!(this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NoCheck || this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly))
             {
                 ecr = !this.ErrorCheck();
             }

@@ -12,16 +12,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Windows.Forms.VisualStyles;
 using Norroto;
-using Norroto.Forms;
 using Norroto.ElriZa.Core;
-using Norroto.ElriZa.Core.Conn;
-using Norroto.ElriZa.Core.Defs;
 using Norroto.ElriZa.Core.Errors;
-using Norroto.ElriZa.Core.QuickMsgBox;
-using Norroto.ElriZa.Core.Reports;
-using Norroto.ElriZa.Core.SysConfig;
-using Norroto.ElriZa.Core.Trans;
-using Norroto.ElriZa.Core.Utils;
 
 namespace Norroto.ElriZa.Core.Forms
 {
@@ -1098,7 +1090,7 @@ namespace Norroto.ElriZa.Core.Forms
             this.ExcuteDeleteEmptyRows(); // 空行を自動で削除していまう
 
             // エラーチェックは行わない
-            if (this._runErrorCheck == RunErrorCheckType.NotCheck)
+            if (this._runErrorCheck == EnumType.ControlErrorCheckMode.NoCheck)
             {
                 return true;
             }

@@ -23,7 +23,7 @@ namespace Norroto.ElriZa.Core.Forms
         {
 
             // キー入力の制限しない場合
-            if (col.ErrorCheckType == DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NoCheck)
+            if (col.ErrorCheckType == DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.None)
                 return false;
 
             //押されたキーが特殊キーの場合は
@@ -43,7 +43,7 @@ namespace Norroto.ElriZa.Core.Forms
             // 型
             switch (col.ErrorCheckType)
             {
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Number:
 
                     // 数値のみ
                     if (!(SharedCheck.IsNumeric(str)))
@@ -53,7 +53,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return true;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NumericN:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric:
 
                     // 数値のみまたは小数のみまたはマイナス付き
 
@@ -99,7 +99,7 @@ namespace Norroto.ElriZa.Core.Forms
                         e.KeyChar = char.Parse(hNarrow);
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NarrowLowerChar:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LowerNarrowChar:
 
                     // 全角文字を半角文字に変換
                     string hLower = str;
@@ -123,7 +123,7 @@ namespace Norroto.ElriZa.Core.Forms
                         e.KeyChar = char.Parse(hLower);
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NarrowUpperChar:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.UpperNarrowChar:
 
                     // 全角文字を半角文字に変換
                     string hUpper = str;
@@ -146,10 +146,10 @@ namespace Norroto.ElriZa.Core.Forms
                         e.KeyChar = char.Parse(hUpper);
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LongDateUf:
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LongDateSl:
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.ShortDate:
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LongDateXx:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateYYYYMMDD:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateYYYYMM:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateMMDD:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateYYMMDD:
                     // Every date type accepts only digits when typed. The slash is stripped before
                     // validation, so dates are keyed without separators.
                     if (!(SharedCheck.IsNumeric(str)))
@@ -226,19 +226,19 @@ namespace Norroto.ElriZa.Core.Forms
                 {
                     // The numeric types are left as typed, so full-width digits are not converted
                     // here.
-                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric:
+                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Number:
                         break;
-                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NumericN:
+                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric:
                         break;
                     case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NarrowChar:
                         // 半角文字のみ
                         str = Strings.StrConv(str, Microsoft.VisualBasic.VbStrConv.Narrow, 0);
                         break;
-                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NarrowLowerChar:
+                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LowerNarrowChar:
                         // 半角小文字のみ
                         str = Strings.StrConv(Strings.StrConv(str, Microsoft.VisualBasic.VbStrConv.Narrow, 0), Microsoft.VisualBasic.VbStrConv.Lowercase, 0);
                         break;
-                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NarrowUpperChar:
+                    case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.UpperNarrowChar:
                         // 半角大文字のみ
                         str = Strings.StrConv(Strings.StrConv(str, Microsoft.VisualBasic.VbStrConv.Narrow, 0), Microsoft.VisualBasic.VbStrConv.Uppercase, 0);
                         break;
@@ -608,14 +608,14 @@ namespace Norroto.ElriZa.Core.Forms
             //特定文字 エラーチェック
             switch (dvtc.ErrorCheckType)
             {
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Number:
                     if (!Utility.SharedCheck.IsNumber(src))
                     {
                         SetCellErrorItem(this[col, row], MyForm().MyErrMessage.ErrMsgNumberOnly);
                         return false;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NumericN:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric:
                     // The sign, integer digits and decimal digits are checked against the column
                     // settings. The message lists both digit limits and whether a minus is
                     // allowed.
@@ -645,7 +645,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return false;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NarrowLowerChar:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LowerNarrowChar:
 
                     // 半角小文字のみ
                     if (!(Utility.SharedCheck.IsNarrowChar(src)) | !(Utility.SharedCheck.IsLowerChar(src)))
@@ -654,7 +654,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return false;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NarrowUpperChar:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.UpperNarrowChar:
 
                     // 半角大文字のみ
                     if (!(Utility.SharedCheck.IsNarrowChar(src)) | !(Utility.SharedCheck.IsUpperChar(src)))
@@ -663,7 +663,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return false;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LongDateUf:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateYYYYMMDD:
 
                     // YYYYMMDD 形式
                     src = src.Replace("/", "");
@@ -673,7 +673,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return false;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LongDateSl:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateYYYYMM:
 
                     // YYYYMM 形式
                     src = src.Replace("/", "");
@@ -683,7 +683,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return false;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.LongDateXx:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateYYMMDD:
 
                     // YYMMDD 形式
                     src = src.Replace("/", "");
@@ -695,7 +695,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return false;
                     }
                     break;
-                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.ShortDate:
+                case DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.DateMMDD:
 
                     // MM/DD 型記号付
                     src = src.Replace("/", "");

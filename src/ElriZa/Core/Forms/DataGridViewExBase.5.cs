@@ -289,7 +289,7 @@ namespace Norroto.ElriZa.Core.Forms
 				string text = (string)base[col, row].Value;
 				switch (colText.IsAutoFormat)
 				{
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.ZeroPadding:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.PadZero:
 					// Leading zeros are trimmed from all but the last character, so "000" stays
 					// "0" and "00120" becomes "120". Single-character text is left alone.
 					if (SharedCheck.IsNumber(text) && text.Length > 1)
@@ -297,14 +297,14 @@ namespace Norroto.ElriZa.Core.Forms
 						base[col, row].Value = text.Substring(0, checked(text.Length - 1)).TrimStart(Conversions.ToChar("0")) + text.Substring(checked(text.Length - 1));
 					}
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYmd:
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYm:
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateSYmd:
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateMd:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYYYYMMDD:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYYYYMM:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYYMMDD:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateMMDD:
 					base[col, row].Value = (object)text.Replace("/", "");
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.SpacePadding:
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.TrimSpacePadding:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.PadRightSpace:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.TrimStartPadRightSpace:
 					if (text.Length > 1)
 					{
 						// The first character is kept even if it is a space. Only trailing padding
@@ -340,7 +340,7 @@ namespace Norroto.ElriZa.Core.Forms
 				string text = (string)base[col, row].Value;
 				switch (colText.IsAutoFormat)
 				{
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.ZeroPadding:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.PadZero:
 					if (SharedCheck.IsNumber(text))
 					{
 						// Pads to the column's MaxInputLength, e.g. "12" with length 5 becomes
@@ -348,7 +348,7 @@ namespace Norroto.ElriZa.Core.Forms
 						base[col, row].Value = (object)text.PadLeft(colText.MaxInputLength, Conversions.ToChar("0"));
 					}
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYmd:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYYYYMMDD:
 					if ((text.Length == 2 || text.Length == 4) && colText.IsShortCutInput)
 					{
 						// Shortcut entry fills the missing leading digits from today. With today
@@ -357,14 +357,14 @@ namespace Norroto.ElriZa.Core.Forms
 					}
 					base[col, row].Value = (object)SharedFormat.DateYmdF(text);
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYm:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYYYYMM:
 					if (text.Length == 2 && colText.IsShortCutInput)
 					{
 						text = DateAndTime.Now.ToString("yyyy") + text;
 					}
 					base[col, row].Value = (object)SharedFormat.DateYmF(text);
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateSYmd:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateYYMMDD:
 					if ((text.Length == 2 || text.Length == 4) && colText.IsShortCutInput)
 					{
 						// This is the same shortcut for the six-digit yyMMdd form. 2 or 4 typed
@@ -373,20 +373,20 @@ namespace Norroto.ElriZa.Core.Forms
 					}
 					base[col, row].Value = (object)SharedFormat.DateSYmdF(text);
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateMd:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.DateMMDD:
 					if (text.Length == 2 && colText.IsShortCutInput)
 					{
 						text = DateAndTime.Now.ToString("MM") + text;
 					}
 					base[col, row].Value = (object)SharedFormat.DateMdF(text);
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.SpacePadding:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.PadRightSpace:
 					if (text.Length > 0)
 					{
 						base[col, row].Value = (object)text.PadRight(colText.MaxInputLength, Conversions.ToChar(" "));
 					}
 					break;
-				case DataGridViewTextBoxColumnExBase.AutoFormatList.TrimSpacePadding:
+				case DataGridViewTextBoxColumnExBase.AutoFormatList.TrimStartPadRightSpace:
 					if (text.Length > 0)
 					{
 						// Leading spaces are dropped before right-padding. Plain SpacePadding
@@ -767,7 +767,7 @@ namespace Norroto.ElriZa.Core.Forms
 		private bool IsMustControlSearch(IControlSearch iSearch, Keys keyDownChar)
 		{
 			bool result;
-			if (iSearch.ControlSearchMode == IControlSearch.ControlSearchModeList.Off)
+			if (iSearch.ControlSearchMode == ControlSearchModeList.None)
 			{
 				result = false;
 			}

@@ -771,11 +771,11 @@ public partial class DataGridViewExBase : DataGridView, IControlClear, IUserModi
     }
 
     /// <summary>
-    /// 「DataGridView.DeleteEmptyRows <> Non」　なら空行削除実行する(null)と""空文字が対象
+    /// 「DataGridView.DeleteEmptyRows <> None」　なら空行削除実行する(null)と""空文字が対象
     /// </summary>
     public void ExcuteDeleteEmptyRows()
     {
-        if (DeleteEmptyRows == DeleteEmptyRowsType.Non)
+        if (DeleteEmptyRows == DeleteEmptyRowsType.None)
             return;
         if (RowCount == 0)
             return;
@@ -874,7 +874,7 @@ public partial class DataGridViewExBase : DataGridView, IControlClear, IUserModi
         {
             if (RowCount > 0)
             {
-                if (_runErrorCheck != ControlErrorCheckMode.Non)
+                if (_runErrorCheck != ControlErrorCheckMode.NoCheck)
                 {
                     // 入力項目Enterキー、入力項目Tabキー制御
                     if (IsMustEnterKeyProcess((int)keyData & 0xFFFF) || IsMustTabKeyProcess((int)keyData & 0xFFFF))

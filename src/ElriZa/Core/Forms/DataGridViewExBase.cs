@@ -6,7 +6,6 @@ using System.Drawing;
 using Norroto.ElriZa.Core.Errors;
 using Norroto.ElriZa.Core.EnumType;
 using Norroto.ElriZa.Core.Intfs;
-using Norroto.ElriZa.Core.Util;
 
 namespace Norroto.ElriZa.Core.Forms
 {
@@ -95,6 +94,17 @@ namespace Norroto.ElriZa.Core.Forms
             _editComboKeyDownChar = Keys.A;
             _escCellEndEditCheck = false;
             _isDoCheckAction = false;
+        }
+
+        /// <summary>
+        /// カラムヘッダクリック時：IsColumnHeaderMsClickEndEdit が True ならセルの編集状態を解除する
+        /// </summary>
+        private void DataGridViewExBase_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (_isColumnHeaderMsClickEndEdit && IsCurrentCellInEditMode)
+            {
+                EndEdit();
+            }
         }
 
         /// <summary>

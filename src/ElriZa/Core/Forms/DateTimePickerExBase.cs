@@ -717,7 +717,7 @@ namespace Norroto.ElriZa.Core.Forms
         {
             // None and UserCallOnly skip the automatic check and report success, so key and
             // validating paths continue as if valid.
-            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.None || ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
+            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NoCheck || ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
             {
                 return true;
             }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Norroto.ElriZa.Core.Helper;
 using Norroto.ElriZa.Core.Intfs;
 using Norroto.ElriZa.Core.Utility;
 

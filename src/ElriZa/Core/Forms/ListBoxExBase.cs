@@ -622,10 +622,10 @@ namespace Norroto.ElriZa.Core.Forms
 		private bool ErrorCheckByControl()
 		{
 			bool result;
-			// In both Automatic and UserCallOnly modes, Enter, Tab and Validating report success
+			// In both NoCheck and UserCallOnly modes, Enter, Tab and Validating report success
 			// without checking. Only other modes run ErrorCheck from the keyboard or from
 			// validation.
-			if (this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.Automatic || this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
+			if (this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NoCheck || this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
 			{
 				result = true;
 			}

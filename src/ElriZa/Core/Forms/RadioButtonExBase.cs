@@ -569,7 +569,7 @@ namespace Norroto.ElriZa.Core.Forms
         private Boolean ErrorCheckByControl()
         {
             //エラーチェック不要の場合はスキップ
-            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.DoNot ||
+            if (ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NoCheck ||
                 ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
             {
                 return true;

@@ -694,37 +694,37 @@ namespace Norroto.ElriZa.Core.Forms
                                     ControlSearchedEvent(this, ControlSearchedEventArgs);
                             }
                             break;
-                        case ControlSearchModeList.OpenFileSearchCsv:
+                        case ControlSearchModeList.OpenFileSearchForCsv:
                             ExcuteSearchDialog(SharedControl.ShowOpenFileDialogCsv(Text));
                             break;
-                        case ControlSearchModeList.OpenFileSearchTxt:
+                        case ControlSearchModeList.OpenFileSearchForTxt:
                             ExcuteSearchDialog(SharedControl.ShowOpenFileDialogTxt(Text));
                             break;
-                        case ControlSearchModeList.OpenFileSearchAll:
+                        case ControlSearchModeList.OpenFileSearchForAll:
                             ExcuteSearchDialog(SharedControl.ShowOpenFileDialogAll(Text));
                             break;
-                        case ControlSearchModeList.OpenFileSearchOriginal:
+                        case ControlSearchModeList.OpenFileSearchForOrg:
                             ExcuteSearchDialog(SharedControl.ShowOpenFileDialog(ControlSearchingEventArgs.OpenFileSearchDialog, Text));
                             break;
-                        case ControlSearchModeList.SaveFileSearchCsv:
+                        case ControlSearchModeList.SaveFileSearchForCsv:
                             ExcuteSearchDialog(SharedControl.ShowSaveFileDialogCsv(Text));
                             break;
-                        case ControlSearchModeList.SaveFileSearchTxt:
+                        case ControlSearchModeList.SaveFileSearchForTxt:
                             ExcuteSearchDialog(SharedControl.ShowSaveFileDialogTxt(Text));
                             break;
-                        case ControlSearchModeList.SaveFileSearchAll:
+                        case ControlSearchModeList.SaveFileSearchForAll:
                             ExcuteSearchDialog(SharedControl.ShowSaveFileDialogAll(Text));
                             break;
-                        case ControlSearchModeList.SaveFileSearchOriginal:
+                        case ControlSearchModeList.SaveFileSearchForOrg:
                             ExcuteSearchDialog(SharedControl.ShowSaveFileDialog(ControlSearchingEventArgs.SaveFileSearchDialog, Text));
                             break;
-                        case ControlSearchModeList.FolderBrowserSearchRead:
+                        case ControlSearchModeList.FolderBrowserSearchForRaed:
                             ExcuteSearchDialog(SharedControl.ShowFolderBrowserDialogRead(Text));
                             break;
-                        case ControlSearchModeList.FolderBrowserSearchWrite:
+                        case ControlSearchModeList.FolderBrowserSearchForWrite:
                             ExcuteSearchDialog(SharedControl.ShowFolderBrowserDialogWrite(Text));
                             break;
-                        case ControlSearchModeList.FolderBrowserSearchOriginal:
+                        case ControlSearchModeList.FolderBrowserSearchForOrg:
                             ExcuteSearchDialog(SharedControl.ShowFolderBrowserDialog(ControlSearchingEventArgs.FolderBrowserSearchDialog, Text));
                             break;
                     }
@@ -1675,7 +1675,7 @@ namespace Norroto.ElriZa.Core.Forms
         {
             // None and UserCallOnly leave the check to explicit ErrorCheck calls, so Enter, Tab
             // and Validating pass without checking.
-            if (this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.None
+            if (this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.NoCheck
                 || this.ErrorSetting.RunErrorCheck == ControlErrorCheckMode.UserCallOnly)
             {
                 return true;

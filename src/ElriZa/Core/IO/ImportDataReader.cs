@@ -569,14 +569,14 @@ namespace Norroto.ElriZa.Core.IO
                         return false;
                     }
                     break;
-                case ImportDataField.ErrorCheckTypeList.DateF:                 // 日付 YYYYMMDD
+                case ImportDataField.ErrorCheckTypeList.DateYYYYMMDD:                 // 日付 YYYYMMDD
                     if (!SharedCheck.IsLongDateF(src))
                     {
                         SetErrorField(FieldSettingCtrl.ErrorMsg.ErrMsgNoDateYYYYMMDD, fldInfo.FieldName, row);
                         return false;
                     }
                     break;
-                case ImportDataField.ErrorCheckTypeList.MonthF:                // 年月 YYYYMM
+                case ImportDataField.ErrorCheckTypeList.DateYYYYMM:                // 年月 YYYYMM
                     if (!SharedCheck.IsShortDateF(src))
                     {
                         SetErrorField(FieldSettingCtrl.ErrorMsg.ErrMsgNoDateYYYYMM, fldInfo.FieldName, row);
@@ -597,14 +597,14 @@ namespace Norroto.ElriZa.Core.IO
                         return false;
                     }
                     break;
-                case ImportDataField.ErrorCheckTypeList.DateUF:                // 日付 YYYY/MM/DD
+                case ImportDataField.ErrorCheckTypeList.UnFormatDateYYYYMMDD:                // 日付 YYYY/MM/DD
                     if (!SharedCheck.IsLongDateUf(src))
                     {
                         SetErrorField(FieldSettingCtrl.ErrorMsg.ErrMsgNoUnFormatDateYYYYMMDD, fldInfo.FieldName, row);
                         return false;
                     }
                     break;
-                case ImportDataField.ErrorCheckTypeList.MonthUF:               // 年月 YYYY/MM
+                case ImportDataField.ErrorCheckTypeList.UnFormatDateYYYYMM:               // 年月 YYYY/MM
                     if (!SharedCheck.IsShortDateUf(src))
                     {
                         SetErrorField(FieldSettingCtrl.ErrorMsg.ErrMsgNoUnFormatDateYYYYMM, fldInfo.FieldName, row);

@@ -5,12 +5,12 @@ namespace Norroto.ElriZa.Core.Intfs
     /// <summary>
     /// Each delegate takes its own event-args type, so handlers need no casting.
     /// </summary>
-    public delegate void ControlClearedEventHandler(object sender, ControlClearedEventArgs e);
-
-    public delegate void ControlClearingEventHandler(object sender, ControlClearingEventArgs e);
-
     public interface IControlClear
     {
+        public delegate void ControlClearedEventHandler(object sender, ControlClearedEventArgs e);
+
+        public delegate void ControlClearingEventHandler(object sender, ControlClearingEventArgs e);
+
         event ControlClearingEventHandler ControlClearing;
 
         event ControlClearedEventHandler ControlCleared;

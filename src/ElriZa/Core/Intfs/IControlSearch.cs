@@ -3,16 +3,16 @@ using Norroto.ElriZa.Core.Forms;
 
 namespace Norroto.ElriZa.Core.Intfs
 {
-    public delegate void ControlSearchedEventHandler(object sender, ControlSearchedEventArgs e);
-
-    public delegate void ControlSearchingEventHandler(object sender, ControlSearchingEventArgs e);
-
-    public delegate void SemiAutoSearchEventHandler(object sender, SemiAutoSearchEventArgs e);
-
-    public delegate void UserControlSearchEventHandler(object sender, UserControlSearchEventArgs e);
-
     public interface IControlSearch
     {
+        public delegate void ControlSearchedEventHandler(object sender, ControlSearchedEventArgs e);
+
+        public delegate void ControlSearchingEventHandler(object sender, ControlSearchingEventArgs e);
+
+        public delegate void SemiAutoSearchEventHandler(object sender, SemiAutoSearchEventArgs e);
+
+        public delegate void UserControlSearchEventHandler(object sender, UserControlSearchEventArgs e);
+
         event ControlSearchingEventHandler ControlSearching;
 
         event ControlSearchedEventHandler ControlSearched;

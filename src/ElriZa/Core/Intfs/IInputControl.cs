@@ -2,10 +2,10 @@ using Norroto.ElriZa.Core.Forms;
 
 namespace Norroto.ElriZa.Core.Intfs
 {
-    public delegate void KeyPressEnterEventHandler(object sender, KeyPressEnterEventArgs e);
-
     public interface IInputControl
     {
+        public delegate void KeyPressEnterEventHandler(object sender, KeyPressEnterEventArgs e);
+
         event KeyPressEnterEventHandler KeyPressEnter;
 
         /// <summary>

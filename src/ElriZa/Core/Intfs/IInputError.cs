@@ -3,14 +3,14 @@ using Norroto.ElriZa.Core.Forms;
 
 namespace Norroto.ElriZa.Core.Intfs
 {
-    public delegate void ErrorCheckResultEventHandler(object sender, ErrorCheckResultEventArgs e);
-
-    public delegate void ErrorCheckedEventHandler(object sender, ErrorCheckedEventArgs e);
-
-    public delegate void ErrorCheckingEventHandler(object sender, ErrorCheckingEventArgs e);
-
     public interface IInputError
     {
+        public delegate void ErrorCheckResultEventHandler(object sender, ErrorCheckResultEventArgs e);
+
+        public delegate void ErrorCheckedEventHandler(object sender, ErrorCheckedEventArgs e);
+
+        public delegate void ErrorCheckingEventHandler(object sender, ErrorCheckingEventArgs e);
+
         event ErrorCheckingEventHandler ErrorChecking;
 
         event ErrorCheckedEventHandler ErrorChecked;

@@ -5,12 +5,12 @@ using Norroto.ElriZa.Core.Forms;
 
 namespace Norroto.ElriZa.Core.Intfs
 {
-    public delegate void EnabledAnyChangedEventHandler(object sender, EventArgs e);
-
-    public delegate void VisibleAnyChangedEventHandler(object sender, EventArgs e);
-
     public interface ILinkControl
     {
+        public delegate void EnabledAnyChangedEventHandler(object sender, EventArgs e);
+
+        public delegate void VisibleAnyChangedEventHandler(object sender, EventArgs e);
+
         event EnabledAnyChangedEventHandler EnabledAnyChanged;
 
         event VisibleAnyChangedEventHandler VisibleAnyChanged;

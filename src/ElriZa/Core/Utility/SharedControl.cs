@@ -132,7 +132,7 @@ namespace Norroto.ElriZa.Core.Utility
             bool isReadOnly)
         {
             // エラーチェック実施
-            if (errorSetting.RunErrorCheck == RunErrorCheckMode.No)
+            if (errorSetting.RunErrorCheck == EnumType.ControlErrorCheckMode.NoCheck)
                 return false;
 
             // 表示状態を判断

@@ -41,7 +41,7 @@ namespace Norroto.Yubin7OfflineUpdater.Smartcat.Forms
             if (SharedInfo != null)
             {
                 // 稼動モードが設定されていればキャプションに稼動モードを追加
-                if (Strings.Compare(SharedInfo.ActivationMode, "") != 0)
+                if (Strings.StrComp(SharedInfo.ActivationMode, "") != 0)
                 {
                     // The mode's full name is added in full-width brackets; Load runs once, so the
                     // suffix is not repeated.

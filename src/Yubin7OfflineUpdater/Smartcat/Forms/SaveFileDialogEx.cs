@@ -2,11 +2,8 @@ using Microsoft.VisualBasic;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Norroto.ElriZa.Core.Entity.MarshalByValue;
 using Norroto.ElriZa.Core.EnumType;
 using Norroto.ElriZa.Core.Utility;
-using Norroto.Yubin7OfflineUpdater.Smartcat.DataAccess;
-using Norroto.Yubin7OfflineUpdater.Smartcat.Entity.TableEntity;
 
 namespace Norroto.Yubin7OfflineUpdater.Smartcat.Forms
 {

@@ -51,7 +51,7 @@ namespace Norroto.Yubin7OfflineUpdater.Smartcat.Forms
             }
             // Cut only in full-width format mode, and only when the byte count is over MaxLength;
             // at exactly the limit nothing changes.
-            if (IsAutoFormat == ElriZa.Core.EnumType.AutoFormat.IsFullWidth && SharedString.GetByteCount(Text) > MaxLength)
+            if (ErrorCheckType == ErrorCheckTypeList.WideChar && SharedString.GetByteCount(Text) > MaxLength)
             {
                 // The caret is saved first, because setting Text moves it to the start.
                 int SSt = SelectionStart;
@@ -92,7 +92,7 @@ namespace Norroto.Yubin7OfflineUpdater.Smartcat.Forms
         protected override void OnLostFocus(EventArgs e)
         {
             //From入力時にToへも入力内容をセットします。
-            if (ControlFromToTarget != null && Strings.Compare(ControlFromToTarget.Text, "") == 0)
+            if (ControlFromToTarget != null && Strings.StrComp(ControlFromToTarget.Text, "") == 0)
             {
                 // Copies only when the partner is empty, so a value the user already typed is
                 // never overwritten.

@@ -43,7 +43,7 @@ namespace Norroto.Yubin7OfflineUpdater.Smartcat.Utility
         public void extractZip(string strZipFilePath, string strExtFolderPath)
         {
             // Entry names are decoded with the same Shift_JIS encoding used when writing.
-            using (ZipFile zip = ZipFile.Read(strZipFilePath, myEncode))
+            using (ZipFile zip = ZipFile.Read(strZipFilePath, new ReadOptions { Encoding = myEncode }))
             {
                 zip.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zip_ExtractProgress);
 

@@ -271,7 +271,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
                                 // other data source stops the search here.
                                 if (DGV.DataSource is BindingSource == false)
                                 {
-                                    throw new BaseException("簡易検索ではDataGridView.DataSourceにBindingSourceを設定する必要があります");
+                                    throw new BaseException("簡易検索ではDataGridView.DataSourceにBindingSourceを設定する必要があります", false);
                                 }
                                 //  データソースを取得しデータソースのCurrentRowに値を設定
                                 var bs = (BindingSource)DGV.DataSource;
@@ -384,7 +384,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
 
                             if (DGV.DataSource is BindingSource == false)
                             {
-                                throw new BaseException("プロジェクト独自の検索ではDataGridView.DataSourceにBindingSourceを設定する必要があります");
+                                throw new BaseException("プロジェクト独自の検索ではDataGridView.DataSourceにBindingSourceを設定する必要があります", false);
                             }
                             //  データソースを取得しデータソースのCurrentRowに値を設定
                             var bs = (BindingSource)DGV.DataSource;
@@ -452,7 +452,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
                     // None, and any other mode without a branch, is rejected when a search is
                     // attempted.
                     default:
-                        throw new BaseException("DataGridViewComboBoxColumnExBase.ControlSearchModeには[ " + _controlSearchMode.ToString() + "] は使用できません。");
+                        throw new BaseException("DataGridViewComboBoxColumnExBase.ControlSearchModeには[ " + _controlSearchMode.ToString() + "] は使用できません。", false);
                 }
             }
             finally

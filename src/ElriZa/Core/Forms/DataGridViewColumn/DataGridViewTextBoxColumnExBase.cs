@@ -9,7 +9,6 @@ using Norroto.ElriZa.Core.EnumType;
 using Norroto.ElriZa.Core.Exceptions;
 using Norroto.ElriZa.Core.Forms;
 using Norroto.ElriZa.Core.Intfs;
-using Norroto.ElriZa.Core.SystemCommon;
 using Norroto.ElriZa.Core.Utility;
 
 namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
