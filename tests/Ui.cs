@@ -29,11 +29,17 @@ namespace Norroto.Tests
                 {
                     foreach (var f in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (handled.Contains(f) || !f.Visible) continue;
+                        if (handled.Contains(f) || !f.Visible || !f.IsHandleCreated) continue;
+                        handled.Add(f);
                         string text = MessageText(f);
                         if (text != null) seen.Add(text);
-                        if (answer != null && answer(f)) { handled.Add(f); continue; }
-                        if (text != null) { handled.Add(f); f.Close(); }
+                        // Answered from the message queue, not inside Tick: a modal loop opened
+                        // by the answer would get no more ticks.
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            if (answer != null && answer(f)) return;
+                            if (text != null) f.Close(); else handled.Remove(f);
+                        }));
                     }
                 };
                 timer.Start();

@@ -35,5 +35,135 @@ namespace Norroto.Tests
             Assert.Contains("バージョン", trace);
             Assert.Contains("起動処理開始", trace);
         }
+
+        private static readonly string[] DicFiles = { "AdvCmp.DIC", "AdvZip.dic", "Advzip.dll" };
+
+        /// <summary>A zip holding the dictionary files (Yubin7.AdvZip.dll under bin/), all but those left out.</summary>
+        private static string MakeZip(string dir, params string[] leaveOut)
+        {
+            string path = Path.Combine(dir, "YUBIN7.zip");
+            using (var zip = new Ionic.Zip.ZipFile(System.Text.Encoding.GetEncoding("shift_jis")))
+            {
+                foreach (var name in DicFiles.Where(n => !leaveOut.Contains(n)))
+                    zip.AddEntry(name, "辞書 " + name);
+                if (!leaveOut.Contains("Yubin7.AdvZip.dll"))
+                    zip.AddEntry("bin/Yubin7.AdvZip.dll", "dll");
+                zip.Save(path);
+            }
+            return path;
+        }
+
+        /// <summary>Starts the program, fills both boxes, presses 実行 and returns the boxes shown.</summary>
+        private static System.Collections.Generic.List<string> RunUpdate(string zipPath, string installPath)
+        {
+            return Ui.Run(MainModule.Main, f =>
+            {
+                if (!(f is Main main)) return false;
+                main.txtZipPath.Text = zipPath;
+                main.txtInstallPath.Text = installPath;
+                main.btnExec1.PerformClick();
+                return true;
+            });
+        }
+
+        private static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "y7t_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static string ResultLog(string code)
+        {
+            var files = Directory.GetFiles(Path.Combine(AppDir, "log"), "*_" + code + "_*.LOG").OrderBy(File.GetLastWriteTime).ToArray();
+            Assert.NotEmpty(files);
+            return File.ReadAllText(files.Last(), System.Text.Encoding.UTF8);
+        }
+
+        [Fact]
+        public void UpdateCopiesDictionaryFilesAndLogsResultZero()
+        {
+            string dir = NewDir();
+            string install = Directory.CreateDirectory(Path.Combine(dir, "app")).FullName;
+            File.WriteAllText(Path.Combine(install, "ExSPS.exe"), "");
+            var boxes = RunUpdate(MakeZip(dir), install);
+
+            Assert.Single(boxes);
+            Assert.Contains("結果コード：0", boxes[0]);
+            Assert.Contains("エキスプレスを起動して確認してください。", boxes[0]);
+            foreach (var name in DicFiles.Concat(new[] { "Yubin7.AdvZip.dll" }))
+                Assert.True(File.Exists(Path.Combine(install, name)), name);
+            Assert.Equal("辞書 AdvZip.dic", File.ReadAllText(Path.Combine(install, "AdvZip.dic")));
+            Assert.Contains("処理結果コード：0", ResultLog("0"));
+            Assert.False(Directory.Exists(Path.Combine(AppDir, "ZipTmp")));
+        }
+
+        [Fact]
+        public void RefusalsGiveTheirResultCodes()
+        {
+            string dir = NewDir();
+            string install = Directory.CreateDirectory(Path.Combine(dir, "app")).FullName;
+
+            var missingFolder = RunUpdate(MakeZip(dir), Path.Combine(dir, "none"));
+            Assert.Contains("結果コード：ERR-2", missingFolder.Single());
+            Assert.Contains("インストール先のパスが見つかりません", ResultLog("ERR-2"));
+
+            var missingZip = RunUpdate(Path.Combine(dir, "none.zip"), install);
+            Assert.Contains("結果コード：ERR-3", missingZip.Single());
+
+            var incomplete = RunUpdate(MakeZip(dir, "AdvZip.dic", "Yubin7.AdvZip.dll"), install);
+            Assert.Contains("結果コード：ERR-4", incomplete.Single());
+            string log = ResultLog("ERR-4");
+            Assert.Contains("Yubin7.AdvZip.dllファイルが見つかりませんでした", log);
+            Assert.Contains("AdvZip.dicファイルが見つかりませんでした", log);
+            Assert.DoesNotContain("AdvCmp.DICファイルが見つかりませんでした", log);
+            Assert.False(File.Exists(Path.Combine(install, "AdvCmp.DIC")));
+            Assert.False(Directory.Exists(Path.Combine(AppDir, "ZipTmp")));
+
+            // A process named SmartCat is running
+            string fake = Path.Combine(dir, "SmartCat");
+            File.Copy("/bin/sleep", fake);
+            System.Diagnostics.Process.Start("chmod", "+x " + fake).WaitForExit();
+            using (var p = System.Diagnostics.Process.Start(fake, "30"))
+            {
+                try
+                {
+                    var running = RunUpdate(MakeZip(dir), install);
+                    Assert.Contains("結果コード：ERR-1", running.Single());
+                    Assert.Contains("スマートCatが起動しています", running.Single());
+                }
+                finally { p.Kill(); }
+            }
+            Assert.False(File.Exists(Path.Combine(install, "AdvCmp.DIC")));
+        }
+
+        [Fact]
+        public void EmptyFieldOpensErrorListAndDoesNothingElse()
+        {
+            string[] errors = null;
+            bool marked = false;
+            var boxes = Ui.Run(MainModule.Main, f =>
+            {
+                if (f is Main main)
+                {
+                    main.txtZipPath.Text = "";
+                    main.btnExec1.PerformClick();
+                    marked = main.MyErrProvider.GetError(main.txtZipPath).Length > 0;
+                    main.Close();
+                    return true;
+                }
+                if (f is Norroto.ElriZa.Core.MyErrorView view)
+                {
+                    var grid = Ui.Find<DataGridView>(view, "dgvErrorInfo");
+                    errors = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
+                    view.Close();
+                    return true;
+                }
+                return false;
+            });
+            Assert.Empty(boxes);
+            Assert.True(marked);
+            Assert.Contains(errors, e => e.Contains("Yubin7辞書zip"));
+        }
     }
 }
