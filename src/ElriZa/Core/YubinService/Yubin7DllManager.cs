@@ -40,11 +40,11 @@ namespace Norroto.ElriZa.Core.YubinService
         [DllImport("advzip", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
         public static extern void SetHyphenMode(int nHyphenMode);
         [DllImport("advzip", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
-        public static extern int SeparateAddress([MarshalAs(UnmanagedType.VBByRefStr)] ref string strAddress, StringBuilder strZip5, StringBuilder strZip7, StringBuilder strKen, StringBuilder strCty1, StringBuilder strCty2, StringBuilder strTwn, StringBuilder strTwnExt);
+        public static extern int SeparateAddress(string strAddress, StringBuilder strZip5, StringBuilder strZip7, StringBuilder strKen, StringBuilder strCty1, StringBuilder strCty2, StringBuilder strTwn, StringBuilder strTwnExt);
         [DllImport("advzip", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
         public static extern void SetZip7OnlyMode();
         [DllImport("advzip", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
-        public static extern int Yubin7JisCode([MarshalAs(UnmanagedType.VBByRefStr)] ref string szAddress, StringBuilder szJis5Code, StringBuilder szZip7Code, StringBuilder szBarCode);
+        public static extern int Yubin7JisCode(string szAddress, StringBuilder szJis5Code, StringBuilder szZip7Code, StringBuilder szBarCode);
         [DllImport("advzip", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
         public static extern int GetZipDecision([MarshalAs(UnmanagedType.VBByRefStr)] ref string strZipCode, StringBuilder strKen, StringBuilder strCty1, StringBuilder strCty2, StringBuilder strTwn, StringBuilder strTwnExt);
         [DllImport("advzip", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
@@ -61,7 +61,7 @@ namespace Norroto.ElriZa.Core.YubinService
             StringBuilder szZip7Code = new StringBuilder(0x200);
             StringBuilder szBarCode = new StringBuilder(0x200);
             StringBuilder szJis5Code = new StringBuilder(0x200);
-            Yubin7JisCode(ref address, szJis5Code, szZip7Code, szBarCode);
+            Yubin7JisCode(address, szJis5Code, szZip7Code, szBarCode);
             ent.JisCode = szJis5Code.ToString();
             ent.BarCode = szBarCode.ToString();
         }
@@ -85,7 +85,7 @@ namespace Norroto.ElriZa.Core.YubinService
             while (flag != 0)
             {
                 ZipCodeEntity zipCode = new ZipCodeEntity();
-                flag = SeparateAddress(ref address, szZip5, szZip7, szKen, szCty1, szCty2, szTwn, szTwnExt);
+                flag = SeparateAddress(address, szZip5, szZip7, szKen, szCty1, szCty2, szTwn, szTwnExt);
                 zipCode.Zip7Code = szZip7.ToString();
                 zipCode.Zip5Code = szZip5.ToString();
                 zipCode.Zip7Code = szZip7.ToString();
