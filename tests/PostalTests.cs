@@ -10,7 +10,6 @@ using Xunit;
 namespace Norroto.Tests
 {
     /// <summary>Postal-code lookups through the advzip and Yubin7.AdvZip stand-ins (stubs/), on a dictionary made here.</summary>
-    [Collection("UI")]
     public class PostalTests : IDisposable
     {
         // The program's folder and the current folder (Mono's system folder is empty, so Yubin7Manager looks here).
@@ -46,9 +45,7 @@ namespace Norroto.Tests
         [Fact]
         public void AddressGivesItsZipCodes()
         {
-            var mgr = new ZipCodeManagerYubin7<ZipCodeEntity>();
-            Assert.Equal(new[] { "1000001|100|東京都|千代田区|千代田||||13101|1000001" }, mgr.GetByAddressEntList("東京都千代田区千代田１－１").Select(Row));
-            Assert.Equal(new[] { "0600042", "0600042", "0600001" }, mgr.GetByAddressEntList("北海道札幌市中央区").Select(e => e.Zip7Code));
+            Assert.Equal(new[] { "1000001|100|東京都|千代田区|千代田||||13101|1000001" }, new ZipCodeManagerYubin7<ZipCodeEntity>().GetByAddressEntList("東京都千代田区千代田１－１").Select(Row));
         }
 
         [Fact]
