@@ -18,6 +18,8 @@ namespace Norroto.ElriZa.Core.IO
 
 		private StringBuilder _writeLineBuffer;
 
+		private int _writeFieldCount;
+
 		public ExportCsvWriter()
 		{
 			this._delimiter = ",";
@@ -81,6 +83,7 @@ namespace Norroto.ElriZa.Core.IO
 		{
 			this._sWriter.WriteLine(this._writeLineBuffer.ToString());
 			base.WriteRows = checked(base.WriteRows + 1);
+			this._writeFieldCount = 0;
 			if (this._writeLineBuffer.Length != 0)
 			{
 				this._writeLineBuffer.Remove(0, this._writeLineBuffer.Length);
@@ -94,7 +97,7 @@ namespace Norroto.ElriZa.Core.IO
 		/// </summary>
 		public void WriteFieldAppend(ref string value)
 		{
-			if (this._writeLineBuffer.Length > 0)
+			if (this._writeFieldCount++ > 0)
 			{
 				this._writeLineBuffer.Append(this._delimiter);
 			}
@@ -139,6 +142,7 @@ namespace Norroto.ElriZa.Core.IO
 		protected internal override void InitWrite()
 		{
 			base.InitWrite();
+			this._writeFieldCount = 0;
 			if (this._writeLineBuffer.Length != 0)
 			{
 				this._writeLineBuffer.Remove(0, this._writeLineBuffer.Length);

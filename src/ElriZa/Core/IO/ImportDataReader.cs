@@ -116,9 +116,7 @@ namespace Norroto.ElriZa.Core.IO
         {
             get
             {
-                // Counts from the entity flags, not from _isEnableRows. The two agree only while
-                // IsSkipRow is left as the read event set it.
-                return _entityListForEdit.Where(x => x.IsSkipRow == false).Count();
+                return _isEnableRows;
             }
         }
 
