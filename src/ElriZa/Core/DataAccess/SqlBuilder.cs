@@ -267,7 +267,7 @@ namespace Norroto.ElriZa.Core.DataAccess
                 for(int bindValueListIdx=1; bindValueListIdx<=bindValueListCnt;bindValueListIdx++)
                 {
                     // リストが無いもののみ追加できるようにする
-                    if(this._bindInfoList.ContainsKey(bindName) == false)
+                    if(this._bindInfoList.ContainsKey(bindName + bindValueListIdx.ToString()) == false)
                     {
                         SqlBindInfo bindInfo = new SqlBindInfo();
                         bindInfo.BindParamName = bindName.Substring(1) + bindValueListIdx.ToString();

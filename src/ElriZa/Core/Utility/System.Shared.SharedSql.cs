@@ -105,6 +105,7 @@ namespace Norroto.ElriZa.Core.Utility
                             {
                                 SqlBindArrayInfo info = bindArrayInfo[name];
                                 AppendBindParamString(ref sbuf, info.BindParamName, RuntimeHelpers.GetObjectValue(info.BindParamValue[idx]));
+                                sbuf.AppendLine();
                             }
                             // Output is flushed every 1000 records and after the last one, which
                             // keeps the buffer bounded for large arrays.
