@@ -74,9 +74,9 @@ namespace Norroto.Tests
         public void FixedImportCutsFieldsByShiftJisBytes()
         {
             string path = Temp("in.dat");
-            File.WriteAllText(path, "HEADER1\r\n001太郎\r\n0a1ab  \r\n0011\r\n", Sjis);
+            File.WriteAllText(path, "HEADER1--\r\n001--太郎\r\n0a1--ab  \r\n0011\r\n", Sjis);
             var s = Setting();
-            s.Fields[1].IsLengthSJis = true;
+            s.Fields.Insert(1, new ImportDataField { IsFiller = true, MaxLength = 2 });
             using (var r = new ImportFixedReader<FixRow>(s))
             {
                 r.FiexdDataReading += (o, e) => e.IsSkipRow = e.ReadLine.StartsWith("HEADER");
@@ -95,7 +95,7 @@ namespace Norroto.Tests
         public void ChecksRangeLengthAndSkippedRows()
         {
             string path = Temp("range.csv");
-            File.WriteAllText(path, "5,abc\r\n50,abcde\r\n7,漢字三\r\n9,x\r\n", Sjis);
+            File.WriteAllText(path, "5,-,abc\r\n50,-,abcde\r\n7,-,漢字三\r\n9,-,x\r\n", Sjis);
             var s = Setting();
             s.Fields[0].ErrorCheckType = ImportDataField.ErrorCheckTypeList.Numeric;
             s.Fields[0].MaxNumericSeisu = 2;
@@ -103,6 +103,7 @@ namespace Norroto.Tests
             s.Fields[0].RangeMaxValue = "10";
             s.Fields[0].RangeCheckType = ImportDataField.RangeCheckTypeList.UpToDown;
             s.Fields[1].MinLength = 1;
+            s.Fields.Insert(1, new ImportDataField { IsFiller = true });
             using (var r = new ImportCsvReader<CsvRow>(s))
             {
                 r.ReadDataEntityWrote += (object o, ref ReadDataEntityWroteEventArgs<CsvRow> e) => e.IsSkipRow = e.EntityForImport.Name == "x";

@@ -184,6 +184,7 @@ namespace Norroto.ElriZa.Core.IO
                         for (int fieldsIndex = 0; fieldsIndex <= FieldSettingCtrl.Fields.Count - 1; fieldsIndex++)
                         {
                             ImportDataField fld = FieldSettingCtrl.Fields[fieldsIndex];
+                            if (fld.IsFiller) continue;
                             // Field i of the line goes to configured field i and entity property
                             // i. Parsed values beyond the configured field count are never read.
                             string val1 = readFields[fieldsIndex];

@@ -402,6 +402,7 @@ namespace Norroto.ElriZa.Core.IO
             int eCount = 0;
             for (int i = 0; i <= (_fieldSettingCtrl.Fields.Count - 1); i++)
             {
+                if (_fieldSettingCtrl.Fields[i].IsFiller) continue;
                 if (!ErrorCheckField(row, _fieldSettingCtrl.Fields[i].FieldName))
                 {
                     eCount += 1;

@@ -184,6 +184,7 @@ namespace Norroto.ElriZa.Core.IO
 
                         // 解読済み位置を計算する
                         setNextLength = setNextLength + fieldEntity.MaxLength;
+                        if (fieldEntity.IsFiller) continue;
 
                         // エントリーのスキーマに合わす
                         props[ii].SetValue(entityImp, val, null);
