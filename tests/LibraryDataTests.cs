@@ -95,7 +95,7 @@ namespace Norroto.Tests
         public void ChecksRangeLengthAndSkippedRows()
         {
             string path = Temp("range.csv");
-            File.WriteAllText(path, "5,-,abc\r\n50,-,abcde\r\n7,-,漢字三\r\n9,-,x\r\n", Sjis);
+            File.WriteAllText(path, "5,-, abc \r\n50,-,abcde\r\n7,-,漢字三\r\n9,-,x\r\n", Sjis);
             var s = Setting();
             s.Fields[0].ErrorCheckType = ImportDataField.ErrorCheckTypeList.Numeric;
             s.Fields[0].MaxNumericSeisu = 2;
@@ -103,6 +103,8 @@ namespace Norroto.Tests
             s.Fields[0].RangeMaxValue = "10";
             s.Fields[0].RangeCheckType = ImportDataField.RangeCheckTypeList.UpToDown;
             s.Fields[1].MinLength = 1;
+            s.FieldsTrim = ImportDataSetting.FieldTrimType.None;
+            s.Fields[1].FieldTrim = ImportDataSetting.FieldTrimType.EditTrimEntityOnly;
             s.Fields.Insert(1, new ImportDataField { IsFiller = true });
             using (var r = new ImportCsvReader<CsvRow>(s))
             {
@@ -113,6 +115,7 @@ namespace Norroto.Tests
                 Assert.EndsWith("[ 1 ]より上、[ 10 ]未満。", list[0].ErrorMessage);
                 Assert.Contains("[ 1 Byte ～ 4 Byte ]", list[1].ErrorMessage);
                 Assert.True(r.get_EntityEdit(4).IsSkipRow);
+                Assert.Equal(new[] { " abc ", "abc" }, new[] { r[1].Name, r.get_EntityEdit(1).Name });
                 Assert.Equal(3, r.ReadEnableRows);
             }
         }
