@@ -108,7 +108,7 @@ namespace Norroto.Tests
         [Fact]
         public void LogCleanKeepsNewestFilesPerPattern()
         {
-            WithLogConfig("0", dir =>
+            WithLogConfig("", dir =>
             {
                 Directory.CreateDirectory(dir);
                 foreach (var ext in new[] { "-TRC.log", "-SQL.log" })
@@ -119,6 +119,12 @@ namespace Norroto.Tests
                         File.SetLastWriteTime(p, new DateTime(2026, 1, d));
                     }
                 File.WriteAllText(Path.Combine(dir, "other.txt"), "");
+                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "LogWriter.Config.xml");
+                LogWriterUtility.LogClean();
+                LogWriterUtility.LogLineFatal("x");
+                Assert.Equal(new object[] { 1, "" }, new object[] { LogWriterUtility.GetLogLevel(), LogWriterUtility.GetLogFolder() });
+                Assert.Equal(9, Directory.GetFiles(dir).Length);
+                File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "LogWriter.Config.xml", $"<LogWriterSettings><LogOutputFolder>{dir}</LogOutputFolder><LogRetention>2</LogRetention></LogWriterSettings>");
                 LogWriterUtility.LogClean();
                 Assert.Equal(new[] { "20260103-SQL.log", "20260103-TRC.log", "20260104-SQL.log", "20260104-TRC.log", "other.txt" },
                     Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
