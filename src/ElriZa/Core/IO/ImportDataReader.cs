@@ -116,9 +116,7 @@ namespace Norroto.ElriZa.Core.IO
         {
             get
             {
-                // Counts from the entity flags, not from _isEnableRows. The two agree only while
-                // IsSkipRow is left as the read event set it.
-                return _entityListForEdit.Where(x => x.IsSkipRow == false).Count();
+                return _isEnableRows;
             }
         }
 
@@ -404,6 +402,7 @@ namespace Norroto.ElriZa.Core.IO
             int eCount = 0;
             for (int i = 0; i <= (_fieldSettingCtrl.Fields.Count - 1); i++)
             {
+                if (_fieldSettingCtrl.Fields[i].IsFiller) continue;
                 if (!ErrorCheckField(row, _fieldSettingCtrl.Fields[i].FieldName))
                 {
                     eCount += 1;
