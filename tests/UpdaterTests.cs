@@ -18,6 +18,7 @@ namespace Norroto.Tests
         {
             string title = null, installText = null;
             string[] buttons = null;
+            foreach (var saved in Directory.GetFiles(AppDir, "InsPath*.xml")) File.Delete(saved);
             Ui.Run(MainModule.Main, f =>
             {
                 if (!(f is Main main)) return false;
@@ -30,7 +31,7 @@ namespace Norroto.Tests
             var v = typeof(Main).Assembly.GetName().Version;
             Assert.Equal($"Yubin7OfflineUpdater　Version：{v.Major}.{v.Minor}.{v.Build} ", title);
             Assert.Equal(new[] { "参照", "参照", "実行" }, buttons);
-            Assert.NotNull(installText);
+            Assert.Equal("デフォルト", installText);
             string trace = Directory.GetFiles(Path.Combine(AppDir, "log"), "*-TRC.log").Select(p => File.ReadAllText(p, System.Text.Encoding.GetEncoding("shift_jis"))).Last();
             Assert.Contains("バージョン", trace);
             Assert.Contains("起動処理開始", trace);
@@ -164,6 +165,145 @@ namespace Norroto.Tests
             Assert.Empty(boxes);
             Assert.True(marked);
             Assert.Contains(errors, e => e.Contains("Yubin7辞書zip"));
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().BaseType.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void PickedZipAndFolderFillTheBoxesAndComeBackNextStart()
+        {
+            string dir = NewDir();
+            string zip = MakeZip(dir);
+            string current = Directory.CreateDirectory(Path.Combine(dir, "current")).FullName;
+            string chosen = Directory.CreateDirectory(Path.Combine(dir, "chosen")).FullName;
+            string filter = null, openedOn = null;
+            Ui.Run(MainModule.Main, f =>
+            {
+                if (f is Main main)
+                {
+                    main.txtInstallPath.Text = current;
+                    main.btnZipPath.PerformClick();
+                    main.btnInstallPath.PerformClick();
+                    main.Close();
+                    return true;
+                }
+                if (f.GetType().Name == "DialogForm")
+                {
+                    var m = (Main)Application.OpenForms.Cast<Form>().First(x => x is Main);
+                    if (filter == null)
+                    {
+                        var ofd = m.ofdZipFile.MyOpenFileDialog;
+                        filter = ofd.Filter;
+                        Field<ComboBox>(ofd, "fileNameComboBox").Text = zip;
+                        Field<Button>(ofd, "openSaveButton").PerformClick();
+                    }
+                    else
+                    {
+                        var fbd = m.fbdInstall.MyFolderBrowserDialog;
+                        openedOn = fbd.SelectedPath;
+                        fbd.SelectedPath = chosen;
+                        ((Button)typeof(FolderBrowserDialog).GetField("okButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fbd)).PerformClick();
+                    }
+                    return true;
+                }
+                return false;
+            });
+            Assert.Equal("ZIPファイル(*.zip)|*.zip", filter);
+            Assert.Equal(current, openedOn);
+
+            string zipText = null, installText = null;
+            Ui.Run(MainModule.Main, f =>
+            {
+                if (!(f is Main main)) return false;
+                zipText = main.txtZipPath.Text;
+                installText = main.txtInstallPath.Text;
+                main.Close();
+                return true;
+            });
+            Assert.Equal(zip, zipText);
+            Assert.Equal(chosen, installText);
+        }
+
+        /// <summary>Starts the program as the README does: the runtime under the program's name.</summary>
+        private static System.Diagnostics.Process StartCopy()
+        {
+            string runtime = Path.Combine(AppDir, "Yubin7OfflineUpdater");
+            Sh("[ -x " + runtime + " ] || cp $(readlink -f $(which mono)) " + runtime);
+            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(runtime, "Yubin7OfflineUpdater.exe") { WorkingDirectory = AppDir, UseShellExecute = false });
+        }
+
+        private static string Sh(string command)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "-c \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
+        }
+
+        /// <summary>Waits for a window whose name fits the (ASCII) pattern and returns its id.</summary>
+        private static string WaitWindow(string pattern)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                string id = Sh("xdotool search --name '" + pattern + "' | tail -1");
+                if (id.Length > 0) return id;
+                System.Threading.Thread.Sleep(100);
+            }
+            throw new TimeoutException(pattern);
+        }
+
+        [Fact]
+        public void SecondCopyWarnsAndExits()
+        {
+            using (var first = StartCopy())
+            {
+                try
+                {
+                    WaitWindow("Version");
+                    using (var second = StartCopy())
+                    {
+                        Sh("xdotool mousemove --window " + WaitWindow("^OK$") + " 5 5 click 1");
+                        Assert.True(second.WaitForExit(20000));
+                    }
+                    Assert.False(first.HasExited);
+                }
+                finally { first.Kill(); }
+            }
+            string trace = Directory.GetFiles(Path.Combine(AppDir, "log"), "*-TRC.log").Select(p => File.ReadAllText(p, System.Text.Encoding.GetEncoding("shift_jis"))).Last();
+            Assert.Contains("既にシステムが起動しています。", trace);
+        }
+
+        [Fact]
+        public void UnexpectedErrorIsShownAndWrittenToErrorLog()
+        {
+            string root = new Norroto.Yubin7OfflineUpdater.Smartcat.MyApplication.SharedInformation().GetAppDataRoot();
+            Directory.CreateDirectory(root);
+            var before = Directory.GetFiles(root, "NorrotoSystemError_*.log");
+            var boxes = Ui.Run(MainModule.Main, f =>
+            {
+                if (!(f is Main main)) return false;
+                bool thrown = false;
+                main.Paint += (s, e) =>
+                {
+                    if (thrown) return;
+                    thrown = true;
+                    throw new InvalidOperationException("想定外のエラー");
+                };
+                main.Invalidate();
+                var timer = new Timer { Interval = 1500 };
+                timer.Tick += (s, e) => { timer.Stop(); main.Close(); };
+                timer.Start();
+                return true;
+            });
+            // Each run of Main in this process adds its handler, so earlier tests' handlers answer too.
+            Assert.NotEmpty(boxes);
+            Assert.All(boxes, b => Assert.Contains("システムで処理されない例外が発生しました。", b));
+            Assert.All(boxes, b => Assert.Contains("想定外のエラー", b));
+            string log = Directory.GetFiles(root, "NorrotoSystemError_*.log").Except(before).First();
+            Assert.Contains("想定外のエラー", File.ReadAllText(log));
         }
     }
 }
