@@ -244,12 +244,12 @@ namespace Norroto.Tests
         }
 
         /// <summary>Waits for a window whose name fits the (ASCII) pattern and returns its id.</summary>
-        private static string WaitWindow(string pattern)
+        private static string WaitWindow(string pattern, string[] old = null)
         {
             for (int i = 0; i < 200; i++)
             {
-                string id = Sh("xdotool search --name '" + pattern + "' | tail -1");
-                if (id.Length > 0) return id;
+                string id = Sh("xdotool search --onlyvisible --name '" + pattern + "'").Split('\n').LastOrDefault(w => w.Length > 0 && (old == null || !old.Contains(w)));
+                if (id != null) return id;
                 System.Threading.Thread.Sleep(100);
             }
             throw new TimeoutException(pattern);
@@ -263,9 +263,10 @@ namespace Norroto.Tests
                 try
                 {
                     WaitWindow("Version");
+                    string[] oldOk = Sh("xdotool search --name '^OK$'").Split('\n');
                     using (var second = StartCopy())
                     {
-                        Sh("xdotool mousemove --window " + WaitWindow("^OK$") + " 5 5 click 1");
+                        Sh("xdotool mousemove --window " + WaitWindow("^OK$", oldOk) + " 5 5 click 1");
                         Assert.True(second.WaitForExit(20000));
                     }
                     Assert.False(first.HasExited);
