@@ -122,3 +122,22 @@ void arc_print(ArcOut *o, const char *fmt, ...)
     o->p += n;
     o->left -= n;
 }
+
+/* 各 DLL の本体関数の共通部分：コマンド行を解釈し、lcmd なら一覧、xcmd ならフォルダ付き、
+ * ecmd ならフォルダなしで展開する */
+int arc_run(const char *cmdline, char *output, unsigned long size, int fmts,
+            const char *lcmd, const char *xcmd, const char *ecmd, int (*list)(const char *, ArcOut *))
+{
+    ArcArgs a;
+    ArcOut o = { output, size };
+    char *arc, *dir, *pats[ARC_MAXARG];
+    int np, rc = 1;
+    if (output && size) output[0] = '\0'; else o.left = 0;
+    if (arc_cmd(cmdline, &a, &arc, &dir, pats, &np) != 0) return 1;
+    arc_running = 1;
+    if (strcmp(a.arg[0], lcmd) == 0) rc = list(arc, &o);
+    else if (strcmp(a.arg[0], xcmd) == 0) rc = arc_extract(arc, fmts, dir, pats, np, 1);
+    else if (ecmd && strcmp(a.arg[0], ecmd) == 0) rc = arc_extract(arc, fmts, dir, pats, np, 0);
+    arc_running = 0;
+    return rc;
+}

@@ -27,3 +27,5 @@ struct archive *arc_open(const char *path, int fmts);
 int arc_check(const char *path, int fmts);
 int arc_extract(const char *path, int fmts, const char *dir, char **pats, int npat, int keepdirs);
 void arc_print(ArcOut *o, const char *fmt, ...);
+int arc_run(const char *cmdline, char *output, unsigned long size, int fmts,
+            const char *lcmd, const char *xcmd, const char *ecmd, int (*list)(const char *, ArcOut *));

@@ -37,19 +37,7 @@ static int list(const char *path, ArcOut *o)
 
 int Unlha(void *hwnd, const char *cmdline, char *output, unsigned long size)
 {
-    ArcArgs a;
-    ArcOut o = { output, size };
-    char *arc, *dir, *pats[ARC_MAXARG];
-    int np, rc;
-    if (output && size) output[0] = '\0'; else o.left = 0;
-    if (arc_cmd(cmdline, &a, &arc, &dir, pats, &np) != 0) return 1;
-    arc_running = 1;
-    if (strcmp(a.arg[0], "v") == 0) rc = list(arc, &o);
-    else if (strcmp(a.arg[0], "x") == 0 || strcmp(a.arg[0], "e") == 0)
-        rc = arc_extract(arc, ARC_LHA, dir, pats, np, a.arg[0][0] == 'x');
-    else rc = 1;
-    arc_running = 0;
-    return rc;
+    return arc_run(cmdline, output, size, ARC_LHA, "v", "x", "e", list);
 }
 
 int UnlhaGetRunning(void) { return arc_running; }

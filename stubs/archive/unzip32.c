@@ -33,18 +33,7 @@ static int list(const char *path, ArcOut *o)
 
 int UnZip(void *hwnd, const char *cmdline, char *output, unsigned long size)
 {
-    ArcArgs a;
-    ArcOut o = { output, size };
-    char *arc, *dir, *pats[ARC_MAXARG];
-    int np, rc;
-    if (output && size) output[0] = '\0'; else o.left = 0;
-    if (arc_cmd(cmdline, &a, &arc, &dir, pats, &np) != 0) return 1;
-    arc_running = 1;
-    if (strcmp(a.arg[0], "-lv") == 0) rc = list(arc, &o);
-    else if (strcmp(a.arg[0], "-x") == 0) rc = arc_extract(arc, ARC_ZIP, dir, pats, np, 1);
-    else rc = 1;
-    arc_running = 0;
-    return rc;
+    return arc_run(cmdline, output, size, ARC_ZIP, "-lv", "-x", NULL, list);
 }
 
 int UnZipGetRunning(void) { return arc_running; }
