@@ -37,8 +37,13 @@ namespace Norroto.Tests
                         // by the answer would get no more ticks.
                         f.BeginInvoke(new Action(() =>
                         {
-                            if (answer != null && answer(f)) return;
-                            if (text != null) f.Close(); else handled.Remove(f);
+                            // Mono drops what a BeginInvoke callback throws, so it is kept here.
+                            try
+                            {
+                                if (answer != null && answer(f)) return;
+                                if (text != null) f.Close(); else handled.Remove(f);
+                            }
+                            catch (Exception ex) { if (error == null) error = ex; }
                         }));
                     }
                 };

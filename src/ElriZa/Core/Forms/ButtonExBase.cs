@@ -840,8 +840,8 @@ namespace Norroto.ElriZa.Core.Forms
                                         {
                                             // Runs on success and on failure, so focus always
                                             // returns to the owning form after the wait window
-                                            // goes away.
-                                            this.FindForm().Activate();
+                                            // goes away, unless the click closed that form.
+                                            this.FindForm()?.Activate();
                                         }
                                     }
                                     break;
