@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Norroto.ElriZa.Core;
+using Norroto.ElriZa.Core.EnumType;
+using Norroto.ElriZa.Core.Forms;
+using Xunit;
+
+namespace Norroto.Tests
+{
+    [Collection("UI")]
+    public class LibraryFormsTests
+    {
+        // 画面にコントロールを並べて表示する（プログラムと同じく FormExBase 上で使う）
+        private static FormExBase Screen(params Control[] controls)
+        {
+            var f = new FormExBase { Width = 600, Height = 500 };
+            int y = 5;
+            foreach (var c in controls) { c.Top = y; y += c.Height + 5; f.Controls.Add(c); }
+            f.Show();
+            return f;
+        }
+
+        private static T Named<T>(T c, string name) where T : Control
+        {
+            c.Name = name;
+            ((Norroto.ElriZa.Core.Intfs.IInputControl)c).ControlSetting.ViewItemName = name;
+            return c;
+        }
+
+        private static bool Press(Form f, string buttonText)
+        {
+            var b = f.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(x => x.Text.StartsWith(buttonText));
+            if (b == null) return false;
+            b.PerformClick();
+            return true;
+        }
+
+        // --- 1. メッセージボックス ---
+        [Fact]
+        public void MessageBoxesShowCatalogueTextAndReturnTheAnswer()
+        {
+            DialogResult yes = DialogResult.None, no = DialogResult.None;
+            var seen = Ui.Run(() =>
+            {
+                yes = MessageBoxExBase.ShowQues(MsgEnumQuestion.DataDelete, true);
+                no = MessageBoxExBase.ShowQues("続けますか", false);
+                MessageBoxExBase.ShowInformation(MsgEnumInformation.ExcuteComp, "件数：3");
+                MessageBoxExBase.ShowWarning(MsgEnumWarning.FileOverWrite, "上", "");
+                MessageBoxExBase.ShowError(MsgEnumError.NotFoundData);
+            }, f => Ui.MessageText(f) is string t && (t.Contains("削除") ? Press(f, "Yes") : t.StartsWith("続け") && Press(f, "No")));
+            Assert.Equal(DialogResult.Yes, yes);
+            Assert.Equal(DialogResult.No, no);
+            Assert.Equal(new[] { "削除を行います。\r\n実行してもよろしいですか？", "続けますか", "処理が正常に完了しました。\r\n件数：3",
+                "上" + Environment.NewLine + "指定されたファイルは既に存在します。\r\n上書きしますか？", "対象データが存在しません。" }, seen);
+        }
+
+        // --- 2. 入力チェックとエラー一覧 ---
+        [Fact]
+        public void MyErrorCheckListsEachControlsErrorAndMyErrorShowShowsThem()
+        {
+            string[] rows = null;
+            string provider = null;
+            bool ok = true, okAfter = false;
+            Ui.Run(() =>
+            {
+                var txt = Named(new TextBoxExBase { IsMustInput = true }, "氏名");
+                var num = Named(new TextBoxExBase { ErrorCheckType = TextBoxExBase.ErrorCheckTypeList.Number, Text = "12a" }, "番号");
+                var len = Named(new TextBoxExBase { MinLength = 3, MaxLength = 5, Text = "ab" }, "略称");
+                var cmb = Named(new ComboBoxExBase { MustInputType = ComboBoxExBase.MustInputTypeList.MustSelectIndex, DropDownStyle = ComboBoxStyle.DropDownList }, "区分");
+                var nud = Named(new NumericUpDownExBase { Minimum = 0, Maximum = 10 }, "数量");
+                var lst = Named(new ListBoxExBase { IsMustSelect = true }, "一覧");
+                var clb = Named(new CheckedListBoxExBase { IsMustChecked = true }, "選択");
+                var chk = Named(new CheckBoxExBase(), "確認");
+                var rdo = Named(new RadioButtonExBase(), "種別");
+                var dtp = Named(new DateTimePickerExBase(), "日時");
+                var dte = Named(new DateControlExBase { IsMustInput = true }, "日付");
+                cmb.Items.Add("A"); lst.Items.Add("X"); clb.Items.Add("Y");
+                // Mono は NumericUpDown の内部2部品をともに TabIndex 0 で置く（.NET は 0 と 1）
+                nud.Controls[1].TabIndex = 1;
+                var form = Screen(txt, num, len, cmb, nud, lst, clb, chk, rdo, dtp, dte);
+                nud.Text = "11";
+                form.MyErrorClear();
+                ok = form.MyErrorCheck(form);
+                provider = form.MyErrProvider.GetError(txt);
+                form.MyErrorShow();
+                txt.Text = "山田"; num.Text = "12"; len.Text = "abc"; cmb.SelectedIndex = 0; nud.Text = "3";
+                lst.SelectedIndex = 0; clb.SetItemChecked(0, true);
+                form.MyErrorClear();
+                okAfter = form.MyErrorCheck(form) && !form.IsMyError() && form.MyErrProvider.GetError(txt) == "";
+                form.Close();
+            }, f =>
+            {
+                if (!(f is MyErrorView v)) return false;
+                rows = Ui.Find<DataGridView>(v, "dgvErrorInfo").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
+                v.Close();
+                return true;
+            });
+            Assert.False(ok);
+            Assert.Equal("必須入力です。\r\n値を入力してください。", provider);
+            Assert.Equal(new[] { "必須入力です。値を入力してください。[ 氏名 ]" }, rows.Take(1));
+            Assert.Contains(rows, r => r.StartsWith("数字のみ") && r.EndsWith("[ 番号 ]"));
+            Assert.Contains(rows, r => r.Contains("3 Byte") && r.EndsWith("[ 略称 ]"));
+            Assert.Contains(rows, r => r.StartsWith("必須選択です。項目") && r.EndsWith("[ 区分 ]"));
+            Assert.Contains(rows, r => r.Contains("[ 10 ]以下") && r.EndsWith("[ 数量 ]"));
+            Assert.Contains(rows, r => r.EndsWith("[ 一覧 ]"));
+            Assert.Contains(rows, r => r.StartsWith("必須選択です。最低") && r.EndsWith("[ 選択 ]"));
+            Assert.Contains(rows, r => r.EndsWith("[ 日付 ]"));
+            Assert.True(okAfter);
+        }
+
+        // --- 3. クリック中の待ち画面 ---
+        [Fact]
+        public void ButtonShowsWaitWindowWhileTheClickRuns()
+        {
+            var seen = new List<string>();
+            bool canceled = false;
+            Ui.Run(() =>
+            {
+                var btnNew = new ButtonExBase { ShowWaitWindow = ButtonExBase.ShowWaitWindowList.DispForNewJobIsMain };
+                var btnMain = new ButtonExBase { ShowWaitWindow = ButtonExBase.ShowWaitWindowList.DispForMainJobIsMain };
+                var form = Screen(btnNew, btnMain);
+                form.WaitWinSetting.Title = "お待ちください";
+                btnNew.Click += (s, e) =>
+                {
+                    btnNew.WaitWindowLoad();
+                    btnNew.WaitWindowMessage = "取込中";
+                    btnNew.WaitWindowSetPgBarMaximum(2);
+                    btnNew.WaitWindowSetPgBarMaximum();
+                    seen.Add(btnNew.WaitWindowMessage);
+                    btnNew.WaitWindowCancel = true;
+                    canceled = btnNew.WaitWindowCancel;
+                    btnNew.WaitWindowClose();
+                };
+                btnMain.Click += (s, e) =>
+                {
+                    var w = Application.OpenForms.OfType<WaitWindow>().Single();
+                    btnMain.WaitWindowMessage = "集計中";
+                    btnMain.WaitWindowSetPgBarMaximum(1);
+                    btnMain.WaitWindowSetPgBarMaximum();
+                    btnMain.WaitWindowSetPgBarMaximum();
+                    seen.Add(w.Text + "/" + w.Message + "/" + w.MyProgressBar.Value + "/" + w.Visible);
+                };
+                btnNew.PerformClick();
+                btnMain.PerformClick();
+                seen.Add(Application.OpenForms.OfType<WaitWindow>().Count().ToString());
+                form.Close();
+            });
+            Assert.Equal(new[] { "取込中", "お待ちください/集計中/1/True", "0" }, seen);
+            Assert.True(canceled);
+        }
+
+        [Fact]
+        public void BackgroundWorkerWaitWindowRunsTheJobOnANewThreadAndCancels()
+        {
+            int jobThread = 0, uiThread = 0;
+            bool canceled = false;
+            Ui.Run(() =>
+            {
+                var form = Screen();
+                uiThread = Environment.CurrentManagedThreadId;
+                using (var bw = new BackgroundWorkerWaitWindow())
+                {
+                    bw.WaitWindowDoWork += (s, e) => jobThread = Environment.CurrentManagedThreadId;
+                    bw.ShowJobIsNewThread(form);
+                    bw.ShowJobIsMainThread(form);
+                    bw.SetMessage("処理中");
+                    var w = Application.OpenForms.OfType<WaitWindow>().Single();
+                    w.Invoke(new MethodInvoker(() => ((Button)w.Controls.Cast<Control>().Last()).PerformClick()));
+                    canceled = bw.GetCancel() && bw.GetMessage() == "処理中";
+                    bw.CloseWindow();
+                }
+                form.Close();
+            });
+            Assert.NotEqual(0, jobThread);
+            Assert.NotEqual(uiThread, jobThread);
+            Assert.True(canceled);
+        }
+
+        // --- 4. 前回のパスを覚えるファイル・フォルダ選択 ---
+        [Fact]
+        public void PickersPutTheChosenPathInTheLinkedControlAndRememberIt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "libforms" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "in.csv");
+            File.WriteAllText(file, "a");
+            var got = new List<string>();
+            Ui.Run(() =>
+            {
+                var txtIn = new TextBoxExBase { Name = "txtIn" };
+                var txtOut = new TextBoxExBase { Name = "txtOut" };
+                var txtDir = new TextBoxExBase { Name = "txtDir" };
+                var form = Screen(txtIn, txtOut, txtDir);
+                var open = new OpenFileDialogExBase { FilePathLinkControl = txtIn, FilePathSaveDirMode = OpenFileDialogExBase.FilePathSaveDirModeList.Normal, FilePathSaveDir = dir };
+                var save = new SaveFileDialogExBase { FilePathLinkControl = txtOut, FilePathSaveDirMode = SaveFileDialogExBase.FilePathSaveDirModeList.Normal, FilePathSaveDir = dir };
+                var fold = new FolderBrowserDialogExBase { FolderPathLinkControl = txtDir, FolderPathSaveDirMode = FolderBrowserDialogExBase.FolderPathSaveDirModeList.Normal, FolderPathSaveDir = dir };
+                got.Add(open.ShowDialog(true, form) + ":" + txtIn.Text);
+                got.Add(save.ShowDialog(true, form) + ":" + txtOut.Text);
+                got.Add(fold.ShowDialog(true, form) + ":" + txtDir.Text);
+                txtIn.Text = txtOut.Text = txtDir.Text = "";
+                open.ReadFileSetting(); save.ReadFileSetting(); fold.ReadFileSetting();
+                got.Add(txtIn.Text + "|" + txtOut.Text + "|" + txtDir.Text);
+                form.Close();
+            }, f => PickFile(f, file, Path.Combine(dir, "out.csv"), dir));
+            Assert.Equal(new[] { "OK:" + file, "OK:" + Path.Combine(dir, "out.csv"), "OK:" + dir, file + "|" + Path.Combine(dir, "out.csv") + "|" + dir }, got);
+        }
+
+        private static bool PickFile(Form f, string openPath, string savePath, string dir)
+        {
+            Console.WriteLine("DIALOG " + f.GetType().FullName + " " + f.Text + " :: " + string.Join(",", f.Controls.Cast<Control>().Select(c => c.GetType().Name + "=" + c.Text)));
+            return false;
+        }
+    }
+}
