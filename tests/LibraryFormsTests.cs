@@ -87,7 +87,7 @@ namespace Norroto.Tests
                 provider = form.MyErrProvider.GetError(txt);
                 form.MyErrorShow();
                 txt.Text = "山田"; num.Text = "12"; len.Text = "abc"; cmb.SelectedIndex = 0; nud.Text = "3";
-                lst.SelectedIndex = 0; clb.SetItemChecked(0, true);
+                lst.SelectedIndex = 0; clb.SetItemChecked(0, true); dte.Value = "2026/12/14";
                 form.MyErrorClear();
                 okAfter = form.MyErrorCheck(form) && !form.IsMyError() && form.MyErrProvider.GetError(txt) == "";
                 form.Close();
@@ -107,7 +107,7 @@ namespace Norroto.Tests
             Assert.Contains(rows, r => r.Contains("[ 10 ]以下") && r.EndsWith("[ 数量 ]"));
             Assert.Contains(rows, r => r.EndsWith("[ 一覧 ]"));
             Assert.Contains(rows, r => r.StartsWith("必須選択です。最低") && r.EndsWith("[ 選択 ]"));
-            Assert.Contains(rows, r => r.EndsWith("[ 日付 ]"));
+            Assert.Contains("必須入力です。値を入力してください。[ 日付(年) ]", rows);
             Assert.True(okAfter);
         }
 

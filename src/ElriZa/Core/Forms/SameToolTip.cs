@@ -412,7 +412,7 @@ namespace Norroto.ElriZa.Core.Forms
                     using (var rg = new Region(gp_Shadow))
                     {
                         cgp.Union(rg);
-                        _popupForm.Region = cgp;
+                        _popupForm.Region = cgp.Clone();
                     }
                 }
             }
