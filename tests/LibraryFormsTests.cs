@@ -160,6 +160,7 @@ namespace Norroto.Tests
             Ui.Run(() =>
             {
                 var form = Screen();
+                form.WaitWinSetting.ShowCancelButton = true;
                 uiThread = Environment.CurrentManagedThreadId;
                 using (var bw = new BackgroundWorkerWaitWindow())
                 {
@@ -188,6 +189,7 @@ namespace Norroto.Tests
             string file = Path.Combine(dir, "in.csv");
             File.WriteAllText(file, "a");
             var got = new List<string>();
+            FolderBrowserDialogExBase fold = null;
             Ui.Run(() =>
             {
                 var txtIn = new TextBoxExBase { Name = "txtIn" };
@@ -196,7 +198,7 @@ namespace Norroto.Tests
                 var form = Screen(txtIn, txtOut, txtDir);
                 var open = new OpenFileDialogExBase { FilePathLinkControl = txtIn, FilePathSaveDirMode = OpenFileDialogExBase.FilePathSaveDirModeList.Normal, FilePathSaveDir = dir };
                 var save = new SaveFileDialogExBase { FilePathLinkControl = txtOut, FilePathSaveDirMode = SaveFileDialogExBase.FilePathSaveDirModeList.Normal, FilePathSaveDir = dir };
-                var fold = new FolderBrowserDialogExBase { FolderPathLinkControl = txtDir, FolderPathSaveDirMode = FolderBrowserDialogExBase.FolderPathSaveDirModeList.Normal, FolderPathSaveDir = dir };
+                fold = new FolderBrowserDialogExBase { FolderPathLinkControl = txtDir, FolderPathSaveDirMode = FolderBrowserDialogExBase.FolderPathSaveDirModeList.Normal, FolderPathSaveDir = dir };
                 got.Add(open.ShowDialog(true, form) + ":" + txtIn.Text);
                 got.Add(save.ShowDialog(true, form) + ":" + txtOut.Text);
                 got.Add(fold.ShowDialog(true, form) + ":" + txtDir.Text);
@@ -204,14 +206,17 @@ namespace Norroto.Tests
                 open.ReadFileSetting(); save.ReadFileSetting(); fold.ReadFileSetting();
                 got.Add(txtIn.Text + "|" + txtOut.Text + "|" + txtDir.Text);
                 form.Close();
-            }, f => PickFile(f, file, Path.Combine(dir, "out.csv"), dir));
+            }, f => PickFile(f, file, Path.Combine(dir, "out.csv"), () => fold.MyFolderBrowserDialog.SelectedPath = dir));
             Assert.Equal(new[] { "OK:" + file, "OK:" + Path.Combine(dir, "out.csv"), "OK:" + dir, file + "|" + Path.Combine(dir, "out.csv") + "|" + dir }, got);
         }
 
-        private static bool PickFile(Form f, string openPath, string savePath, string dir)
+        // Mono のファイル・フォルダ選択画面で利用者の選択をまねる
+        private static bool PickFile(Form f, string openPath, string savePath, Action pickFolder)
         {
-            Console.WriteLine("DIALOG " + f.GetType().FullName + " " + f.Text + " :: " + string.Join(",", f.Controls.Cast<Control>().Select(c => c.GetType().Name + "=" + c.Text)));
-            return false;
+            if (f.GetType().Name != "DialogForm") return false;
+            if (f.Text == "Browse For Folder") { pickFolder(); return Press(f, "OK"); }
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = f.Text == "Open" ? openPath : savePath;
+            return Press(f, f.Text == "Open" ? "Open" : "Save");
         }
     }
 }
