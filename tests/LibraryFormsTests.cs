@@ -111,6 +111,63 @@ namespace Norroto.Tests
             Assert.True(okAfter);
         }
 
+        [Fact]
+        public void TextBoxAndComboRulesGiveTheirMessages()
+        {
+            var errs = new List<string>();
+            Ui.Run(() =>
+            {
+                var dec = new TextBoxExBase { ErrorCheckType = TextBoxExBase.ErrorCheckTypeList.Numeric, MaxNumericSeisu = 3, MaxNumericSyosu = 2, Text = "1.234" };
+                var rng = new TextBoxExBase { ErrorCheckType = TextBoxExBase.ErrorCheckTypeList.Numeric, MaxNumericSeisu = 3, RangeMinValue = "1", RangeMaxValue = "10", RangeCheckType = TextBoxExBase.RangeCheckTypeList.OverToDown, Text = "10" };
+                var from = Named(new TextBoxExBase { Text = "B" }, "開始");
+                var to = Named(new TextBoxExBase { Text = "A", ControlRangeCheckTarget = from }, "終了");
+                var cmb = new ComboBoxExBase { UnMatchListError = true, MaxLength = 5 };
+                var own = new TextBoxExBase { Text = "x" };
+                own.ErrorChecked += (s, e) => e.ErrorMessage.Add("独自エラー");
+                var hidden = new TextBoxExBase { IsMustInput = true, Visible = false };
+                var form = Screen(dec, rng, from, to, cmb, own, hidden);
+                cmb.Items.Add("A"); cmb.Text = "Z";
+                foreach (var c in new Norroto.ElriZa.Core.Intfs.IInputError[] { dec, rng, to, cmb, own, hidden })
+                    errs.Add(c.ErrorCheck() + ":" + form.MyErrProvider.GetError((Control)c));
+                form.Close();
+            });
+            Assert.Equal(new[] {
+                "False:数値のみ入力可能です。\r\n次の条件に一致するように入力してください。\r\n[ 最大桁数 = 整数部：3桁、小数部：2桁 ]、[ 負数 = 入力不可 ]",
+                "False:入力範囲に誤りがあります。\r\n次の範囲で入力してください。\r\n[ 1 ]以上、[ 10 ]未満。",
+                "False:[ 開始 ]との大小関係に誤りがあります。\r\n[ 開始 <= 終了 ]となるように入力してください。",
+                "False:入力された内容はリストで表示されている内容に存在しません。\r\n正しい内容をリストから選択するかリストに存在する内容を入力してください。",
+                "False:独自エラー", "True:" }, errs);
+        }
+
+        [Fact]
+        public void MyErrorAddListsOwnErrorsAndShowFocusesTheFirstThenClears()
+        {
+            string[] rows = null;
+            bool focused = false, cleared = false;
+            Ui.Run(() =>
+            {
+                var a = new TextBoxExBase { Text = "abc" };
+                var b = new TextBoxExBase();
+                var form = Screen(b, a);
+                form.MyErrorClear();
+                form.MyErrorAdd("重複しています。\\n確認してください。", a);
+                form.MyErrorAdd("該当なし", "コード：9", b);
+                form.MyErrorShow();
+                focused = form.ActiveControl == a && a.SelectionLength == 3;
+                cleared = !form.IsMyError();
+                form.Close();
+            }, f =>
+            {
+                if (!(f is MyErrorView v)) return false;
+                rows = Ui.Find<DataGridView>(v, "dgvErrorInfo").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
+                Ui.Find<Button>(v, "btnOK").PerformClick();
+                return true;
+            });
+            Assert.Equal(new[] { "重複しています。確認してください。", "該当なし(コード：9)" }, rows);
+            Assert.True(focused);
+            Assert.True(cleared);
+        }
+
         // --- 3. クリック中の待ち画面 ---
         [Fact]
         public void ButtonShowsWaitWindowWhileTheClickRuns()
