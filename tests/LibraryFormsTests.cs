@@ -237,6 +237,43 @@ namespace Norroto.Tests
             Assert.True(canceled);
         }
 
+        [Fact]
+        public void WaitWindowRulesOutsideAClickAndOnFailure()
+        {
+            var got = new List<string>();
+            Ui.Run(() =>
+            {
+                var btnNew = new ButtonExBase { ShowWaitWindow = ButtonExBase.ShowWaitWindowList.DispForNewJobIsMain };
+                var btnMain = new ButtonExBase { ShowWaitWindow = ButtonExBase.ShowWaitWindowList.DispForMainJobIsMain };
+                var btnNone = new ButtonExBase();
+                var form = Screen(btnNew, btnMain, btnNone);
+                form.WaitWinSetting.ShowCancelButton = true;
+                got.Add(btnNew.WaitWindowMessage + "|" + btnNew.WaitWindowCancel);
+                btnNew.Click += (s, e) => { btnNew.WaitWindowLoad(); throw new InvalidOperationException("失敗"); };
+                btnMain.Click += (s, e) =>
+                {
+                    Application.OpenForms.OfType<WaitWindow>().Single().Controls.OfType<Button>().Single().PerformClick();
+                    got.Add("cancel=" + btnMain.WaitWindowCancel);
+                };
+                btnNone.Click += (s, e) => btnNone.WaitWindowLoad();
+                foreach (var b in new[] { btnNew, btnMain, btnNone })
+                {
+                    try { b.PerformClick(); }
+                    catch (Exception ex) { got.Add(ex.GetType().Name + ":" + (ex.InnerException ?? ex).Message); }
+                }
+                Application.DoEvents();
+                got.Add("open=" + Application.OpenForms.OfType<WaitWindow>().Count(w => w.Visible));
+                using (var bw = new BackgroundWorkerWaitWindow())
+                {
+                    bw.WaitWindowDoWork += (s, e) => { try { bw.SetMessage("x"); } catch (Exception ex) { got.Add(ex.GetType().Name); } };
+                    bw.ShowJobIsNewThread(form);
+                }
+                form.Close();
+            });
+            Assert.Equal(new[] { "|False", "BaseException:失敗", "cancel=True",
+                "BaseException:WaitWindowLoadメソッドは、[ ShowWaitWindow = DispForNewJobIsMain ]の場合のみ使用可能です", "open=0", "BaseException" }, got);
+        }
+
         // --- 4. 前回のパスを覚えるファイル・フォルダ選択 ---
         [Fact]
         public void PickersPutTheChosenPathInTheLinkedControlAndRememberIt()
@@ -265,6 +302,32 @@ namespace Norroto.Tests
                 form.Close();
             }, f => PickFile(f, file, Path.Combine(dir, "out.csv"), () => fold.MyFolderBrowserDialog.SelectedPath = dir));
             Assert.Equal(new[] { "OK:" + file, "OK:" + Path.Combine(dir, "out.csv"), "OK:" + dir, file + "|" + Path.Combine(dir, "out.csv") + "|" + dir }, got);
+        }
+
+        [Fact]
+        public void PickerRulesForCancelMissingSettingAndMissingFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "libforms" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var got = new List<string>();
+            var seen = Ui.Run(() =>
+            {
+                var txt = new TextBoxExBase { Name = "txtIn", Text = "前回" };
+                var form = Screen(txt);
+                var open = new OpenFileDialogExBase { FilePathLinkControl = txt, FilePathSaveDirMode = OpenFileDialogExBase.FilePathSaveDirModeList.Normal, FilePathSaveDir = dir };
+                got.Add(open.ShowDialog(true, form) + ":" + txt.Text + ":" + Directory.GetFiles(dir).Length);
+                open.ReadFileSetting();
+                got.Add("[" + txt.Text + "]");
+                var save = new SaveFileDialogExBase { FilePathAccessKey = "K", FilePathSaveDirMode = SaveFileDialogExBase.FilePathSaveDirModeList.Normal, FilePathSaveDir = dir };
+                save.MySaveFileDialog.FileName = Path.Combine(dir, "a.csv");
+                save.SaveFileSetting();
+                got.Add(string.Join(",", Directory.GetFiles(dir).Select(Path.GetFileName)));
+                var fold = new FolderBrowserDialogExBase { FolderPathSaveDirMode = FolderBrowserDialogExBase.FolderPathSaveDirModeList.Normal, FolderPathSaveDir = Path.Combine(dir, "なし") };
+                fold.SaveFolderSetting();
+                form.Close();
+            }, f => f.GetType().Name == "DialogForm" && Press(f, "Cancel"));
+            Assert.Equal(new[] { "Cancel:前回:0", "[]", "FPathK.xml" }, got);
+            Assert.Equal(new[] { "フォルダパス等の設定保存先が見つかりません。\r\n保存先のパスが正しいか確認してください。\r\n\r\n保存先のパス：" + Path.Combine(dir, "なし") }, seen);
         }
 
         // Mono のファイル・フォルダ選択画面で利用者の選択をまねる

@@ -355,7 +355,7 @@ namespace Norroto.ElriZa.Core.Forms
         /// </summary>
         private string MyFPathFileName()
         {
-            return FilePathSaveFilePf + FilePathAccessKey + _filePathLinkControl.Name + ".xml";
+            return FilePathSaveFilePf + FilePathAccessKey + (_filePathLinkControl == null ? "" : _filePathLinkControl.Name) + ".xml";
         }
         /// <summary>
         /// 設定ファイルのディレクトリがあるか確認します。
