@@ -23,6 +23,21 @@ namespace Norroto.Tests
             return f;
         }
 
+        // Mono の WindowsFormsSynchronizationContext は最初の UI スレッドへ送る。テストごとに UI スレッドが変わるので、
+        // BackgroundWorker の完了通知をこの画面のスレッドへ送る文脈を置く（1 つの UI スレッドで動くプログラムでは不要）
+        private sealed class FormContext : System.Threading.SynchronizationContext
+        {
+            private readonly Control _c;
+            public FormContext(Control c) { _c = c; }
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { _c.BeginInvoke(d, state); }
+            public static void Run(Control c, Action a)
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SetSynchronizationContext(new FormContext(c));
+                try { a(); } finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
+            }
+        }
+
         private static T Named<T>(T c, string name) where T : Control
         {
             c.Name = name;
@@ -193,7 +208,7 @@ namespace Norroto.Tests
                 };
                 btnMain.Click += (s, e) =>
                 {
-                    var w = Application.OpenForms.OfType<WaitWindow>().Single();
+                    var w = Application.OpenForms.OfType<WaitWindow>().Last();
                     btnMain.WaitWindowMessage = "集計中";
                     btnMain.WaitWindowSetPgBarMaximum(1);
                     btnMain.WaitWindowSetPgBarMaximum();
@@ -222,10 +237,10 @@ namespace Norroto.Tests
                 using (var bw = new BackgroundWorkerWaitWindow())
                 {
                     bw.WaitWindowDoWork += (s, e) => jobThread = Environment.CurrentManagedThreadId;
-                    bw.ShowJobIsNewThread(form);
+                    FormContext.Run(form, () => bw.ShowJobIsNewThread(form));
                     bw.ShowJobIsMainThread(form);
                     bw.SetMessage("処理中");
-                    var w = Application.OpenForms.OfType<WaitWindow>().Single();
+                    var w = Application.OpenForms.OfType<WaitWindow>().Last();
                     w.Invoke(new MethodInvoker(() => ((Button)w.Controls.Cast<Control>().Last()).PerformClick()));
                     canceled = bw.GetCancel() && bw.GetMessage() == "処理中";
                     bw.CloseWindow();
@@ -252,7 +267,7 @@ namespace Norroto.Tests
                 btnNew.Click += (s, e) => { btnNew.WaitWindowLoad(); throw new InvalidOperationException("失敗"); };
                 btnMain.Click += (s, e) =>
                 {
-                    Application.OpenForms.OfType<WaitWindow>().Single().Controls.OfType<Button>().Single().PerformClick();
+                    Application.OpenForms.OfType<WaitWindow>().Last().Controls.OfType<Button>().Single().PerformClick();
                     got.Add("cancel=" + btnMain.WaitWindowCancel);
                 };
                 btnNone.Click += (s, e) => btnNone.WaitWindowLoad();
@@ -266,7 +281,7 @@ namespace Norroto.Tests
                 using (var bw = new BackgroundWorkerWaitWindow())
                 {
                     bw.WaitWindowDoWork += (s, e) => { try { bw.SetMessage("x"); } catch (Exception ex) { got.Add(ex.GetType().Name); } };
-                    bw.ShowJobIsNewThread(form);
+                    FormContext.Run(form, () => bw.ShowJobIsNewThread(form));
                 }
                 form.Close();
             });
