@@ -154,6 +154,30 @@ namespace Norroto.Tests
                 "False:独自エラー", "True:" }, errs);
         }
 
+        private sealed class KeyTextBox : TextBoxExBase { public void PressEnter() => OnKeyPress(new KeyPressEventArgs('\r')); }
+
+        [Fact]
+        public void EnterKeyMovesOnOnlyAfterThePassingCheck()
+        {
+            var got = new List<string>();
+            Ui.Run(() =>
+            {
+                var k1 = new KeyTextBox { IsMustInput = true };
+                k1.ErrorProviderSetting.IconAlignment = ErrorIconAlignment.MiddleLeft;
+                var k2 = new TextBoxExBase();
+                var form = Screen(k1, k2);
+                k1.Focus();
+                k1.PressEnter();
+                got.Add((form.ActiveControl == k1) + ":" + form.MyErrProvider.GetError(k1));
+                got.Add(form.MyErrProvider.GetIconAlignment(k1) + ":" + form.MyErrProvider.GetIconPadding(k1));
+                k1.Text = "a";
+                k1.PressEnter();
+                got.Add((form.ActiveControl == k2) + ":" + form.MyErrProvider.GetError(k1));
+                form.Close();
+            });
+            Assert.Equal(new[] { "True:必須入力です。\r\n値を入力してください。", "MiddleLeft:5", "True:" }, got);
+        }
+
         [Fact]
         public void MyErrorAddListsOwnErrorsAndShowFocusesTheFirstThenClears()
         {
