@@ -340,6 +340,7 @@ namespace Norroto.Tests
                 got.Add(txtIn.Text + "|" + txtOut.Text + "|" + txtDir.Text);
                 form.Close();
             }, f => PickFile(f, file, Path.Combine(dir, "out.csv"), () => fold.MyFolderBrowserDialog.SelectedPath = dir));
+            Directory.Delete(dir, true);
             Assert.Equal(new[] { "OK:" + file, "OK:" + Path.Combine(dir, "out.csv"), "OK:" + dir, file + "|" + Path.Combine(dir, "out.csv") + "|" + dir }, got);
         }
 
@@ -365,6 +366,7 @@ namespace Norroto.Tests
                 fold.SaveFolderSetting();
                 form.Close();
             }, f => f.GetType().Name == "DialogForm" && Press(f, "Cancel"));
+            Directory.Delete(dir, true);
             Assert.Equal(new[] { "Cancel:前回:0", "[]", "FPathK.xml" }, got);
             Assert.Equal(new[] { "フォルダパス等の設定保存先が見つかりません。\r\n保存先のパスが正しいか確認してください。\r\n\r\n保存先のパス：" + Path.Combine(dir, "なし") }, seen);
         }
