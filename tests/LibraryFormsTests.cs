@@ -225,6 +225,8 @@ namespace Norroto.Tests
                     btnNew.WaitWindowMessage = "取込中";
                     btnNew.WaitWindowSetPgBarMaximum(2);
                     btnNew.WaitWindowSetPgBarMaximum();
+                    var w = Application.OpenForms.OfType<WaitWindow>().Last();
+                    seen.Add((string)w.Invoke(new Func<string>(() => w.Text + "/" + w.MyProgressBar.Value + "/" + w.Visible)));
                     seen.Add(btnNew.WaitWindowMessage);
                     btnNew.WaitWindowCancel = true;
                     canceled = btnNew.WaitWindowCancel;
@@ -244,7 +246,7 @@ namespace Norroto.Tests
                 seen.Add(Application.OpenForms.OfType<WaitWindow>().Count().ToString());
                 form.Close();
             });
-            Assert.Equal(new[] { "取込中", "お待ちください/集計中/1/True", "0" }, seen);
+            Assert.Equal(new[] { "お待ちください/1/True", "取込中", "お待ちください/集計中/1/True", "0" }, seen);
             Assert.True(canceled);
         }
 
