@@ -406,9 +406,8 @@ namespace Norroto.ElriZa.Core.Forms
                 }
 
                 // The window shape is the union of bubble and shadow, so clicks outside the shape
-                // reach what lies beneath. The form keeps using the region it is given, so it is
-                // not disposed here.
-                var cgp = new Region(gp_Draw);
+                // reach what lies beneath.
+                using (var cgp = new Region(gp_Draw))
                 {
                     using (var rg = new Region(gp_Shadow))
                     {
