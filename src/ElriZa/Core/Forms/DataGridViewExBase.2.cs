@@ -19,11 +19,11 @@ namespace Norroto.ElriZa.Core.Forms
         // ***********************************************************
         // イベントの定義
         // ***********************************************************
-        public event ColumnUserControlSearchEventHandler ColumnUserControlSearch;
-        public event ColumnSemiAutoSearchEventHandler ColumnSemiAutoSearch;
-        public event UserPreDeletingRowEventHandler UserPreDeletingRow;
-        public event UserFormatCellBeginEditEventHandler UserFormatCellBeginEdit;
-        public event UserFormatCellEndEditEventHandler UserFormatCellEndEdit;
+        public event ColumnUserControlSearchEventHandler ColumnUserControlSearch { add { ColumnUserControlSearchEvent += value; } remove { ColumnUserControlSearchEvent -= value; } }
+        public event ColumnSemiAutoSearchEventHandler ColumnSemiAutoSearch { add { ColumnSemiAutoSearchEvent += value; } remove { ColumnSemiAutoSearchEvent -= value; } }
+        public event UserPreDeletingRowEventHandler UserPreDeletingRow { add { UserPreDeletingRowEvent += value; } remove { UserPreDeletingRowEvent -= value; } }
+        public event UserFormatCellBeginEditEventHandler UserFormatCellBeginEdit { add { UserFormatCellBeginEditEvent += value; } remove { UserFormatCellBeginEditEvent -= value; } }
+        public event UserFormatCellEndEditEventHandler UserFormatCellEndEdit { add { UserFormatCellEndEditEvent += value; } remove { UserFormatCellEndEditEvent -= value; } }
 
 
         // ***********************************************************

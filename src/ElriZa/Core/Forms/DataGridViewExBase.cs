@@ -326,8 +326,7 @@ namespace Norroto.ElriZa.Core.Forms
         }
 
         /// <summary>
-        /// These backing fields have no event accessors in this file, so handlers can only be
-        /// attached where these fields are assigned directly.
+        /// These backing fields hold the handlers added through the events in DataGridViewExBase.2.cs.
         /// </summary>
         private ColumnUserControlSearchEventHandler ColumnUserControlSearchEvent;
         private ColumnSemiAutoSearchEventHandler ColumnSemiAutoSearchEvent;
