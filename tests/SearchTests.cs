@@ -23,16 +23,16 @@ namespace Norroto.Tests
     [Collection("UI")]
     public class SearchTests
     {
-        /// <summary>Shows a FormExBase holding the controls, runs onShown, then closes it; answer deals with the windows.</summary>
+        /// <summary>Shows a FormExBase (without the error popup, whose disposed Region breaks Mono's painting) holding the controls, runs onShown, then closes it; answer deals with the windows.</summary>
         internal static List<string> RunForm(Control[] controls, Action<FormExBase> onShown, Func<Form, bool> answer = null)
         {
             return Ui.Run(() =>
             {
-                var f = new FormExBase { Width = 800, Height = 500 };
+                var f = new FormExBase { Width = 800, Height = 500, ShowErrorToolTip = false };
                 f.Controls.AddRange(controls);
                 f.Shown += (s, e) => { onShown(f); f.Close(); };
                 Application.Run(f);
-            }, answer);
+            }, answer, 20000);
         }
 
         /// <summary>Clicks a day of the month calendar as a user would.</summary>
@@ -50,6 +50,12 @@ namespace Norroto.Tests
                     return;
                 }
             throw new Exception("day not shown: " + day);
+        }
+
+        /// <summary>A key the user presses in the grid.</summary>
+        internal static bool Press(DataGridView grid, Keys key)
+        {
+            return (bool)typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(key) });
         }
 
         static Func<Form, bool> PickDate(DateTime day, List<DateTime> opened)
@@ -71,6 +77,85 @@ namespace Norroto.Tests
             RunForm(new Control[] { tb }, f => tb.ControlSearchExcute(), PickDate(new DateTime(2024, 1, 20), opened));
             Assert.Equal(new[] { new DateTime(2024, 1, 5) }, opened);
             Assert.Equal("2024/01/20", tb.Text);
+        }
+
+        [Fact]
+        public void CalendarFromGridColumnSetsBoundItem()
+        {
+            var rows = new SortBindingList<Item>(new List<Item> { new Item { Code = "2024/03/01" } });
+            var col = new DataGridViewTextBoxColumnExBase { DataPropertyName = "Code", ControlSearchMode = ControlSearchModeList.CalendarSearch };
+            var grid = new DataGridViewExBase { AutoGenerateColumns = false };
+            grid.Columns.Add(col);
+            var opened = new List<DateTime>();
+            RunForm(new Control[] { grid }, f =>
+            {
+                grid.DataSource = new BindingSource { DataSource = rows };
+                grid.CurrentCell = grid[0, 0];
+                col.ControlSearchExcute();
+            }, PickDate(new DateTime(2024, 3, 15), opened));
+            Assert.Equal(new[] { new DateTime(2024, 3, 1) }, opened);
+            Assert.Equal("2024/03/15", rows[0].Code);
+        }
+
+        [Fact]
+        public void DateControlValueAndCheck()
+        {
+            var dc = new DateControlExBase { RangeMaxValue = "2024/12/31" };
+            var results = new List<object>();
+            RunForm(new Control[] { dc }, f =>
+            {
+                foreach (var v in new[] { "2024/02/10", "2024/02/30", "2025/01/01", "" })
+                {
+                    dc.Value = v;
+                    results.Add(dc.Value);
+                    results.Add(dc.ErrorCheck());
+                }
+                dc.Value = "2024/02/30";
+                f.MyErrorClear();
+                results.Add(f.MyErrorCheck(f));
+            });
+            Assert.Equal(new object[] { "2024/02/10", true, "2024/02/30", false, "2025/01/01", false, "", true, false }, results);
+        }
+
+        static List<Item> Items()
+        {
+            return new List<Item> { new Item { Code = "A1", Name = "りんご" }, new Item { Code = "B2", Name = "みかん" }, new Item { Code = "C3", Name = "ぶどう" } };
+        }
+
+        static void SetParams(EasySearchWindowParams p, object source)
+        {
+            p.SearchDataSource = source;
+            p.ResultMember = "Code";
+            p.SearchItems.Add(new EasySearchWindowParamItems { Text = "コード", DataPropertyName = "Code" });
+            p.SearchItems.Add(new EasySearchWindowParamItems { Text = "名称", DataPropertyName = "Name" });
+        }
+
+        /// <summary>Types the keyword into the name box, then presses Enter on the first row left.</summary>
+        static Func<Form, bool> Choose(string keyword, List<int> shownRows)
+        {
+            return w =>
+            {
+                if (!(w is EasySearchWindow)) return false;
+                var grid = Ui.Find<DataGridViewExBase>(w, "dgvResult");
+                Ui.Find<TextBoxExBase>(w, "txtAutoCreate1").Text = keyword;
+                shownRows.Add(grid.RowCount);
+                grid.Focus();
+                grid.CurrentCell = grid[0, 0];
+                Press(grid, Keys.Enter);
+                return true;
+            };
+        }
+
+        [Fact]
+        public void EasySearchFromTextBoxReturnsChosenCode()
+        {
+            var tb = new TextBoxExBase { ControlSearchMode = ControlSearchModeList.EasySearch };
+            SetParams(tb.EasySearchParams, Items());
+            var shown = new List<int>();
+            RunForm(new Control[] { tb }, f => tb.ControlSearchExcute(), Choose("みかん", shown));
+            Assert.Equal(new[] { 1 }, shown);
+            Assert.Equal("B2", tb.Text);
+            Assert.False(tb.EasySearchParams.IsSearchCancel);
         }
     }
 }
