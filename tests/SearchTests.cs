@@ -157,5 +157,67 @@ namespace Norroto.Tests
             Assert.Equal("B2", tb.Text);
             Assert.False(tb.EasySearchParams.IsSearchCancel);
         }
+
+        [Fact]
+        public void EasySearchFromComboBoxSelectsChosenItem()
+        {
+            var cb = new ComboBoxExBase { ControlSearchMode = ControlSearchModeList.EasySearch, DataSource = Items(), ValueMember = "Code", DisplayMember = "Name" };
+            SetParams(cb.EasySearchParams, null);
+            var shown = new List<int>();
+            RunForm(new Control[] { cb }, f => cb.ControlSearchExcute(), Choose("ぶどう", shown));
+            Assert.Equal(new[] { 1 }, shown);
+            Assert.Equal("C3", cb.SelectedValue);
+        }
+
+        [Fact]
+        public void EasySearchFromGridColumnsWritesBoundItems()
+        {
+            var rows = new SortBindingList<Item>(new List<Item> { new Item { Code = "A1" } });
+            var text = new DataGridViewTextBoxColumnExBase { DataPropertyName = "Code", ControlSearchMode = ControlSearchModeList.EasySearch };
+            SetParams(text.EasySearchParams, Items());
+            var combo = new DataGridViewComboBoxColumnExBase { DataPropertyName = "Name", ControlSearchMode = ControlSearchModeList.EasySearch, DataSource = Items(), ValueMember = "Name", DisplayMember = "Name" };
+            SetParams(combo.EasySearchParams, null);
+            combo.EasySearchParams.ResultMember = "Name";
+            var grid = new DataGridViewExBase { AutoGenerateColumns = false };
+            grid.Columns.AddRange(text, combo);
+            var shown = new List<int>();
+            var found = new List<string>();
+            grid.ColumnControlSearched += (s, e) => found.Add(e.ResultSelectValue.ToString());
+            RunForm(new Control[] { grid }, f =>
+            {
+                grid.DataSource = new BindingSource { DataSource = rows };
+                grid.CurrentCell = grid[0, 0];
+                text.ControlSearchExcute();
+                grid.CurrentCell = grid[1, 0];
+                combo.ControlSearchExcute();
+            }, Choose("みかん", shown));
+            Assert.Equal(new[] { 1, 1 }, shown);
+            Assert.Equal(new[] { "B2", "みかん" }, found);
+            Assert.Equal("B2", rows[0].Code);
+            Assert.Equal("みかん", rows[0].Name);
+        }
+
+        [Fact]
+        public void GridColumnUserSearchAndCancelledEasySearch()
+        {
+            var rows = new SortBindingList<Item>(new List<Item> { new Item { Code = "A1", Name = "x" } });
+            var text = new DataGridViewTextBoxColumnExBase { DataPropertyName = "Code", ControlSearchMode = ControlSearchModeList.UserSearch };
+            var name = new DataGridViewTextBoxColumnExBase { DataPropertyName = "Name", ControlSearchMode = ControlSearchModeList.EasySearch };
+            SetParams(name.EasySearchParams, Items());
+            var grid = new DataGridViewExBase { AutoGenerateColumns = false };
+            grid.Columns.AddRange(text, name);
+            grid.ColumnUserControlSearch += (s, e) => e.SearchValue = "Z9";
+            RunForm(new Control[] { grid }, f =>
+            {
+                grid.DataSource = new BindingSource { DataSource = rows };
+                grid.CurrentCell = grid[0, 0];
+                text.ControlSearchExcute();
+                grid.CurrentCell = grid[1, 0];
+                name.ControlSearchExcute();
+            }, w => { if (w is EasySearchWindow) w.Close(); return w is EasySearchWindow; });
+            Assert.Equal("Z9", rows[0].Code);
+            Assert.Equal("x", rows[0].Name);
+            Assert.True(name.EasySearchParams.IsSearchCancel);
+        }
     }
 }
