@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Norroto.ElriZa.Core;
+using Norroto.ElriZa.Core.Forms;
+using Norroto.ElriZa.Core.Forms.DataGridViewColumn;
+using Norroto.ElriZa.Core.Sort;
+using Xunit;
+
+namespace Norroto.Tests
+{
+    /// <summary>DataGridViewExBase with its columns, and ToolStripDataGridViewExBase linked to it.</summary>
+    [Collection("UI")]
+    public class GridTests
+    {
+        static SortBindingList<Item> Rows(params string[] codes)
+        {
+            return new SortBindingList<Item>(codes.Select((c, i) => new Item { Code = c, Name = "n" + i }).ToList());
+        }
+
+        /// <summary>A grid with code (must, number), name, check (must check) and button columns.</summary>
+        static DataGridViewExBase Grid()
+        {
+            var grid = new DataGridViewExBase { AutoGenerateColumns = false, Width = 500, Name = "dgv" };
+            grid.Columns.AddRange(
+                new DataGridViewTextBoxColumnExBase { Name = "code", HeaderText = "コード", DataPropertyName = "Code", IsMustInput = true, ErrorCheckType = DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Number },
+                new DataGridViewTextBoxColumnExBase { Name = "name", HeaderText = "名称", DataPropertyName = "Name" },
+                new DataGridViewCheckBoxColumnExBase { Name = "flag", HeaderText = "選択", DataPropertyName = "Flag", IsMustCheck = true },
+                new DataGridViewButtonColumnExBase { Name = "btn", HeaderText = "詳細" });
+            return grid;
+        }
+
+        static List<string> Run(DataGridViewExBase grid, object rows, Action<FormExBase> onShown, Func<Form, bool> answer = null, params Control[] more)
+        {
+            return SearchTests.RunForm(new Control[] { grid }.Concat(more).ToArray(), f =>
+            {
+                grid.DataSource = new BindingSource { DataSource = rows };
+                onShown(f);
+            }, answer);
+        }
+
+        [Fact]
+        public void ErrorCheckAllMarksCellsRowsAndGrid()
+        {
+            var grid = Grid();
+            var rows = Rows("", "1x", "3");
+            grid.RowErrorChecked += (s, e) => { if (rows[e.Row.Index].Code == "3") e.ErrorMessage.Add("行エラー"); };
+            var got = new List<object>();
+            Run(grid, rows, f =>
+            {
+                var msg = f.MyErrMessage;
+                got.Add(grid.ErrorCheckAll());
+                got.AddRange(new object[] { grid[0, 0].ErrorText == msg.ErrMsgMustInput.Replace("\\n", "\r\n"), grid[0, 1].ErrorText == msg.ErrMsgNumberOnly.Replace("\\n", "\r\n"), grid.Rows[2].ErrorText, grid.IsErrorGrid });
+                rows[0].Code = "1"; rows[1].Code = "2"; rows[2].Code = "4"; grid.Refresh();
+                got.Add(grid.ErrorCheckAll());
+                got.Add(grid.IsErrorGridOnly);
+                rows[1].Flag = true; grid.Refresh();
+                got.Add(grid.ErrorCheckAll());
+            });
+            Assert.Equal(new object[] { false, true, true, "行エラー", true, false, true, true }, got);
+        }
+    }
+}
