@@ -62,5 +62,51 @@ namespace Norroto.Tests
             });
             Assert.Equal(new object[] { false, true, true, "行エラー", true, false, true, true }, got);
         }
+
+        static bool Dialog(Control c, Keys key)
+        {
+            return (bool)c.GetType().GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { key });
+        }
+
+        static bool TypeKey(Control c, char ch)
+        {
+            var e = new KeyPressEventArgs(ch);
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+            return e.Handled;
+        }
+
+        [Fact]
+        public void EnterEditsChecksAndMovesToNextCell()
+        {
+            var grid = Grid();
+            var rows = Rows("1", "2");
+            int errors = 0;
+            grid.CellUserEditError += (s, e) => errors++;
+            var got = new List<object>();
+            Run(grid, rows, f =>
+            {
+                grid.Focus();
+                grid.CurrentCell = grid[0, 0];
+                SearchTests.Press(grid, Keys.Enter);
+                got.Add(grid.IsCurrentCellInEditMode);
+                got.Add(TypeKey(grid.EditingControl, 'a'));
+                got.Add(TypeKey(grid.EditingControl, '5'));
+                grid.EditingControl.Text = "1x";
+                Dialog(grid.EditingControl, Keys.Enter);
+                got.Add(grid.CurrentCellAddress.X);
+                got.Add(errors);
+                SearchTests.Press(grid, Keys.Enter);
+                grid.EditingControl.Text = "7";
+                Dialog(grid.EditingControl, Keys.Enter);
+                got.Add(grid.CurrentCellAddress.X);
+                SearchTests.Press(grid, Keys.Enter);
+                Dialog(grid.EditingControl, Keys.Enter);
+                SearchTests.Press(grid, Keys.Enter);
+                SearchTests.Press(grid, Keys.Enter);
+                got.Add(grid.CurrentCellAddress);
+            });
+            Assert.Equal(new object[] { true, true, false, 0, 1, 1, new System.Drawing.Point(0, 1) }, got);
+            Assert.Equal("7", rows[0].Code);
+        }
     }
 }
