@@ -37,7 +37,7 @@ namespace Norroto.Tests
         {
             return SearchTests.RunForm(new Control[] { grid }.Concat(more).ToArray(), f =>
             {
-                grid.DataSource = new BindingSource { DataSource = rows };
+                if (rows != null) grid.DataSource = new BindingSource { DataSource = rows };
                 onShown(f);
             }, answer);
         }
@@ -107,6 +107,47 @@ namespace Norroto.Tests
             });
             Assert.Equal(new object[] { true, true, false, 0, 1, 1, new System.Drawing.Point(0, 1) }, got);
             Assert.Equal("7", rows[0].Code);
+        }
+
+        [Fact]
+        public void ErrorCheckAllDeletesEmptyRows()
+        {
+            var grid = Grid();
+            var got = new List<object>();
+            Run(grid, null, f =>
+            {
+                foreach (var r in new[] { new object[] { "1", "a", true }, new object[] { "", "" }, new object[] { "3" }, new object[] { null, "" } })
+                    grid.Rows.Add(r);
+                grid.ErrorCheckAll();
+                got.Add(grid.RowCount - 1);
+                grid.DeleteEmptyRows = DataGridViewExBase.DeleteEmptyRowsType.ForErrorCheckAll;
+                got.Add(grid.ErrorCheckAll());
+                got.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)));
+            });
+            Assert.Equal(new object[] { 4, true, "1,3," }, got);
+        }
+
+        static void ClickHeader(DataGridView grid, int col)
+        {
+            var e = new DataGridViewCellMouseEventArgs(col, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+        }
+
+        [Fact]
+        public void HeaderClickSortsThroughSortBindingList()
+        {
+            var grid = Grid();
+            var rows = Rows("3", "10", "", "2");
+            var got = new List<string>();
+            Run(grid, rows, f =>
+            {
+                ClickHeader(grid, 0);
+                got.Add(string.Join(",", Enumerable.Range(0, 4).Select(i => grid[0, i].Value)));
+                ClickHeader(grid, 0);
+                got.Add(string.Join(",", Enumerable.Range(0, 4).Select(i => grid[0, i].Value)));
+                got.Add(grid.SortOrder.ToString());
+            });
+            Assert.Equal(new[] { ",10,2,3", "3,2,10,", "Descending" }, got);
         }
     }
 }
