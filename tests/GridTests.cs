@@ -12,6 +12,14 @@ using Xunit;
 
 namespace Norroto.Tests
 {
+    /// <summary>The caller's shared information: settings go to a temporary folder.</summary>
+    public class TempAppInfo : Norroto.ElriZa.Core.MyApplication.SharedInformationBase
+    {
+        public static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "grid_" + Guid.NewGuid().ToString("N"))).FullName;
+        public override string GetAppDataRoot() { return Root; }
+        public override string GetUserSettingPath() { return Root; }
+    }
+
     /// <summary>DataGridViewExBase with its columns, and ToolStripDataGridViewExBase linked to it.</summary>
     [Collection("UI")]
     public class GridTests
@@ -148,6 +156,72 @@ namespace Norroto.Tests
                 got.Add(grid.SortOrder.ToString());
             });
             Assert.Equal(new[] { ",10,2,3", "3,2,10,", "Descending" }, got);
+        }
+
+        static void Click(Control parent, string name)
+        {
+            parent.Controls.OfType<ToolStrip>().Single().Items[name].PerformClick();
+        }
+
+        /// <summary>Answers the delete question with Yes and saves the CSV to path.</summary>
+        static Func<Form, bool> YesAndSaveAs(string path, List<string> proposed)
+        {
+            return w =>
+            {
+                var text = Ui.MessageText(w);
+                if (text != null && text.Contains("削除"))
+                {
+                    w.Controls.OfType<Button>().First(b => b.Text.Contains("Yes") || b.Text.Contains("はい")).PerformClick();
+                    return true;
+                }
+                if (w.Text != "データ保存先を指定してください") return false;
+                // Mono's dialog: the file-name box holds the proposed name; Save confirms.
+                var name = w.Controls.OfType<ComboBox>().Single(c => c.Text != "ＣＳＶファイル" && !(c.GetType().Name == "DirComboBox"));
+                proposed.Add(name.Text);
+                name.Text = path;
+                w.Controls.OfType<Button>().Single(c => c.Text == "Save").PerformClick();
+                return false; // Mono shows the same dialog form again next time
+            };
+        }
+
+        [Fact]
+        public void ToolStripMovesDeletesAndSavesCsv()
+        {
+            var grid = Grid();
+            var ts = new ToolStripDataGridViewExBase { LinkDataGridView = grid, Dock = DockStyle.Top };
+            string csv = Path.Combine(TempAppInfo.Root, "明細.csv");
+            var got = new List<object>();
+            var proposed = new List<string>();
+            Func<string> codes = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            var seen = Run(grid, null, f =>
+            {
+                f.SharedInfo = new TempAppInfo();
+                f.Name = "frmGrid";
+                foreach (var c in new[] { "1", "2", "3" }) grid.Rows.Add(c, "n" + c, c == "2");
+                grid.Focus();
+                grid.CurrentCell = grid[1, 0];
+                foreach (var b in new[] { "tsbLast", "tsbPrevious", "tsbFirst", "tsbNext" })
+                {
+                    Click(ts, b);
+                    got.Add(grid.CurrentCellAddress.Y);
+                }
+                Click(ts, "tsbDown");
+                Click(ts, "tsbMostUp");
+                got.Add(codes());
+                Click(ts, "tsbDelete");
+                got.Add(codes());
+                Click(ts, "tsbSaveCsv");
+                got.Add(File.ReadAllLines(csv, System.Text.Encoding.GetEncoding("shift_jis")));
+                File.Delete(csv);
+                Click(ts, "tsbSaveCsv");
+            }, YesAndSaveAs(csv, proposed), ts);
+            var lines = got.Last();
+            Assert.Equal(new object[] { 3, 2, 0, 1, "2,1,3", "1,3" }, got.Take(6));
+            Assert.Contains(seen, m => m.Contains("出力件数：2件"));
+            // The second dialog proposes the file chosen the first time.
+            Assert.Equal(new[] { "明細出力データ", "明細.csv" }, proposed);
+            Assert.True(File.Exists(csv));
+            Assert.Equal(new[] { "\"コード\",\"名称\",\"選択\",\"詳細\"", "\"1\",\"n1\",\"チェックＯＦＦ\"", "\"3\",\"n3\",\"チェックＯＦＦ\"" }, lines);
         }
     }
 }

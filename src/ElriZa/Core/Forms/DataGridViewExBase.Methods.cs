@@ -634,7 +634,7 @@ public partial class DataGridViewExBase : DataGridView, IControlClear, IUserModi
             return null;
         // The chosen path is saved only after OK, so a cancelled dialog keeps the earlier
         // remembered path.
-        SharedIO.SimpleXmlDocumentWrite(MyForm().SharedInfo.ControlValueManagementPath, GetSaveExportFilePathKey(), dialogObj.FileName);
+        SharedIO.SimpleXmlDocumentWrite(MyForm().SharedInfo.ControlValueManagementPath, GetSaveExportFilePathKey(), dialogObj.FileName, true, true);
         return dialogObj.FileName;
     }
 
