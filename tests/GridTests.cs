@@ -154,8 +154,10 @@ namespace Norroto.Tests
                 ClickHeader(grid, 0);
                 got.Add(string.Join(",", Enumerable.Range(0, 4).Select(i => grid[0, i].Value)));
                 got.Add(grid.SortOrder.ToString());
+                var list = (System.ComponentModel.IBindingList)rows;
+                got.Add(list.IsSorted + " " + list.SortProperty.Name + " " + list.SortDirection);
             });
-            Assert.Equal(new[] { ",10,2,3", "3,2,10,", "Descending" }, got);
+            Assert.Equal(new[] { ",10,2,3", "3,2,10,", "Descending", "True Code Descending" }, got);
         }
 
         static void Click(Control parent, string name)
@@ -222,6 +224,14 @@ namespace Norroto.Tests
             Assert.Equal(new[] { "明細出力データ", "明細.csv" }, proposed);
             Assert.True(File.Exists(csv));
             Assert.Equal(new[] { "\"コード\",\"名称\",\"選択\",\"詳細\"", "\"1\",\"n1\",\"チェックＯＦＦ\"", "\"3\",\"n3\",\"チェックＯＦＦ\"" }, lines);
+        }
+
+        [Fact]
+        public void SortBindingListSortsNumbersAsNumbersWithEmptyAsZero()
+        {
+            var list = new SortBindingList<Item>(new[] { 10, -1, (int?)null, 9 }.Select(q => new Item { Qty = q }).ToList());
+            ((System.ComponentModel.IBindingList)list).ApplySort(System.ComponentModel.TypeDescriptor.GetProperties(typeof(Item))["Qty"], System.ComponentModel.ListSortDirection.Ascending);
+            Assert.Equal(new int?[] { -1, null, 9, 10 }, list.Select(i => i.Qty));
         }
     }
 }

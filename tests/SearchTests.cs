@@ -17,6 +17,7 @@ namespace Norroto.Tests
         public string Code { get; set; }
         public string Name { get; set; }
         public bool Flag { get; set; }
+        public int? Qty { get; set; }
     }
 
     /// <summary>CalendarWindow and EasySearchWindow opened from the library's controls and grid columns.</summary>

@@ -37,6 +37,33 @@ namespace Norroto.ElriZa.Core.Sort
             }
         }
 
+        // プロパティ：ソート済みか
+        protected override bool IsSortedCore
+        {
+            get
+            {
+                return _isSorted;
+            }
+        }
+
+        // プロパティ：最後にソートしたプロパティ
+        protected override PropertyDescriptor SortPropertyCore
+        {
+            get
+            {
+                return _sortProperty;
+            }
+        }
+
+        // プロパティ：最後にソートした昇降順
+        protected override ListSortDirection SortDirectionCore
+        {
+            get
+            {
+                return _sortDirection;
+            }
+        }
+
         // メソッド
         protected override void ApplySortCore(PropertyDescriptor prop, System.ComponentModel.ListSortDirection direction)
         {
