@@ -220,5 +220,43 @@ namespace Norroto.Tests
             Assert.Equal("x", rows[0].Name);
             Assert.True(name.EasySearchParams.IsSearchCancel);
         }
+
+        [Fact]
+        public void SemiAutoEasySearchFromGridColumnAsksTheGrid()
+        {
+            var rows = new SortBindingList<Item>(new List<Item> { new Item { Code = "A1" } });
+            var text = new DataGridViewTextBoxColumnExBase { DataPropertyName = "Code", ControlSearchMode = ControlSearchModeList.EasySearch };
+            SetParams(text.EasySearchParams, Items());
+            text.EasySearchParams.SearchAction = EasySearchWindowParams.SearchActionList.SemiAutoSearch;
+            var grid = new DataGridViewExBase { AutoGenerateColumns = false };
+            grid.Columns.Add(text);
+            var asked = new List<string>();
+            grid.ColumnSemiAutoSearch += (s, e) =>
+            {
+                asked.Add(((Item)e.ParamEntity).Code);
+                e.Result = Items().Where(i => i.Code.StartsWith(((Item)e.ParamEntity).Code)).ToList();
+            };
+            var shown = new List<int>();
+            RunForm(new Control[] { grid }, f =>
+            {
+                grid.DataSource = new BindingSource { DataSource = rows };
+                grid.CurrentCell = grid[0, 0];
+                text.ControlSearchExcute();
+            }, w =>
+            {
+                if (!(w is EasySearchWindow)) return false;
+                var result = Ui.Find<DataGridViewExBase>(w, "dgvResult");
+                Ui.Find<TextBoxExBase>(w, "txtAutoCreate0").Text = "C";
+                shown.Add(result.RowCount);
+                Ui.Find<Button>(w, "btnSearch").PerformClick();
+                shown.Add(result.RowCount);
+                result.CurrentCell = result[0, 0];
+                Press(result, Keys.Enter);
+                return true;
+            });
+            Assert.Equal(new[] { "C" }, asked);
+            Assert.Equal(new[] { 0, 1 }, shown);
+            Assert.Equal("C3", rows[0].Code);
+        }
     }
 }
