@@ -233,5 +233,23 @@ namespace Norroto.Tests
             ((System.ComponentModel.IBindingList)list).ApplySort(System.ComponentModel.TypeDescriptor.GetProperties(typeof(Item))["Qty"], System.ComponentModel.ListSortDirection.Ascending);
             Assert.Equal(new int?[] { -1, null, 9, 10 }, list.Select(i => i.Qty));
         }
+
+        [Fact]
+        public void EnterOnEmptyNewRowLeavesTheGrid()
+        {
+            var grid = Grid();
+            var next = new TextBoxExBase { Top = 300, TabIndex = 5 };
+            Control active = null;
+            Run(grid, null, f =>
+            {
+                grid.Rows.Add("1", "a", true);
+                grid.Focus();
+                grid.CurrentCell = grid[0, 1];
+                SearchTests.Press(grid, Keys.Enter);
+                Dialog(grid.EditingControl, Keys.Enter);
+                active = f.ActiveControl;
+            }, null, next);
+            Assert.Same(next, active);
+        }
     }
 }
