@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Norroto.ElriZa.Core;
+using Norroto.ElriZa.Core.Errors;
 using Norroto.ElriZa.Core.Forms;
 using Norroto.ElriZa.Core.Forms.DataGridViewColumn;
 using Norroto.ElriZa.Core.Sort;
@@ -199,6 +200,7 @@ namespace Norroto.Tests
             {
                 f.SharedInfo = new TempAppInfo();
                 f.Name = "frmGrid";
+                Click(ts, "tsbSaveCsv");
                 foreach (var c in new[] { "1", "2", "3" }) grid.Rows.Add(c, "n" + c, c == "2");
                 grid.Focus();
                 grid.CurrentCell = grid[1, 0];
@@ -219,6 +221,7 @@ namespace Norroto.Tests
             }, YesAndSaveAs(csv, proposed), ts);
             var lines = got.Last();
             Assert.Equal(new object[] { 3, 2, 0, 1, "2,1,3", "1,3" }, got.Take(6));
+            Assert.Contains("出力対象のデータ(行)が存在しません。", seen);
             Assert.Contains(seen, m => m.Contains("出力件数：2件"));
             // The second dialog proposes the file chosen the first time.
             Assert.Equal(new[] { "明細出力データ", "明細.csv" }, proposed);
@@ -250,6 +253,29 @@ namespace Norroto.Tests
                 active = f.ActiveControl;
             }, null, next);
             Assert.Same(next, active);
+        }
+
+        [Fact]
+        public void GridChecksMustLineAndDuplicateGroups()
+        {
+            var grid = Grid();
+            grid.IsMustLineInput = true;
+            grid.IsDupeInput = "code,name|name";
+            var got = new List<object>();
+            Run(grid, null, f =>
+            {
+                got.Add(grid.ErrorCheckAll());
+                got.Add(grid.GridErrorInfo["|"] == f.MyErrMessage.ErrMsgMustLineInput);
+                foreach (var r in new[] { new object[] { "1", "a", true }, new object[] { "2", "a" }, new object[] { "1", "a" } })
+                    grid.Rows.Add(r);
+                got.Add(grid.ErrorCheckAll());
+                got.Add(grid.GridErrorInfo["|"]);
+            });
+            var dupe = new InputErrorMessage().ErrMsgGridDupe;
+            Assert.Equal(new object[] { false, true, false, string.Join("|",
+                dupe.Replace("$param1$", "コード、名称").Replace("$param2$", "1行目、3行目"),
+                dupe.Replace("$param1$", "名称").Replace("$param2$", "1行目、2行目"),
+                dupe.Replace("$param1$", "名称").Replace("$param2$", "1行目、3行目")) }, got);
         }
     }
 }
