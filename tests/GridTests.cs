@@ -277,5 +277,34 @@ namespace Norroto.Tests
                 dupe.Replace("$param1$", "名称").Replace("$param2$", "1行目、2行目"),
                 dupe.Replace("$param1$", "名称").Replace("$param2$", "1行目、3行目")) }, got);
         }
+
+        [Fact]
+        public void EditingStripsAndRestoresAutoFormat()
+        {
+            var grid = Grid();
+            var code = (DataGridViewTextBoxColumnExBase)grid.Columns[0];
+            code.IsAutoFormat = DataGridViewTextBoxColumnExBase.AutoFormatList.PadZero;
+            code.MaxInputLength = 5;
+            var name = (DataGridViewTextBoxColumnExBase)grid.Columns[1];
+            name.IsAutoFormat = DataGridViewTextBoxColumnExBase.AutoFormatList.UserFormat;
+            grid.UserFormatCellBeginEdit += (s, e) => e.CellValue = e.CellValue.Trim('[', ']');
+            grid.UserFormatCellEndEdit += (s, e) => e.CellValue = "[" + e.CellValue + "]";
+            var got = new List<object>();
+            Run(grid, null, f =>
+            {
+                grid.Rows.Add("00012", "[a]", true);
+                grid.Focus();
+                grid.CurrentCell = grid[0, 0];
+                foreach (var col in new[] { 0, 1 })
+                {
+                    SearchTests.Press(grid, Keys.Enter);
+                    got.Add(grid.EditingControl.Text);
+                    grid.EditingControl.Text += "3";
+                    Dialog(grid.EditingControl, Keys.Enter);
+                    got.Add(grid[col, 0].Value);
+                }
+            });
+            Assert.Equal(new object[] { "12", "00123", "a", "[a3]" }, got);
+        }
     }
 }
