@@ -306,5 +306,25 @@ namespace Norroto.Tests
             });
             Assert.Equal(new object[] { "12", "00123", "a", "[a3]" }, got);
         }
+
+        [Fact]
+        public void NewListInBindingSourceRedrawsCheckColors()
+        {
+            var grid = Grid();
+            var flag = (DataGridViewCheckBoxColumnExBase)grid.Columns[2];
+            flag.IsChangeCheckColor = true;
+            flag.TrueValue = true;
+            flag.FalseValue = false;
+            var rows = Rows("1", "2");
+            rows[0].Flag = true;
+            var got = new List<object>();
+            Run(grid, Rows("9"), f =>
+            {
+                ((BindingSource)grid.DataSource).DataSource = rows;
+                got.Add(grid.Rows[0].DefaultCellStyle.BackColor.Name);
+                got.Add(grid.Rows[1].DefaultCellStyle.BackColor.Name);
+            });
+            Assert.Equal(new object[] { "Orange", "White" }, got);
+        }
     }
 }

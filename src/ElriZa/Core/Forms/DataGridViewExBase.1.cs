@@ -38,6 +38,17 @@ namespace Norroto.ElriZa.Core.Forms
             }
         }
 
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            // BindingSourceのデータソースが入れ替わった時の再描画を接続する
+            if (DataSource is BindingSource bs)
+            {
+                bs.DataSourceChanged -= BindingSourceDataSourceChanged;
+                bs.DataSourceChanged += BindingSourceDataSourceChanged;
+            }
+            base.OnDataSourceChanged(e);
+        }
+
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             base.OnEditingControlShowing(e);
