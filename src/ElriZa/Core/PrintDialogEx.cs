@@ -426,9 +426,9 @@ namespace Norroto.ElriZa.Core
                     pdoc.PrinterSettings.PrinterName = Conversions.ToString(this.cmbPrinter.SelectedValue);
 
                     // 現在のプリンタの既定の用紙サイズ
-                    int defPaperRawKind = pdoc.DefaultPageSettings.PaperSize.RawKind;
+                    int defPaperRawKind = pdoc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind;
                     // 現在のプリンタの既定の給紙方法
-                    int defSourceRawKind = pdoc.DefaultPageSettings.PaperSource.RawKind;
+                    int defSourceRawKind = pdoc.PrinterSettings.DefaultPageSettings.PaperSource.RawKind;
 
                     // 現在のプリンタで使用できる用紙サイズ
                     var paperSizeList = new List<PaperSize>();
