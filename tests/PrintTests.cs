@@ -22,9 +22,9 @@ namespace Norroto.Tests
         private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 
         /// <summary>A manager whose host draws two pages of text "tag page N" and honours the ordered range.</summary>
-        private static PrintManagerEx Manager(string key, string tag)
+        private static PrintManagerEx Manager(string key, string tag, bool fresh = true)
         {
-            File.Delete(Path.Combine(Application.StartupPath, "PrintInfo" + key + ".xml"));
+            if (fresh) File.Delete(Path.Combine(Application.StartupPath, "PrintInfo" + key + ".xml"));
             var pm = new PrintManagerEx { PrintSettingAccessKey = key, PrintSettingSaveDirMode = PrintManager.PrintSettingSaveDirModeList.MyProgram };
             pm.PrintPageEx += (sender, e, s) =>
             {
@@ -53,18 +53,23 @@ namespace Norroto.Tests
             return true;
         }
 
-        /// <summary>Waits for a new PDF holding tag and returns its text, one form feed after each page.</summary>
+        private static string Poppler(string tool, string pdf)
+        {
+            var ps = Process.Start(new ProcessStartInfo(tool, $"\"{pdf}\"" + (tool == "pdftotext" ? " -" : "")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            string text = ps.StandardOutput.ReadToEnd();
+            ps.WaitForExit();
+            return text;
+        }
+
+        /// <summary>Waits for a new PDF from the queue holding tag and returns its text and pdfinfo.</summary>
         private static string WaitPdf(string tag, DateTime since)
         {
             for (int i = 0; i < 60; i++)
             {
                 foreach (var p in Directory.Exists(PdfDir) ? Directory.GetFiles(PdfDir, "*.pdf") : new string[0])
                 {
-                    if (File.GetLastWriteTimeUtc(p) < since) continue;
-                    var ps = Process.Start(new ProcessStartInfo("pdftotext", $"\"{p}\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string text = ps.StandardOutput.ReadToEnd();
-                    ps.WaitForExit();
-                    if (text.Contains(tag)) return text;
+                    string text = File.GetLastWriteTimeUtc(p) < since ? "" : Poppler("pdftotext", p);
+                    if (text.Contains(tag)) return text + Poppler("pdfinfo", p);
                 }
                 Thread.Sleep(500);
             }
@@ -83,6 +88,58 @@ namespace Norroto.Tests
             Assert.NotNull(text);
             Assert.Contains(tag + " page 1", text);
             Assert.Contains(tag + " page 2", text);
+        }
+
+        [Fact]
+        public void PreviewShowsTwoPagesAndMovesBetweenThem()
+        {
+            var seen = new System.Collections.Generic.List<string>();
+            Ui.Run(() => Manager("PreviewTest", "V").Preview(), f =>
+            {
+                if (!(f is PrintPreView pv)) return Answer(f);
+                var items = Ui.Find<ToolStrip>(pv, "tspMenu").Items;
+                var ppv = Ui.Find<PrintPreviewControl>(pv, "ppvControl");
+                if (!Shown(pv) || items["mniPageCount"].Text != " / 2") return false;
+                foreach (var b in new[] { "mniNextPage", "mniNextPage", "mniBackPage", "mniBackPage" })
+                {
+                    items[b].PerformClick();
+                    seen.Add(ppv.StartPage + ":" + items["mniNowPage"].Text);
+                }
+                ((ToolStripDropDownButton)items["mniZoom"]).DropDownItems["TsmItem200"].PerformClick();
+                seen.Add(ppv.Zoom + ":" + ppv.AutoZoom);
+                pv.Close();
+                return true;
+            });
+            Assert.Equal(new[] { "1:2", "1:2", "0:1", "0:1", "2:False" }, seen);
+        }
+
+        [Fact]
+        public void PrintDialogChoiceIsKeptForTheNextRun()
+        {
+            bool chosen = false;
+            var first = Manager("KeepTest", "K");
+            first.SettingModePaperOrientation = true;
+            Ui.Run(() => chosen = first.ShowPrintDialog(), f =>
+            {
+                if (!(f is PrintDialogEx) || !Shown(f)) return false;
+                Ui.Find<ComboBox>(f, "cmbPrinter").SelectedValue = "PDF";
+                Ui.Find<RadioButton>(f, "optPaperOrientationYoko").Checked = true;
+                Ui.Find<TextBox>(f, "txtJustifyLeftRight").Text = "1.5";
+                return Click(f, "btnOK");
+            });
+            // 次回：設定画面を出さずに、選んだプリンタ・向き・位置補正で印刷する
+            var since = DateTime.UtcNow.AddSeconds(-1);
+            string tag = "K" + Guid.NewGuid().ToString("N").Substring(0, 8), printer = null;
+            float offset = -1;
+            var pm = Manager("KeepTest", tag, false);
+            pm.SettingModePaperOrientation = true;
+            pm.PrintPageEx += (sender, e, s) => offset = s.JustifyLeftRight;
+            var msgs = Ui.Run(() => { pm.Print(); printer = pm.PrinterName; }, f => !(f is PrintDialogEx) && Answer(f), 20000);
+            Assert.True(chosen);
+            Assert.Equal(new[] { SharedMsg.GetMsgQuestion(MsgEnumQuestion.Print), SharedMsg.GetMsgInformation(MsgEnumInformation.PrintComp) }, msgs);
+            Assert.Equal("PDF", printer);
+            Assert.Equal(1.5f, offset);
+            Assert.Contains("841 x 595", WaitPdf(tag, since));
         }
     }
 }

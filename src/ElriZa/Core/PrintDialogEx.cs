@@ -419,6 +419,8 @@ namespace Norroto.ElriZa.Core
                     return;
                 }
 
+                // Mono はプリンタ一覧を読み直した直後に作る PrinterSettings にだけ、プリンタの既定の用紙・給紙を読み込む
+                _ = PrinterSettings.InstalledPrinters;
                 using (var pdoc = new PrintDocument())
                 {
                     // *** プリンタやページ設定の取得 ***
@@ -426,9 +428,9 @@ namespace Norroto.ElriZa.Core
                     pdoc.PrinterSettings.PrinterName = Conversions.ToString(this.cmbPrinter.SelectedValue);
 
                     // 現在のプリンタの既定の用紙サイズ
-                    int defPaperRawKind = pdoc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind;
+                    int defPaperRawKind = pdoc.DefaultPageSettings.PaperSize.RawKind;
                     // 現在のプリンタの既定の給紙方法
-                    int defSourceRawKind = pdoc.PrinterSettings.DefaultPageSettings.PaperSource.RawKind;
+                    int defSourceRawKind = pdoc.DefaultPageSettings.PaperSource.RawKind;
 
                     // 現在のプリンタで使用できる用紙サイズ
                     var paperSizeList = new List<PaperSize>();

@@ -743,12 +743,12 @@ namespace Norroto.ElriZa.Core
                         // In PrinterDefault mode the saved paper size is replaced by the printer's
                         // current default each time, so the file value only matters in the other
                         // modes.
-                        tSet.MyPaperSize = pDoc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind;
+                        tSet.MyPaperSize = pDoc.DefaultPageSettings.PaperSize.RawKind;
                     }
 
                     if (SettingModePaperSource == EnumType.PrintSettingType.PrinterDefault)
                     {
-                        tSet.MyPaperSource = pDoc.PrinterSettings.DefaultPageSettings.PaperSource.RawKind;
+                        tSet.MyPaperSource = pDoc.DefaultPageSettings.PaperSource.RawKind;
                     }
                 }
 
