@@ -64,14 +64,14 @@ namespace Norroto.Tests
         /// <summary>Waits for a new PDF from the queue holding tag and returns its text and pdfinfo.</summary>
         private static string WaitPdf(string tag, DateTime since)
         {
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < 300; i++)
             {
                 foreach (var p in Directory.Exists(PdfDir) ? Directory.GetFiles(PdfDir, "*.pdf") : new string[0])
                 {
                     string text = File.GetLastWriteTimeUtc(p) < since ? "" : Poppler("pdftotext", p);
                     if (text.Contains(tag)) return text + Poppler("pdfinfo", p);
                 }
-                Thread.Sleep(500);
+                Thread.Sleep(100);
             }
             return null;
         }
@@ -140,6 +140,31 @@ namespace Norroto.Tests
             Assert.Equal("PDF", printer);
             Assert.Equal(1.5f, offset);
             Assert.Contains("841 x 595", WaitPdf(tag, since));
+        }
+
+        [Fact]
+        public void PrintOrderDialogPrintsThePageShownInPreview()
+        {
+            var since = DateTime.UtcNow.AddSeconds(-1);
+            string tag = "O" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var msgs = Ui.Run(() => Manager("OrderTest", tag).Preview(), f =>
+            {
+                if (f is PrintPreView pv)
+                {
+                    var items = Ui.Find<ToolStrip>(pv, "tspMenu").Items;
+                    if (!Shown(pv) || items["mniPageCount"].Text != " / 2") return false;
+                    pv.BeginInvoke((Action)(() => { items["mniNextPage"].PerformClick(); items["mniPrint"].PerformClick(); pv.Close(); }));
+                    return true;
+                }
+                if (!(f is PrintOrderDialog) || !Shown(f)) return Answer(f);
+                Ui.Find<RadioButton>(f, "rdoPrintPageRangeNowPage").Checked = true;
+                f.BeginInvoke((Action)(() => Click(f, "btnPrint")));
+                return true;
+            });
+            Assert.Contains(SharedMsg.GetMsgInformation(MsgEnumInformation.PrintComp), msgs);
+            string pdf = WaitPdf(tag, since);
+            Assert.Contains(tag + " page 2", pdf);
+            Assert.Contains("Pages:           1", pdf);
         }
     }
 }

@@ -504,10 +504,10 @@ namespace Norroto.ElriZa.Core
 
         private void mniPrint_Click(object sender, EventArgs e)
         {
-            // Passes the counted total and the zero-based page being shown, so the caller decides
+            // Passes the counted total and the one-based page being shown, so the caller decides
             // what to print. Nothing is printed here. If no handler is attached, the click does
             // nothing.
-            PrintMenuClickEventArgs arg = new PrintMenuClickEventArgs(this._totalPage, this.ppvControl.StartPage);
+            PrintMenuClickEventArgs arg = new PrintMenuClickEventArgs(this._totalPage, checked(this.ppvControl.StartPage + 1));
             // Copied to a local first so that a handler removed between the null check and the
             // call does not leave a null delegate to be invoked.
             PrintPreView.PrintMenuClickEventHandler handler = this.PrintMenuClick;

@@ -207,8 +207,9 @@ namespace Norroto.ElriZa.Core.Utility
                     GetTabOrderControls(ctrl, result, key);
 
                 // コントロールを結果に追加する
+                // Mono は NumericUpDown の名前なし内部コントロールに同じ TabIndex を付けるため、件数も付けて重複を避ける
                 if (result.ContainsKey(key))
-                    result.Add(key + ctrl.Name, ctrl);
+                    result.Add(key + ctrl.Name + result.Count, ctrl);
                 else
                     result.Add(key, ctrl);
             }
