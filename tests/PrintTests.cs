@@ -166,5 +166,19 @@ namespace Norroto.Tests
             Assert.Contains(tag + " page 2", pdf);
             Assert.Contains("Pages:           1", pdf);
         }
+
+        [Fact]
+        public void PreviewStopsWithoutAccessKeyOrChosenPrinter()
+        {
+            bool noKey = true, cancelled = true;
+            var pm = Manager("CancelTest", "C");
+            var msgs = Ui.Run(() => { noKey = new PrintManagerEx().Preview(); cancelled = pm.Preview(); },
+                f => f is PrintDialogEx && Shown(f) && Click(f, "btnCancel"));
+            Assert.False(noKey);
+            Assert.False(cancelled);
+            Assert.StartsWith("印刷設定へのアクセスキー", msgs.First());
+            Assert.Equal("使用するプリンタが設定されていないため処理を中断します。", msgs.Last());
+            Assert.False(File.Exists(Path.Combine(Application.StartupPath, "PrintInfoCancelTest.xml")));
+        }
     }
 }
