@@ -419,6 +419,8 @@ namespace Norroto.ElriZa.Core
                     return;
                 }
 
+                // Mono はプリンタ一覧を読み直した直後に作る PrinterSettings にだけ、プリンタの既定の用紙・給紙を読み込む
+                _ = PrinterSettings.InstalledPrinters;
                 using (var pdoc = new PrintDocument())
                 {
                     // *** プリンタやページ設定の取得 ***
