@@ -93,8 +93,6 @@ namespace Norroto.Tests
                 var dtp = Named(new DateTimePickerExBase(), "日時");
                 var dte = Named(new DateControlExBase { IsMustInput = true }, "日付");
                 cmb.Items.Add("A"); lst.Items.Add("X"); clb.Items.Add("Y");
-                // Mono は NumericUpDown の内部2部品をともに TabIndex 0 で置く（.NET は 0 と 1）
-                nud.Controls[1].TabIndex = 1;
                 var form = Screen(txt, num, len, cmb, nud, lst, clb, chk, rdo, dtp, dte);
                 nud.Text = "11";
                 form.MyErrorClear();
