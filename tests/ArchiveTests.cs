@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Ionic.Zip;
 using Norroto.ElriZa.Core.Archive;
 using Norroto.ElriZa.Core.Exceptions;
@@ -22,9 +23,12 @@ namespace Norroto.Tests
 
         public void Dispose() => Directory.Delete(dir, true);
 
-        private string Make(string name, string tool)
+        private string Make(string name, string tool, string files = "a.txt sub/b.txt", string javaOptions = "")
         {
-            var p = Process.Start(new ProcessStartInfo(tool, "a " + name + " a.txt sub/b.txt") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true });
+            var info = new ProcessStartInfo(tool, "a " + name + " " + files) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+            info.EnvironmentVariables["LC_ALL"] = "C.UTF-8";
+            info.EnvironmentVariables["JAVA_TOOL_OPTIONS"] = javaOptions;
+            var p = Process.Start(info);
             p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             return Path.Combine(dir, name);
@@ -67,6 +71,32 @@ namespace Norroto.Tests
         // "e" drops the stored folder.
         [Fact]
         public void UnlhaListsAndExtracts() => Check(p => new ArchiveUnlha(p), Make("t.lzh", "lha"), "b.txt");
+
+        // Windows LHA tools write names in Shift_JIS (so does lha with lha.encoding set).
+        [Fact]
+        public void UnlhaReadsShiftJisNames()
+        {
+            File.WriteAllText(Path.Combine(dir, "日本語名.txt"), "J");
+            var a = new ArchiveUnlha(Make("j.lzh", "lha", "日本語名.txt sub/b.txt", "-Dlha.encoding=Shift_JIS"));
+            a.ReadFileList();
+            Assert.Equal(new[] { "日本語名.txt", "sub/b.txt" }, a.ReadFilePaths);
+            a.UnCompress(Path.Combine(dir, "all"));
+            Assert.Equal("J", File.ReadAllText(Path.Combine(dir, "all", "日本語名.txt")));
+        }
+
+        // A listing longer than the first output buffer still holds every entry.
+        [Fact]
+        public void ListingsHoldEveryEntry()
+        {
+            var names = Enumerable.Range(1, 20).Select(i => "file" + i.ToString("00") + ".txt").ToArray();
+            foreach (var n in names) File.WriteAllText(Path.Combine(dir, n), n);
+            var files = string.Join(" ", names);
+            foreach (var a in new ArchiveBase[] { new ArchiveUnSevenZip(Make("m.7z", "7z", files)), new ArchiveUnZip(Make("m.zip", "7z", files)), new ArchiveUnlha(Make("m.lzh", "lha", files)) })
+            {
+                a.ReadFileList();
+                Assert.Equal(names, a.ReadFilePaths);
+            }
+        }
 
         // A file that is no archive of the DLL's kind is refused before listing; a name not in the archive fails.
         [Fact]

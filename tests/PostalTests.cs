@@ -49,9 +49,12 @@ namespace Norroto.Tests
         }
 
         [Fact]
-        public void UnknownZipCodeGivesEmptyList()
+        public void UnknownOrEmptyZipCodeFindsNothing()
         {
             Assert.Empty(new ZipCodeManagerYubin7<ZipCodeEntity>().GetByZipCdEntList("999-9999"));
+            // An empty code reaches the library as a NULL pointer and finds nothing; the program goes on
+            // (Mono throws copying the null string back, README).
+            Assert.Throws<NullReferenceException>(() => new ZipCodeManagerYubin7<ZipCodeEntity>().GetByZipCdEntList(""));
         }
 
         [Fact]

@@ -115,6 +115,7 @@ static int next(Search *s)
 
 static int zipNext(int fFindFirst, const char *strZip)
 {
+    if (!strZip) strZip = ""; /* an empty code comes as NULL (Strings.Replace("", ...) is null): finds nothing */
     if (fFindFirst || !zipSearch.active) {
         begin(&zipSearch, strZip);
         for (int i = 0; i < nrows; i++) if (strcmp(rows[i].f[ZIP7], strZip) == 0) add(&zipSearch, i);

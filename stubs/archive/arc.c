@@ -4,9 +4,19 @@
 #include <stdlib.h>
 #include <string.h>
 #include <fnmatch.h>
+#include <locale.h>
 #include "arc.h"
 
 int arc_running = 0;
+
+/* 名前は UTF-8（Mono が LPStr に使う文字コード）で受け渡すので、呼び出しの間このスレッドのロケールを C.UTF-8 にする。
+ * 戻り値は元のロケール（uselocale で戻す）。 */
+static locale_t arc_utf8(void)
+{
+    static locale_t l;
+    if (!l) l = newlocale(LC_CTYPE_MASK, "C.UTF-8", (locale_t)0);
+    return uselocale(l);
+}
 
 /* 空白で区切り、"..." の中の空白は区切らない。引用符は外し、\ は / にする。 */
 int arc_split(const char *line, ArcArgs *a)
@@ -54,7 +64,11 @@ struct archive *arc_open(const char *path, int fmts)
     archive_read_support_filter_all(a);
     if (fmts & ARC_7Z) archive_read_support_format_7zip(a);
     if (fmts & ARC_ZIP) archive_read_support_format_zip(a);
-    if (fmts & ARC_LHA) archive_read_support_format_lha(a);
+    if (fmts & ARC_LHA) {
+        archive_read_support_format_lha(a);
+        /* Windows の LHA ツールは名前を Shift_JIS で書く */
+        archive_read_set_options(a, "lha:hdrcharset=CP932");
+    }
     if (archive_read_open_filename(a, path, 65536) != ARCHIVE_OK) {
         archive_read_free(a);
         return NULL;
@@ -68,12 +82,15 @@ int arc_check(const char *path, int fmts)
     char p[4096], *c;
     struct archive *a;
     struct archive_entry *e;
-    int r;
+    int r = ARCHIVE_FATAL;
+    locale_t old = arc_utf8();
     snprintf(p, sizeof p, "%s", path);
     for (c = p; *c; c++) if (*c == '\\') *c = '/';
-    if (!(a = arc_open(p, fmts))) return 0;
-    while ((r = archive_read_next_header(a, &e)) == ARCHIVE_OK) ;
-    archive_read_free(a);
+    if ((a = arc_open(p, fmts))) {
+        while ((r = archive_read_next_header(a, &e)) == ARCHIVE_OK) ;
+        archive_read_free(a);
+    }
+    uselocale(old);
     return r == ARCHIVE_EOF;
 }
 
@@ -108,17 +125,22 @@ int arc_extract(const char *path, int fmts, const char *dir, char **pats, int np
     return rc;
 }
 
-/* 出力バッファへ書き足す。入りきらない分は捨てる。 */
+/* 出力バッファへ書き足す。入りきらない分は捨てる（文字の途中では切らない）。 */
 void arc_print(ArcOut *o, const char *fmt, ...)
 {
     va_list ap;
+    char s[8192];
     int n;
     if (o->left <= 1) return;
     va_start(ap, fmt);
-    n = vsnprintf(o->p, o->left, fmt, ap);
+    n = vsnprintf(s, sizeof s, fmt, ap);
     va_end(ap);
     if (n < 0) return;
-    if ((unsigned long)n >= o->left) n = o->left - 1;
+    if ((unsigned long)n >= sizeof s) n = sizeof s - 1;
+    if ((unsigned long)n >= o->left)
+        for (n = o->left - 1; n > 0 && ((unsigned char)s[n] & 0xC0) == 0x80; n--) ;
+    memcpy(o->p, s, n);
+    o->p[n] = '\0';
     o->p += n;
     o->left -= n;
 }
@@ -132,12 +154,15 @@ int arc_run(const char *cmdline, char *output, unsigned long size, int fmts,
     ArcOut o = { output, size };
     char *arc, *dir, *pats[ARC_MAXARG];
     int np, rc = 1;
+    locale_t old;
     if (output && size) output[0] = '\0'; else o.left = 0;
     if (arc_cmd(cmdline, &a, &arc, &dir, pats, &np) != 0) return 1;
+    old = arc_utf8();
     arc_running = 1;
     if (strcmp(a.arg[0], lcmd) == 0) rc = list(arc, &o);
     else if (strcmp(a.arg[0], xcmd) == 0) rc = arc_extract(arc, fmts, dir, pats, np, 1);
     else if (ecmd && strcmp(a.arg[0], ecmd) == 0) rc = arc_extract(arc, fmts, dir, pats, np, 0);
     arc_running = 0;
+    uselocale(old);
     return rc;
 }

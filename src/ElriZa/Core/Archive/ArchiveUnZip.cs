@@ -41,6 +41,13 @@ namespace Norroto.ElriZa.Core.Archive
             var _sb = new StringBuilder(1024);
             // "-lv" asks for the verbose listing. The path is quoted so that spaces in it survive.
             int _rc = UnZip(IntPtr.Zero, "-lv " + arcFileName, _sb, (UInt32)_sb.Capacity);
+            // While the listing fills the output buffer (less a character cut at its end), it did not
+            // fit: the buffer is doubled and the listing read again.
+            while (_rc == 0 && Encoding.Default.GetByteCount(_sb.ToString()) >= _sb.Capacity - 4)
+            {
+                _sb = new StringBuilder(_sb.Capacity * 2);
+                _rc = UnZip(IntPtr.Zero, "-lv " + arcFileName, _sb, (UInt32)_sb.Capacity);
+            }
             if (_rc != 0)
             {
                 throw new ApplicationException("圧縮ファイルからファイル情報の取得に失敗しました。");

@@ -39,6 +39,13 @@ namespace Norroto.ElriZa.Core.Archive
             arcFileName = @"""" + arcFileName + @"""";
             var _sb = new StringBuilder(1024);
             int _rc = Unlha(IntPtr.Zero, "v " + arcFileName, _sb, (UInt32)_sb.Capacity);
+            // While the listing fills the output buffer (less a character cut at its end), it did not
+            // fit: the buffer is doubled and the listing read again.
+            while (_rc == 0 && Encoding.Default.GetByteCount(_sb.ToString()) >= _sb.Capacity - 4)
+            {
+                _sb = new StringBuilder(_sb.Capacity * 2);
+                _rc = Unlha(IntPtr.Zero, "v " + arcFileName, _sb, (UInt32)_sb.Capacity);
+            }
             if (_rc != 0)
             {
                 throw new ApplicationException("圧縮ファイルからファイル情報の取得に失敗しました。");
