@@ -121,6 +121,28 @@ namespace Norroto.Tests
         }
 
         [Fact]
+        public void SkippedHeadingRowGetsNoReadError()
+        {
+            string csv = Temp("head.csv"), dat = Temp("head.dat");
+            File.WriteAllText(csv, "見出し\r\n1,太郎\r\n", Sjis);
+            File.WriteAllText(dat, "見出し\r\n001太郎\r\n", Sjis);
+            using (var r = new ImportCsvReader<CsvRow>(Setting()))
+            {
+                r.CsvDataReading += (o, e) => e.IsSkipRow = e.ReadRowNo == 1;
+                r.Open(csv);
+                Assert.False(r.IsError());
+                Assert.Equal("太郎", r[2].Name);
+            }
+            using (var r = new ImportFixedReader<FixRow>(Setting()))
+            {
+                r.FiexdDataReading += (o, e) => e.IsSkipRow = e.ReadRowNo == 1;
+                r.Open(dat);
+                Assert.False(r.IsError());
+                Assert.Equal("太郎", r[2].Name);
+            }
+        }
+
+        [Fact]
         public void NoImportableRowFailsDataCountWithMessage()
         {
             string path = Temp("empty.csv");

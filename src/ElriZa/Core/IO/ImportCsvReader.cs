@@ -167,9 +167,9 @@ namespace Norroto.ElriZa.Core.IO
                         entityImpList.Add(entityImp);
                         entityImpList.Add(entityEdit);
                         // The read status is set after the listener runs, so a row marked to skip
-                        // still gets its error or success status; both copies share the same row
-                        // number and status.
-                        recordReadStatus = SetRecordReadStatus(readFields, readRowNo, isErrorRead);
+                        // gets no read-status error; both copies share the same row number and
+                        // status.
+                        recordReadStatus = entityImp.IsSkipRow ? ImportDataCsvEntityBase.RecordReadStatusList.Success : SetRecordReadStatus(readFields, readRowNo, isErrorRead);
                         foreach (ImportDataCsvEntityBase e3 in entityImpList)
                         {
                             e3.ReadRowNo = readRowNo;

@@ -152,8 +152,8 @@ namespace Norroto.ElriZa.Core.IO
                         entity.Add(entityEdit);
                     }
                     // Both copies share the same length status. A length mismatch also reports an
-                    // error row through SetErrorRow.
-                    ImportDataFixedEntityBase.RecordReadStatusList entityStatus = SetRecordReadStatus(readLine, lenSetRecord, readRowNo);
+                    // error row through SetErrorRow, except on a skipped row.
+                    ImportDataFixedEntityBase.RecordReadStatusList entityStatus = entityImp.IsSkipRow ? ImportDataFixedEntityBase.RecordReadStatusList.Success : SetRecordReadStatus(readLine, lenSetRecord, readRowNo);
                     foreach (ImportDataFixedEntityBase entityEach in entity)
                     {
                         entityEach.ReadRowNo = readRowNo;
