@@ -469,6 +469,7 @@ namespace Norroto.ElriZa.Core.IO
                             for (int ii = 1; ii <= FieldSettingCtrl.Fields.Count; ii++)
                             {
                                 ImportDataField fieldEntity = FieldSettingCtrl.Fields[(ii - 1)];
+                                if (fieldEntity.IsFiller) continue;
 
                                 // 取出し
                                 string val = "";
