@@ -5,6 +5,7 @@ using System.Text;
 using Norroto.ElriZa.Core.Entity;
 using Norroto.ElriZa.Core.Forms;
 using Norroto.ElriZa.Core.IO;
+using Norroto.ElriZa.Core.Utility;
 using Xunit;
 
 namespace Norroto.Tests
@@ -140,6 +141,15 @@ namespace Norroto.Tests
                 Assert.False(r.IsError());
                 Assert.Equal("太郎", r[2].Name);
             }
+        }
+
+        [Fact]
+        public void MonthEndOfFullDateNotOnTheFirst()
+        {
+            Assert.Equal(29, SharedDate.GetLastDayNumber("20240215"));
+            Assert.Equal("30", SharedDate.GetLastDayChar("2024/04/10"));
+            Assert.Equal("20240131", SharedDate.ConvertLastFormatDate("20240131"));
+            Assert.Equal("2020/02/29", SharedDate.ConvertLastFormatDate("2020/02"));
         }
 
         [Fact]

@@ -130,7 +130,7 @@ namespace Norroto.ElriZa.Core.Utility
             var tDate = ConvertDate(work);
             // Moving to the first of the next month and subtracting one day gives the month end.
             // For example, 2020-02-01 becomes 2020-03-01 and then 2020-02-29.
-            var tDateMonth = tDate.AddMonths(1);
+            var tDateMonth = tDate.AddDays(1 - tDate.Day).AddMonths(1);
             return tDateMonth.AddDays(-1);
         }
 
