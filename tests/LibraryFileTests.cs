@@ -132,6 +132,14 @@ namespace Norroto.Tests
         }
 
         [Fact]
+        public void WrappedMessageDropsOnlyTheWholeSuffix()
+        {
+            Assert.Equal("データベースエラー（内部エラーあり）", new BaseException(new Exception("データベースエラー"), false).Message);
+            Assert.Equal("エラー（内部エラーあり）", new BaseException(new Exception("エラー"), false).Message);
+            Assert.Equal("外（内部エラーあり）", new BaseException(new Exception("外（内部エラーあり）"), false).Message);
+        }
+
+        [Fact]
         public void UnhandledErrorIsLoggedAndShown()
         {
             string log = Temp("error.log");

@@ -61,7 +61,7 @@ public class BaseException : Exception
     /// 初期化を行います(元の例外からメッセージを取得)
     /// </summary>
     ///--------------------------------------------------
-    protected BaseException(Exception innerException) : base(innerException.Message.TrimEnd("（内部エラーあり）".ToCharArray()) + "（内部エラーあり）", innerException)
+    protected BaseException(Exception innerException) : base(System.Text.RegularExpressions.Regex.Replace(innerException.Message, "（内部エラーあり）\\z", "") + "（内部エラーあり）", innerException)
     {
         // The suffix is trimmed before it is appended, so wrapping an already-wrapped exception
         // does not add it twice.
