@@ -104,6 +104,14 @@ namespace Norroto.Tests
         }
 
         [Fact]
+        public void LoggedSqlReplacesEachBindWhole()
+        {
+            var binds = new List<SqlBindInfo> { new SqlBindInfo("P_CD", "001"), new SqlBindInfo("P_CD_NAME", "$1") };
+            string log = Norroto.ElriZa.Core.Utility.SharedSql.ConvertSqlCharacter("WHERE CD = :P_CD AND CD_NAME = :P_CD_NAME", DbExecuteMode.BindMode, binds, null);
+            Assert.EndsWith("WHERE CD = '001' AND CD_NAME = '$1'" + Environment.NewLine, log);
+        }
+
+        [Fact]
         public void TransactionRulesAndBindsClearedAfterFailure()
         {
             var db = new RecordingDb();

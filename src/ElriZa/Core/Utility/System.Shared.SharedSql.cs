@@ -7,6 +7,7 @@ namespace Norroto.ElriZa.Core.Utility
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Text;
+    using System.Text.RegularExpressions;
     using Norroto.ElriZa.Core.DataAccess;
     using Norroto.ElriZa.Core.EnumType;
 
@@ -68,10 +69,8 @@ namespace Norroto.ElriZa.Core.Utility
                             {
                                 replaceString = info.BindParamValue.ToString();
                             }
-                            // This is plain text replacement. If one name is a prefix of another,
-                            // such as ":ID" and ":ID2", the shorter one also rewrites part of the
-                            // longer one, so the order of bindInfo affects the result.
-                            sqlWork = sqlWork.Replace(":" + info.BindParamName, replaceString);
+                            // Each name is replaced whole: ":ID" leaves ":ID2" alone.
+                            sqlWork = Regex.Replace(sqlWork, ":" + Regex.Escape(info.BindParamName) + @"(?!\w)", m => replaceString);
                         }
                         expAct("");
                         expAct("[ バインド変換ＳＱＬ文 ]");
