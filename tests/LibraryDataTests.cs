@@ -5,6 +5,7 @@ using System.Text;
 using Norroto.ElriZa.Core.Entity;
 using Norroto.ElriZa.Core.Forms;
 using Norroto.ElriZa.Core.IO;
+using Norroto.ElriZa.Core.Utility;
 using Xunit;
 
 namespace Norroto.Tests
@@ -118,6 +119,37 @@ namespace Norroto.Tests
                 Assert.Equal(new[] { " abc ", "abc" }, new[] { r[1].Name, r.get_EntityEdit(1).Name });
                 Assert.Equal(3, r.ReadEnableRows);
             }
+        }
+
+        [Fact]
+        public void SkippedHeadingRowGetsNoReadError()
+        {
+            string csv = Temp("head.csv"), dat = Temp("head.dat");
+            File.WriteAllText(csv, "見出し\r\n1,太郎\r\n", Sjis);
+            File.WriteAllText(dat, "見出し\r\n001太郎\r\n", Sjis);
+            using (var r = new ImportCsvReader<CsvRow>(Setting()))
+            {
+                r.CsvDataReading += (o, e) => e.IsSkipRow = e.ReadRowNo == 1;
+                r.Open(csv);
+                Assert.False(r.IsError());
+                Assert.Equal("太郎", r[2].Name);
+            }
+            using (var r = new ImportFixedReader<FixRow>(Setting()))
+            {
+                r.FiexdDataReading += (o, e) => e.IsSkipRow = e.ReadRowNo == 1;
+                r.Open(dat);
+                Assert.False(r.IsError());
+                Assert.Equal("太郎", r[2].Name);
+            }
+        }
+
+        [Fact]
+        public void MonthEndOfFullDateNotOnTheFirst()
+        {
+            Assert.Equal(29, SharedDate.GetLastDayNumber("20240215"));
+            Assert.Equal("30", SharedDate.GetLastDayChar("2024/04/10"));
+            Assert.Equal("20240131", SharedDate.ConvertLastFormatDate("20240131"));
+            Assert.Equal("2020/02/29", SharedDate.ConvertLastFormatDate("2020/02"));
         }
 
         [Fact]
