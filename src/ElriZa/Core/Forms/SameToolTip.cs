@@ -318,6 +318,7 @@ namespace Norroto.ElriZa.Core.Forms
             {
                 _popupForm.Left = (_popupForm.Width + 200) * -1;
                 _popupForm.Top = (_popupForm.Height + 200) * -1;
+                _drawText = "";
 
                 _ownerForm.Activate();
                 
