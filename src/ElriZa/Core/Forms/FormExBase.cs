@@ -738,18 +738,18 @@ namespace Norroto.ElriZa.Core.Forms {
         }
 
         public void InputAreaMoveFirst(List<IControlClear> noClearControls) {
-            // Flips IsControlClear on the listed controls so the clear skips them, then flips it
-            // back afterward. The flag is toggled rather than set, so a control that starts with
-            // IsControlClear false is cleared instead of kept. If the clear throws, the second
-            // loop does not run and the flags stay inverted.
+            // Sets IsControlClear false on the listed controls so the clear skips them, then puts
+            // each flag back afterward. If the clear throws, the second loop does not run and the
+            // flags stay false.
+            List<bool> isControlClear = noClearControls.ConvertAll(c => c.IsControlClear);
             foreach (IControlClear iCont in noClearControls) {
-                iCont.IsControlClear = !iCont.IsControlClear;
+                iCont.IsControlClear = false;
             }
 
             InputAreaMoveFirst(true);
 
-            foreach (IControlClear iCont in noClearControls) {
-                iCont.IsControlClear = !iCont.IsControlClear;
+            for (int i = 0; i <= noClearControls.Count - 1; i++) {
+                noClearControls[i].IsControlClear = isControlClear[i];
             }
 
         }
