@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -1165,12 +1166,12 @@ namespace Norroto.ElriZa.Core.Forms
             {
                 if (this.DropDownStyle == ComboBoxStyle.DropDownList)
                 {
-                    // In DropDownList style the stored string is applied only if it is a known
-                    // ValueMember key, so stale values are ignored. Keys that are not strings
-                    // never match.
-                    if (this.IsValueMember(myValue))
+                    // In DropDownList style the stored string is applied only if it is the text of
+                    // a known ValueMember key, so stale values are ignored.
+                    object key = _findIndexValueMember?.Keys.FirstOrDefault(k => k.ToString() == myValue);
+                    if (key != null)
                     {
-                        this.SelectedValue = myValue;
+                        this.SelectedValue = key;
                     }
                 }
                 else
@@ -1191,8 +1192,8 @@ namespace Norroto.ElriZa.Core.Forms
                 // With nothing selected no value is written, so the value stored before remains.
                 if (this.SelectedValue != null)
                 {
-                    // SelectedValue is stored through ToString, so only string-keyed lists
-                    // round-trip through ControlValueRead.
+                    // SelectedValue is stored through ToString; ControlValueRead finds the key by
+                    // that text.
                     this.MyForm().ControlValueWrite(this, this.SelectedValue.ToString());
                 }
             }
