@@ -371,6 +371,69 @@ namespace Norroto.Tests
             Assert.Equal(new[] { "フォルダパス等の設定保存先が見つかりません。\r\n保存先のパスが正しいか確認してください。\r\n\r\n保存先のパス：" + Path.Combine(dir, "なし") }, seen);
         }
 
+        // --- 5. エラー吹き出し・入力エリアの初期化・値の保存 ---
+        [Fact]
+        public void HiddenBalloonStaysOffScreenWhenRepainted()
+        {
+            var left = new List<int>();
+            Ui.Run(() =>
+            {
+                var txt = new TextBoxExBase();
+                var form = Screen(txt);
+                Application.DoEvents();
+                var popup = form.OwnedForms.Single();
+                form.ErrorToolTip.ShowPopup("必須入力です。", txt);
+                left.Add(popup.Left);
+                form.ErrorPopupHide();
+                popup.Refresh();
+                left.Add(popup.Left);
+                form.Close();
+            });
+            Assert.True(left[0] >= 0, "shown at " + left[0]);
+            Assert.True(left[1] < 0, "hidden at " + left[1]);
+        }
+
+        [Fact]
+        public void InputAreaMoveFirstKeepsListedControlsAndTheirFlags()
+        {
+            var got = new List<string>();
+            Ui.Run(() =>
+            {
+                var txtUser = new TextBoxExBase { Text = "yamada", IsControlClear = false };
+                var txtKeep = new TextBoxExBase { Text = "keep" };
+                var txtOther = new TextBoxExBase { Text = "other" };
+                var form = Screen(txtUser, txtKeep, txtOther);
+                form.InputAreaMoveFirst(new List<Norroto.ElriZa.Core.Intfs.IControlClear> { txtUser, txtKeep });
+                foreach (var t in new[] { txtUser, txtKeep, txtOther }) got.Add(t.Text + ":" + t.IsControlClear);
+                form.Close();
+            });
+            Assert.Equal(new[] { "yamada:False", "keep:True", ":True" }, got);
+        }
+
+        public class Kbn { public int Code { get; set; } public string Name { get; set; } }
+
+        [Fact]
+        public void ComboWithIntValueMemberGetsItsSavedChoiceBack()
+        {
+            object restored = null;
+            Ui.Run(() =>
+            {
+                var cmb = new ComboBoxExBase { Name = "cmbKbn", DropDownStyle = ComboBoxStyle.DropDownList };
+                var form = Screen(cmb);
+                form.SharedInfo = new TempAppInfo();
+                form.Name = "frmKbn";
+                cmb.DisplayMember = "Name"; cmb.ValueMember = "Code";
+                cmb.DataSource = new List<Kbn> { new Kbn { Code = 1, Name = "一" }, new Kbn { Code = 13, Name = "十三" } };
+                cmb.SelectedValue = 13;
+                cmb.ControlValueWrite();
+                cmb.SelectedValue = 1;
+                cmb.ControlValueRead();
+                restored = cmb.SelectedValue;
+                form.Close();
+            });
+            Assert.Equal(13, restored);
+        }
+
         // Mono のファイル・フォルダ選択画面で利用者の選択をまねる
         private static bool PickFile(Form f, string openPath, string savePath, Action pickFolder)
         {
