@@ -640,8 +640,7 @@ namespace Norroto.ElriZa.Core
             // The settings reach the printing component before the dialog closes. If
             // PrintForDialog throws, the dialog stays open.
             this._pmArgs.PrintForDialog(objPrintOrder);
-            // DialogResult is not set on this path, so ShowDialog returns whatever value is
-            // already there, not OK.
+            base.DialogResult = DialogResult.OK;
             base.Close();
         }
 
