@@ -168,6 +168,22 @@ namespace Norroto.Tests
         }
 
         [Fact]
+        public void PrintOrderDialogReturnsOkAfterPrinting()
+        {
+            var since = DateTime.UtcNow.AddSeconds(-1);
+            string tag = "R" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DialogResult result = DialogResult.None;
+            Ui.Run(() => { using (var d = new PrintOrderDialog(Manager("ResultTest", tag), 1, 2)) result = d.ShowDialog(); }, f =>
+            {
+                if (!(f is PrintOrderDialog) || !Shown(f)) return Answer(f);
+                f.BeginInvoke((Action)(() => Click(f, "btnPrint")));
+                return true;
+            });
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Contains(tag + " page 2", WaitPdf(tag, since));
+        }
+
+        [Fact]
         public void PreviewStopsWithoutAccessKeyOrChosenPrinter()
         {
             bool noKey = true, cancelled = true;
