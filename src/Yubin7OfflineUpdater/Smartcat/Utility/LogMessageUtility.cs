@@ -84,9 +84,7 @@ namespace Norroto.Yubin7OfflineUpdater.Smartcat.Utility
                 emsg.AppendLine();
                 emsg.AppendLine();
 
-                // The text gathered so far is passed as the prefix and then appended again, so the
-                // outer sections appear twice for each level of inner exception.
-                emsg.Append(GetBaseExceptionInfo(ex.InnerException, emsg.ToString()));
+                emsg.Append(GetBaseExceptionInfo(ex.InnerException));
             }
 
             return emsg.ToString();
