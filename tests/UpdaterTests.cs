@@ -291,7 +291,8 @@ namespace Norroto.Tests
                 {
                     if (thrown) return;
                     thrown = true;
-                    throw new InvalidOperationException("想定外のエラー");
+                    try { throw new ArgumentException("内側のエラー"); }
+                    catch (ArgumentException inner) { throw new InvalidOperationException("想定外のエラー", inner); }
                 };
                 main.Invalidate();
                 var timer = new Timer { Interval = 1500 };
@@ -305,6 +306,10 @@ namespace Norroto.Tests
             Assert.All(boxes, b => Assert.Contains("想定外のエラー", b));
             string log = Directory.GetFiles(root, "NorrotoSystemError_*.log").Except(before).First();
             Assert.Contains("想定外のエラー", File.ReadAllText(log));
+            // The program's own log gives the outer and the inner exception once each.
+            string trace = Directory.GetFiles(Path.Combine(AppDir, "log"), "*-TRC.log").Select(p => File.ReadAllText(p, System.Text.Encoding.GetEncoding("shift_jis"))).Last();
+            var messages = System.Text.RegularExpressions.Regex.Matches(trace.Substring(trace.LastIndexOf("エラー情報 :")), @"\[ システム定義のエラーメッセージ \]\r?\n(.*)");
+            Assert.Equal(new[] { "想定外のエラー", "内側のエラー" }, messages.Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value.Trim()));
         }
     }
 }
