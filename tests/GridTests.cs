@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Norroto.ElriZa.Core;
+using Norroto.ElriZa.Core.EnumType;
 using Norroto.ElriZa.Core.Errors;
 using Norroto.ElriZa.Core.Forms;
 using Norroto.ElriZa.Core.Forms.DataGridViewColumn;
@@ -226,7 +227,7 @@ namespace Norroto.Tests
             // The second dialog proposes the file chosen the first time.
             Assert.Equal(new[] { "明細出力データ", "明細.csv" }, proposed);
             Assert.True(File.Exists(csv));
-            Assert.Equal(new[] { "\"コード\",\"名称\",\"選択\",\"詳細\"", "\"1\",\"n1\",\"チェックＯＦＦ\"", "\"3\",\"n3\",\"チェックＯＦＦ\"" }, lines);
+            Assert.Equal(new[] { "\"コード\",\"名称\",\"選択\"", "\"1\",\"n1\",\"チェックＯＦＦ\"", "\"3\",\"n3\",\"チェックＯＦＦ\"" }, lines);
         }
 
         [Fact]
@@ -325,6 +326,160 @@ namespace Norroto.Tests
                 got.Add(grid.Rows[1].DefaultCellStyle.BackColor.Name);
             });
             Assert.Equal(new object[] { "Orange", "White" }, got);
+        }
+
+        /// <summary>Answers the delete question with the button whose text holds reply[0].</summary>
+        static Func<Form, bool> Reply(string[] reply)
+        {
+            return w =>
+            {
+                var text = Ui.MessageText(w);
+                if (text == null || !text.Contains("削除")) return false;
+                w.Controls.OfType<Button>().First(b => b.Text.Contains(reply[0])).PerformClick();
+                return true;
+            };
+        }
+
+        [Fact]
+        public void RowRemoveAtKeepsRowOnNoAndNamesAndClearsTheRemovedRow()
+        {
+            var grid = Grid();
+            var reply = new[] { "No" };
+            var named = new List<object>();
+            var got = new List<object>();
+            Run(grid, null, f =>
+            {
+                // Joined once shown: Mono raises UserDeletedRow while showing the form.
+                grid.UserPreDeletingRow += (s, e) => named.Add(e.Row.Cells[0].Value);
+                grid.UserDeletingRow += (s, e) => named.Add(e.Row.Cells[0].Value);
+                grid.UserDeletedRow += (s, e) => named.Add(e.Row.Cells[0].Value);
+                foreach (var c in new[] { "1", "2", "3", "x" }) grid.Rows.Add(c, "n", true);
+                grid.CurrentCell = grid[0, 0];
+                got.Add(grid.RowRemoveAt(1, true, false));
+                got.Add(grid.RowRemoveCurrent(false));
+                got.Add(grid.RowCount - 1);
+                reply[0] = "Yes";
+                got.Add(grid.RowRemoveAt(2, true, true));
+                got.Add(grid.ErrorCheckAll());
+                got.Add(grid.RowRemoveAt(2, true, false));
+                got.Add(grid.IsErrorGrid + " " + grid.IsErrorAll);
+            }, Reply(reply));
+            Assert.Equal(new object[] { false, false, 4, true, false, true, "False False" }, got);
+            Assert.Equal(new object[] { "3", "3", "3" }, named);
+        }
+
+        [Fact]
+        public void CheckBoxSelectAllAndColoursWithoutTrueFalseValues()
+        {
+            var grid = Grid();
+            ((DataGridViewCheckBoxColumnExBase)grid.Columns[2]).IsChangeCheckColor = true;
+            var got = new List<object>();
+            Run(grid, null, f =>
+            {
+                foreach (var b in new[] { false, true, false }) grid.Rows.Add("1", "a", b);
+                grid.DrawCheckBoxBackColor();
+                got.Add(string.Join(",", Enumerable.Range(0, 3).Select(i => grid.Rows[i].DefaultCellStyle.BackColor.Name)));
+                grid.CheckBoxCellSelect(2, true);
+                got.Add(string.Join(",", grid.GetCheckedRowIndexs(2)));
+                grid.CheckBoxCellSelect(2, false);
+                got.Add(string.Join(",", grid.GetUnCheckedRowIndexs(2)));
+            });
+            Assert.Equal(new object[] { "White,Orange,White", "0,1,2", "0,1,2" }, got);
+        }
+
+        [Fact]
+        public void CellEditPadsToEditLengthAndChecksSJisMinAndEditValue()
+        {
+            var grid = Grid();
+            var code = (DataGridViewTextBoxColumnExBase)grid.Columns[0];
+            code.ErrorCheckType = DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric;
+            code.MaxNumericSeisu = 5;
+            code.IsAutoFormat = DataGridViewTextBoxColumnExBase.AutoFormatList.PadZero;
+            var name = (DataGridViewTextBoxColumnExBase)grid.Columns[1];
+            name.MinInputLength = 4;
+            name.MaxInputLength = 10;
+            var got = new List<object>();
+            Run(grid, null, f =>
+            {
+                grid.Rows.Add("1", "あい", true);
+                grid.Rows.Add(null, "abcd", true);
+                grid.Focus();
+                grid.CurrentCell = grid[0, 0];
+                SearchTests.Press(grid, Keys.Enter);
+                grid.EditingControl.Text = "12";
+                Dialog(grid.EditingControl, Keys.Enter);
+                got.Add(grid[0, 0].Value);
+                got.Add(grid.ErrorCheckCell(1, 0));
+                got.Add(grid.ErrorCheckCell(0, 1, "123"));
+                got.Add(grid.ErrorCheckCell(0, 0, null));
+            });
+            Assert.Equal(new object[] { "00012", true, true, false }, got);
+        }
+
+        public class Typed { public short Num { get; set; } public DateTime At { get; set; } }
+
+        [Fact]
+        public void SortBindingListSortsShortAndDateTimeByValue()
+        {
+            var list = new SortBindingList<Typed>(new short[] { 10, 9, 2 }.Select(n => new Typed { Num = n, At = new DateTime(2024, 1, 1, n, 0, 0) }).ToList());
+            var props = System.ComponentModel.TypeDescriptor.GetProperties(typeof(Typed));
+            var got = new List<string>();
+            foreach (var p in new[] { "Num", "At" })
+            {
+                ((System.ComponentModel.IBindingList)list).ApplySort(props[p], System.ComponentModel.ListSortDirection.Ascending);
+                got.Add(string.Join(",", list.Select(t => t.Num)));
+                list = new SortBindingList<Typed>(list.Reverse().ToList());
+            }
+            Assert.Equal(new[] { "2,9,10", "2,9,10" }, got);
+        }
+
+        [Fact]
+        public void CalendarPickOnNewRowRaisesDefaultValues()
+        {
+            var grid = Grid();
+            var code = (DataGridViewTextBoxColumnExBase)grid.Columns[0];
+            code.ErrorCheckType = DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.None;
+            code.ControlSearchMode = ControlSearchModeList.CalendarSearch;
+            grid.DefaultValuesNeeded += (s, e) => e.Row.Cells[1].Value = "既定";
+            var rows = Rows("2024/01/01");
+            Run(grid, rows, f =>
+            {
+                grid.CurrentCell = grid[0, 1];
+                code.ControlSearchExcute();
+            }, w =>
+            {
+                if (!(w is CalendarWindow)) return false;
+                var cal = w.Controls.OfType<MonthCalendar>().Single();
+                typeof(MonthCalendar).GetMethod("OnDateSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cal, new object[] { new DateRangeEventArgs(cal.SelectionStart, cal.SelectionStart) });
+                return true;
+            });
+            // The item made for the picked date (the last one; Mono adds another on entering the new row).
+            Assert.Equal(DateTime.Today.ToString("yyyy/MM/dd") + " 既定", rows.Last().Code + " " + rows.Last().Name);
+        }
+
+        [Fact]
+        public void ComboEditingControlGetsTheComboHandlers()
+        {
+            var grid = new DataGridViewExBase { AutoGenerateColumns = false, Width = 500 };
+            var combo = new DataGridViewComboBoxColumnExBase { Name = "kind" };
+            combo.Items.AddRange("a", "b");
+            grid.Columns.AddRange(combo, new DataGridViewTextBoxColumnExBase { Name = "name" });
+            var got = new List<object>();
+            Run(grid, null, f =>
+            {
+                grid.Rows.Add("a", "x");
+                grid.Focus();
+                grid.CurrentCell = grid[0, 0];
+                Assert.NotNull(grid.BindingContext); // made on first use; Mono then ends the edit
+                grid.BeginEdit(true);
+                var cmb = (ComboBox)grid.EditingControl;
+                cmb.DropDownStyle = ComboBoxStyle.DropDown;
+                cmb.Text = "b";
+                got.Add(cmb.SelectedIndex);
+                TypeKey(cmb, '\r');
+                got.Add(grid.CurrentCellAddress.X);
+            });
+            Assert.Equal(new object[] { 1, 1 }, got);
         }
     }
 }

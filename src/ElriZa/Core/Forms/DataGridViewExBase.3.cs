@@ -515,15 +515,13 @@ namespace Norroto.ElriZa.Core.Forms
                 }
 
                 // Deleteボタンの場合
-                var omRow = this.CurrentRow;
+                var omRow = this.Rows[index];
                 bool isCancel = false;
 
                 // 自作イベント処理
                 if (isEvent)
                 {
-                    // The events are built from CurrentRow, not from the row at index. When the
-                    // index differs from the current row, the handlers see the current row.
-                    var args = new UserPreDeletingRowEventArgs(this.CurrentRow);
+                    var args = new UserPreDeletingRowEventArgs(omRow);
                     args.Cancel = isCancel;
                     if (this.UserPreDeletingRowEvent is object)
                     {
@@ -545,7 +543,7 @@ namespace Norroto.ElriZa.Core.Forms
                 // DataGridViewのイベント
                 if (isEvent)
                 {
-                    var args = new DataGridViewRowCancelEventArgs(this.CurrentRow);
+                    var args = new DataGridViewRowCancelEventArgs(omRow);
                     args.Cancel = isCancel;
                     // The user-deleting and user-deleted hooks are raised by hand, because
                     // removing a row in code does not raise them.
@@ -555,8 +553,11 @@ namespace Norroto.ElriZa.Core.Forms
                         return false;
                     }
                 }
-                // When isEvent is false, a "no" on the confirmation message is ignored and the row
-                // is removed anyway, because Cancel is only checked inside the event branch.
+                else if (isCancel)
+                {
+                    return false;
+                }
+                this.ErrorClearRow(index);
                 this.Rows.RemoveAt(index);
                 if (isEvent)
                 {
@@ -854,14 +855,14 @@ namespace Norroto.ElriZa.Core.Forms
                 object omValue = null;
                 if (value)
                 {
-                    // The true/false values come from the checkbox cell in row 0, so every row in
-                    // the column must use the same TrueValue and FalseValue. An empty grid does
-                    // nothing.
-                    omValue = ((DataGridViewCheckBoxCell)this[column.Index, 0]).TrueValue;
+                    // The true/false values come from the checkbox cell in row 0 (true/false when not
+                    // set), so every row in the column must use the same TrueValue and FalseValue.
+                    // An empty grid does nothing.
+                    omValue = ((DataGridViewCheckBoxCell)this[column.Index, 0]).TrueValue ?? true;
                 }
                 else
                 {
-                    omValue = ((DataGridViewCheckBoxCell)this[column.Index, 0]).FalseValue;
+                    omValue = ((DataGridViewCheckBoxCell)this[column.Index, 0]).FalseValue ?? false;
                 }
 
                 // The new-entry row is set too, and read-only cells are not skipped.

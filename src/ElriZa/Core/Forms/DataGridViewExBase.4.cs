@@ -523,7 +523,7 @@ namespace Norroto.ElriZa.Core.Forms
             if (Columns[col] is DataGridViewTextBoxColumnExBase)
             {
                 // Columns that are neither text nor combo columns are never flagged.
-                return MyErrorCheckForTextBox(col, row, isUserInput);
+                return MyErrorCheckForTextBox(col, row, editValue, isUserInput);
             }
             else if (Columns[col] is DataGridViewComboBoxColumnExBase)
             {
@@ -537,20 +537,20 @@ namespace Norroto.ElriZa.Core.Forms
 
         ///<summary>セルへのエラーチェックを行う。チェック結果に応じタグとエラーメッセージを更新する</summary>
         ///<returns>true：エラーが無し、false：入力エラー</returns>
-        private bool MyErrorCheckForTextBox(int col, int row, bool isUserInput)
+        private bool MyErrorCheckForTextBox(int col, int row, object editValue, bool isUserInput)
         {
             DataGridViewTextBoxColumnExBase dvtc = (DataGridViewTextBoxColumnExBase)Columns[col];
 
             //このセルのチェック内容を取得する
             string src = "";
             // A null value is treated as empty text.
-            if (this[col, row].Value == null)
+            if (editValue == null)
             {
                 src = "";
             }
             else
             {
-                src = this[col, row].Value.ToString();
+                src = editValue.ToString();
             }
 
 
@@ -576,7 +576,7 @@ namespace Norroto.ElriZa.Core.Forms
             int workInt;
 
             //Null以外 MinLength
-            if (src.Length < dvtc.MinInputLength)
+            if ((dvtc.IsMaxLengthSJis ? Utility.SharedString.GetByteCountUni(src) : src.Length) < dvtc.MinInputLength)
             {
                 work = "";
                 if (dvtc.IsMaxLengthSJis == true)

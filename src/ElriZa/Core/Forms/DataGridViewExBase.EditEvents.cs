@@ -28,8 +28,8 @@ namespace Norroto.ElriZa.Core.Forms
             base.OnCellEndEdit(e);
             if (Columns[e.ColumnIndex] is DataGridViewTextBoxColumnExBase colText)
             {
-                SetMaxLengthEndEdit(colText, e.ColumnIndex, e.RowIndex);
                 AutoFormatLeave(colText, e.ColumnIndex, e.RowIndex);
+                SetMaxLengthEndEdit(colText, e.ColumnIndex, e.RowIndex);
             }
             // Enterキー押下に加え、CellEndEditのタイミングでもエラーチェックを実行する
             if (_isDoCheckCellEndEdit && !_escCellEndEditCheck && _runErrorCheck == ControlErrorCheckMode.AllCheck && !ErrorCheckCell(e.ColumnIndex, e.RowIndex, true))
@@ -55,10 +55,21 @@ namespace Norroto.ElriZa.Core.Forms
             // 編集コントロールは使い回されるので一度外してから接続する
             e.Control.KeyPress -= EditingControlKeyPressForTextBox;
             e.Control.TextChanged -= EditingControlTextChangedForTextBox;
+            e.Control.KeyDown -= EditingControlKeyDownForComboBox;
+            e.Control.KeyPress -= EditingControlKeyPressForComboBox;
+            e.Control.TextChanged -= EditingControlTextChangedForComboBox;
+            if (e.Control is ComboBox cmb) cmb.DrawItem -= EditingControlDrawItemForComboBox;
             if (e.Control is TextBox && Columns[CurrentCellAddress.X] is DataGridViewTextBoxColumnExBase)
             {
                 e.Control.KeyPress += EditingControlKeyPressForTextBox;
                 e.Control.TextChanged += EditingControlTextChangedForTextBox;
+            }
+            else if (e.Control is ComboBox && Columns[CurrentCellAddress.X] is DataGridViewComboBoxColumnExBase)
+            {
+                e.Control.KeyDown += EditingControlKeyDownForComboBox;
+                e.Control.KeyPress += EditingControlKeyPressForComboBox;
+                e.Control.TextChanged += EditingControlTextChangedForComboBox;
+                ((ComboBox)e.Control).DrawItem += EditingControlDrawItemForComboBox;
             }
         }
 

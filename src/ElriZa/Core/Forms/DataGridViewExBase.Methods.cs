@@ -466,7 +466,7 @@ public partial class DataGridViewExBase : DataGridView, IControlClear, IUserModi
                 var loopTo = ColumnCount - 1;
                 for (int i = 0; i <= loopTo; i++)
                 {
-                    if (Columns[i].Visible)
+                    if (Columns[i].Visible && (Columns[i] is DataGridViewTextBoxColumn || Columns[i] is DataGridViewComboBoxColumn || Columns[i] is DataGridViewCheckBoxColumn))
                     {
                         var exCol = Columns[i];
                         string e = exCol.HeaderText;
@@ -495,9 +495,8 @@ public partial class DataGridViewExBase : DataGridView, IControlClear, IUserModi
                             var col = Columns[n];
                             if (col.Visible) // 表示アイテムのみ行う
                             {
-                                // Only text, combo and checkbox columns give fields. Other visible
-                                // column types are left out of data rows but still appear in the
-                                // header, so column counts can differ.
+                                // Only text, combo and checkbox columns give fields, in the header
+                                // as in the data rows.
                                 if (col is DataGridViewTextBoxColumn || col is DataGridViewComboBoxColumn || col is DataGridViewCheckBoxColumn)
                                 {
                                     string retStr = "";
@@ -757,13 +756,13 @@ public partial class DataGridViewExBase : DataGridView, IControlClear, IUserModi
             string val = "";
             if (this[checkCol.Name, rowIndex].Value is not null)
                 val = this[checkCol.Name, rowIndex].Value.ToString();
-            // The cell value and TrueValue/FalseValue are compared as strings. A value that
-            // matches neither leaves the row colour unchanged.
-            if (checkCol.TrueValue is not null && checkCol.TrueValue.ToString() == val)
+            // The cell value and TrueValue/FalseValue (true/false when not set) are compared as
+            // strings. A value that matches neither leaves the row colour unchanged.
+            if ((checkCol.TrueValue ?? true).ToString() == val)
             {
                 dcs.BackColor = checkCol.CheckColorON;
             }
-            else if (checkCol.FalseValue is not null && checkCol.FalseValue.ToString() == val)
+            else if ((checkCol.FalseValue ?? false).ToString() == val)
             {
                 dcs.BackColor = checkCol.CheckColorOFF;
             }

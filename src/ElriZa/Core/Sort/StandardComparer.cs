@@ -57,8 +57,8 @@ namespace Norroto.ElriZa.Core.Sort
         /// <returns>昇順の比較値</returns>
         private int CompareAsc(object valX, object valY)
         {
-            // Types not listed in the switch, such as float or short, fall back to text
-            // comparison.
+            // Types not listed in the switch fall back to text comparison, unless both values
+            // are of one comparable type such as DateTime.
             StandardComparer<T>.SortDataTypes IsNum = SortDataTypes.TypeString;
             if (valX != null || valY != null)
             {
@@ -92,8 +92,9 @@ namespace Norroto.ElriZa.Core.Sort
                 if (valX == null) { valX = ""; }
                 if (valY == null) { valY = ""; }
 
-                // Text mode compares ToString() output with culture-sensitive string ordering, so
-                // numbers of a non-listed type sort as text, e.g. "10" before "9".
+                // Text mode compares ToString() output with culture-sensitive string ordering, but
+                // two values of one comparable type compare by value.
+                if (valX is IComparable cmp && valX.GetType() == valY.GetType()) { return cmp.CompareTo(valY); }
                 return valX.ToString().CompareTo(valY.ToString());
             }
             else

@@ -898,9 +898,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
                                 calendarWindow.ShowDialog(this.DataGridView.FindForm());
                                 if (calendarWindow.IsDateSelect)
                                 {
-                                    // The same replace-the-placeholder steps as EasySearch. This
-                                    // branch does not call OnDefaultValuesNeededForce, so defaults
-                                    // are not filled for a row created from a calendar pick.
+                                    // The same replace-the-placeholder steps as EasySearch.
                                     if (dataGridViewExBase.CurrentRow.IsNewRow && dataGridViewExBase.AllowUserToAddRows)
                                     {
                                         try
@@ -910,6 +908,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
                                             SharedReflection.SetProperty(bindingSource2.AddNew(), dataGridViewColumn2.DataPropertyName, calendarWindow.SelectDateToString);
                                             bindingSource2.EndEdit();
                                             dataGridViewExBase.EndEdit();
+                                            dataGridViewExBase.OnDefaultValuesNeededForce(currentCellAddress2.Y);
                                             dataGridViewExBase.CurrentCell = dataGridViewExBase[currentCellAddress2.X, currentCellAddress2.Y];
                                         }
                                         finally
