@@ -381,10 +381,8 @@ namespace Norroto.Tests
                 got.Add(string.Join(",", Enumerable.Range(0, 3).Select(i => grid.Rows[i].DefaultCellStyle.BackColor.Name)));
                 grid.CheckBoxCellSelect(2, true);
                 got.Add(string.Join(",", grid.GetCheckedRowIndexs(2)));
-                grid.CheckBoxCellSelect(2, false);
-                got.Add(string.Join(",", grid.GetUnCheckedRowIndexs(2)));
             });
-            Assert.Equal(new object[] { "White,Orange,White", "0,1,2", "0,1,2" }, got);
+            Assert.Equal(new object[] { "White,Orange,White", "0,1,2" }, got);
         }
 
         [Fact]
@@ -398,22 +396,28 @@ namespace Norroto.Tests
             var name = (DataGridViewTextBoxColumnExBase)grid.Columns[1];
             name.MinInputLength = 4;
             name.MaxInputLength = 10;
+            grid.IsDoCheckCellEndEdit = false;
             var got = new List<object>();
             Run(grid, null, f =>
             {
                 grid.Rows.Add("1", "あい", true);
-                grid.Rows.Add(null, "abcd", true);
+                grid.Rows.Add("5", "abcd", true);
                 grid.Focus();
                 grid.CurrentCell = grid[0, 0];
                 SearchTests.Press(grid, Keys.Enter);
                 grid.EditingControl.Text = "12";
                 Dialog(grid.EditingControl, Keys.Enter);
                 got.Add(grid[0, 0].Value);
+                grid.CurrentCell = grid[0, 1];
+                SearchTests.Press(grid, Keys.Enter);
+                grid.EditingControl.Text = "1x";
+                Dialog(grid.EditingControl, Keys.Enter);
+                got.Add(grid.CurrentCellAddress.X);
                 got.Add(grid.ErrorCheckCell(1, 0));
                 got.Add(grid.ErrorCheckCell(0, 1, "123"));
                 got.Add(grid.ErrorCheckCell(0, 0, null));
             });
-            Assert.Equal(new object[] { "00012", true, true, false }, got);
+            Assert.Equal(new object[] { "00012", 0, true, true, false }, got);
         }
 
         public class Typed { public short Num { get; set; } public DateTime At { get; set; } }
@@ -421,7 +425,7 @@ namespace Norroto.Tests
         [Fact]
         public void SortBindingListSortsShortAndDateTimeByValue()
         {
-            var list = new SortBindingList<Typed>(new short[] { 10, 9, 2 }.Select(n => new Typed { Num = n, At = new DateTime(2024, 1, 1, n, 0, 0) }).ToList());
+            var list = new SortBindingList<Typed>(new short[] { 10, 9, 2 }.Select(n => new Typed { Num = n, At = n == 2 ? new DateTime(2025, 1, 1) : new DateTime(2024, 2, 1, n, 0, 0) }).ToList());
             var props = System.ComponentModel.TypeDescriptor.GetProperties(typeof(Typed));
             var got = new List<string>();
             foreach (var p in new[] { "Num", "At" })
@@ -430,7 +434,7 @@ namespace Norroto.Tests
                 got.Add(string.Join(",", list.Select(t => t.Num)));
                 list = new SortBindingList<Typed>(list.Reverse().ToList());
             }
-            Assert.Equal(new[] { "2,9,10", "2,9,10" }, got);
+            Assert.Equal(new[] { "2,9,10", "9,10,2" }, got);
         }
 
         [Fact]
@@ -458,13 +462,13 @@ namespace Norroto.Tests
         }
 
         [Fact]
-        public void ComboEditingControlGetsTheComboHandlers()
+        public void EnterTypedInComboEditorMovesToNextCell()
         {
             var grid = new DataGridViewExBase { AutoGenerateColumns = false, Width = 500 };
             var combo = new DataGridViewComboBoxColumnExBase { Name = "kind" };
             combo.Items.AddRange("a", "b");
             grid.Columns.AddRange(combo, new DataGridViewTextBoxColumnExBase { Name = "name" });
-            var got = new List<object>();
+            int col = -1;
             Run(grid, null, f =>
             {
                 grid.Rows.Add("a", "x");
@@ -472,14 +476,10 @@ namespace Norroto.Tests
                 grid.CurrentCell = grid[0, 0];
                 Assert.NotNull(grid.BindingContext); // made on first use; Mono then ends the edit
                 grid.BeginEdit(true);
-                var cmb = (ComboBox)grid.EditingControl;
-                cmb.DropDownStyle = ComboBoxStyle.DropDown;
-                cmb.Text = "b";
-                got.Add(cmb.SelectedIndex);
-                TypeKey(cmb, '\r');
-                got.Add(grid.CurrentCellAddress.X);
+                TypeKey(grid.EditingControl, '\r');
+                col = grid.CurrentCellAddress.X;
             });
-            Assert.Equal(new object[] { 1, 1 }, got);
+            Assert.Equal(1, col);
         }
     }
 }

@@ -881,7 +881,7 @@ namespace Norroto.ElriZa.Core.Forms
 			{
 				_isDoCheckAction = false;
 			}
-			if (!IsDoCheckCellEndEdit && _runErrorCheck == ControlErrorCheckMode.AllCheck && !ErrorCheckCell(CurrentCellAddress.X, CurrentCellAddress.Y, cellValue, true))
+			if (!IsDoCheckCellEndEdit && _runErrorCheck == ControlErrorCheckMode.AllCheck && !ErrorCheckCell(CurrentCellAddress.X, CurrentCellAddress.Y, CurrentCell is DataGridViewComboBoxCell ? cellValue : CurrentCell.Value, true))
 			{
 				CellUserEditErrorEventArgs e = new CellUserEditErrorEventArgs(CurrentCell, true);
 				CellUserEditErrorEventHandler cellUserEditErrorEvent = CellUserEditErrorEvent;
