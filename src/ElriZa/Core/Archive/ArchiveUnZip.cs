@@ -58,10 +58,20 @@ namespace Norroto.ElriZa.Core.Archive
             // final text line, not an empty string.
             var splitStrs = concatStr.TrimEnd('\n').Split(new[] { "\n" }, StringSplitOptions.None).ToList();
 
-            // The last line is never read. With 5 lines, only indices 0 to 3 are added. Header
-            // lines are not filtered out and are added as well.
+            // The last line is never read. With 5 lines, only indices 0 to 3 are examined. Only
+            // the lines between the dashed rules are added.
+            bool inEntries = false;
             for (int i = 0; i <= splitStrs.Count - 2; i++)
             {
+                if (splitStrs[i].StartsWith("--------"))
+                {
+                    inEntries = !inEntries;
+                    continue;
+                }
+                if (!inEntries)
+                {
+                    continue;
+                }
                 // The name starts at column 58. Lines of 58 characters or fewer are kept whole.
                 if (splitStrs[i].Length <= 58)
                 {
