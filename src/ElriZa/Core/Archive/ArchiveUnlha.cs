@@ -121,8 +121,8 @@ namespace Norroto.ElriZa.Core.Archive
             expDir = @"""" + expDir + @"""";
             var _sb = new StringBuilder(1024);
             // This uses "e" instead of "x". In LHA commands "e" drops stored folders, so the
-            // selected file lands directly in expDir. expFile is inserted unquoted.
-            int _rc = Unlha(IntPtr.Zero, String.Format("e {0} {1} {2}", _arcFileName, expDir, expFile), _sb, (UInt32)_sb.Capacity);
+            // selected file lands directly in expDir. expFile is inserted quoted.
+            int _rc = Unlha(IntPtr.Zero, String.Format("e {0} {1} \"{2}\"", _arcFileName, expDir, expFile), _sb, (UInt32)_sb.Capacity);
             if (_rc != 0)
             {
                 throw new ApplicationException("圧縮ファイルの解凍に失敗しました。");
