@@ -251,9 +251,9 @@ namespace Norroto.ElriZa.Core
                         // A row matches only if every keyword column contains its text (wildcards
                         // on both sides make it a substring test), so an empty box matches every
                         // row. Both the cell value and the input pass through SearchFormatString
-                        // so they compare in the same normalized form; a null property value would
-                        // throw on ToString.
-                        if ( LikeOperator.LikeString(SharedFormat.SearchFormatString(SharedReflection.GetProperty(item2, keyword.ParamItem.DataPropertyName).ToString()), $"*{keyWord[keyword.ParamItem.DataPropertyName]}*", CompareMethod.Binary) == false)
+                        // so they compare in the same normalized form; a null property value is
+                        // compared as an empty string.
+                        if ( LikeOperator.LikeString(SharedFormat.SearchFormatString(Convert.ToString(SharedReflection.GetProperty(item2, keyword.ParamItem.DataPropertyName))), $"*{EscapeLikePattern(keyWord[keyword.ParamItem.DataPropertyName])}*", CompareMethod.Binary) == false)
                         {
                             find = false;
                             break;
@@ -449,6 +449,26 @@ namespace Norroto.ElriZa.Core
         #endregion
 
         #region 共通メソッド
+
+        /// <summary>
+        /// Like比較用に特殊文字を文字として扱う
+        /// </summary>
+        private static string EscapeLikePattern(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach ( char c in value ?? "" )
+            {
+                if ( c == '[' || c == '?' || c == '#' || c == '*' )
+                {
+                    sb.Append('[').Append(c).Append(']');
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
 
         /// <summary>
         /// 入力フィールドを簡易検索に追加
