@@ -155,7 +155,7 @@ namespace Norroto.Tests
                 new ExceptionHandler { IsExportLog = true, LogFilePath = log };
                 Application.OnThreadException(ex);
             });
-            Assert.Contains($"データベースの操作等で例外が発生しました。\n※エラーの詳細は[ {log} ]を参照してください。\n\n[ システム定義のメッセージ ]\n外側", seen.Select(m => m.Replace("\r\n", "\n")));
+            Assert.Contains($"データベースの操作等で例外が発生しました。\n※エラーの詳細は[ {log} ]を参照してください。\n\n[ システム定義のメッセージ ]\nDB失敗", seen.Select(m => m.Replace("\r\n", "\n")));
             string text = File.ReadAllText(log);
             Assert.StartsWith("[ システム定義のエラーメッセージ ]" + Environment.NewLine + "外側", text);
             Assert.Contains("DB失敗", text);

@@ -85,7 +85,7 @@ namespace Norroto.ElriZa.Core.Errors
                         errMsg.Append(logPath);
                         errMsg.Append("").AppendLine();
                         errMsg.Append("[ システム定義のメッセージ ]").AppendLine();
-                        errMsg.Append(ex.Message);
+                        errMsg.Append(baseEx.Message);
                         break;
                     }
                     else if (baseEx is DataAccessBaseException)
@@ -94,13 +94,13 @@ namespace Norroto.ElriZa.Core.Errors
                         errMsg.Append(logPath);
                         errMsg.Append("").AppendLine();
                         errMsg.Append("[ システム定義のメッセージ ]").AppendLine();
-                        if (ex.Message.Length > 510)
+                        if (baseEx.Message.Length > 510)
                         {
-                            errMsg.Append(ex.Message.Substring(0, 500));
+                            errMsg.Append(baseEx.Message.Substring(0, 500));
                         }
                         else
                         {
-                            errMsg.Append(ex.Message);
+                            errMsg.Append(baseEx.Message);
                         }
                         break;
                     }
@@ -110,13 +110,13 @@ namespace Norroto.ElriZa.Core.Errors
                         errMsg.Append(logPath);
                         errMsg.Append("").AppendLine();
                         errMsg.Append("[ システム定義のメッセージ ]").AppendLine();
-                        if (ex.Message.Length > 510)
+                        if (baseEx.Message.Length > 510)
                         {
-                            errMsg.Append(ex.Message.Substring(0, 500));
+                            errMsg.Append(baseEx.Message.Substring(0, 500));
                         }
                         else
                         {
-                            errMsg.Append(ex.Message);
+                            errMsg.Append(baseEx.Message);
                         }
                         break;
                     }
