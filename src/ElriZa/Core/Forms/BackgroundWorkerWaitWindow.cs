@@ -177,6 +177,9 @@ namespace Norroto.ElriZa.Core.Forms
 
         bool _isLoaded;
 
+        // 別スレッド処理で発生した例外
+        System.Exception _jobError;
+
         #endregion local value
 
         #region 公開メソッド
@@ -191,6 +194,7 @@ namespace Norroto.ElriZa.Core.Forms
         public void ShowJobIsNewThread(FormExBase owner)
         {
             _isJobNewThread = true;                 // 別のスレッドで処理実行
+            _jobError = null;
 
             // 待ち合わせ画面のインスタンス生成
             using (WaitWindow waitForm = new WaitWindow())
@@ -208,6 +212,8 @@ namespace Norroto.ElriZa.Core.Forms
                     // _myBackgroundWorker must be assigned before this line because the Shown
                     // handler uses them.
                     waitForm.ShowDialog(owner);
+                    if (_jobError != null)
+                        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(_jobError).Throw();
                 }
             }
         }
@@ -448,6 +454,7 @@ namespace Norroto.ElriZa.Core.Forms
             {
                 // Runs on the thread that started the worker, which is the dialog's thread here,
                 // so Close can be called directly.
+                _jobError = e.Error;
                 if (_waitForm != null)
                     _waitForm.Close();                          // 待ち合わせ画面の削除
             }
