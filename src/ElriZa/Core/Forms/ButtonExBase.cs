@@ -150,7 +150,7 @@ namespace Norroto.ElriZa.Core.Forms
             set
             {
                 base.Visible = value;
-                OnEnabledAnyChanged(new System.EventArgs());
+                OnVisibleAnyChanged(new System.EventArgs());
             }
         }
 
