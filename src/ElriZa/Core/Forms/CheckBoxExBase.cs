@@ -188,7 +188,7 @@ namespace Norroto.ElriZa.Core.Forms
             set
             {
                 base.Visible = value;
-                OnEnabledAnyChanged(new EventArgs());
+                OnVisibleAnyChanged(new EventArgs());
             }
         }
 
@@ -801,6 +801,10 @@ namespace Norroto.ElriZa.Core.Forms
                     existHandler2(this, e2);
                 }
                 // 最終判定を行う
+                foreach (var itm in e2.ErrorMessage)
+                {
+                    _errorInfo.AddError(itm);
+                }
                 IInputError.ErrorCheckResultEventHandler existHandler3 = ErrorCheckResultEvent;
                 if (existHandler3 != null)
                 {
@@ -811,10 +815,6 @@ namespace Norroto.ElriZa.Core.Forms
                 if (e2.ErrorMessage.Count > 0)
                 {
                     // もし、ErrorCheckedEventでエラー設定が行われている場合は処理を異常終了する
-                    foreach (var itm in e2.ErrorMessage)
-                    {
-                        _errorInfo.AddError(itm);
-                    }
                     // The messages are joined with CRLF into one provider text. For example, two
                     // messages "A" and "B" show as "A\r\nB".
                     MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
