@@ -1420,7 +1420,7 @@ namespace Norroto.ElriZa.Core.Forms
 
             // Pasted or set text can get past the KeyPress byte check, so TextChanged trims to
             // MaxLength bytes as a second guard.
-            if (SharedString.GetByteCountUni(base.Text) > this.MaxLength)
+            if (this.MaxLength > 0 && SharedString.GetByteCountUni(base.Text) > this.MaxLength)
             {
                 // Setting base.Text resets the caret, so its position is saved first and put back
                 // afterwards.
@@ -2214,9 +2214,8 @@ namespace Norroto.ElriZa.Core.Forms
             switch (setting.LinkAction)
             {
                 case ComboChangeItemLinkSetting.LinkActionList.DisplayMemberToText:
-                    // SelectedText is the highlighted part of the edit text, not the item's
-                    // display member.
-                    CilActionWriteText(setting, this.SelectedText);
+                    // The display text of the selected item is written to the link control.
+                    CilActionWriteText(setting, this.GetItemText(this.SelectedItem));
                     break;
                 case ComboChangeItemLinkSetting.LinkActionList.ValueMemberToText:
                     CilActionWriteText(setting, this.SelectedValue);
