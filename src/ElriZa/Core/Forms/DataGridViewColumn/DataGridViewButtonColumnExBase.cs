@@ -89,6 +89,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
 
             myClone.CellTabStop = CellTabStop;
             myClone.AlignmentHead = AlignmentHead;
+            myClone.ShowSearchIcon = ShowSearchIcon;
 
             return myClone;
         }
