@@ -133,6 +133,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
             myClone.IsChangeCheckColor = IsChangeCheckColor;
             myClone.IsMustCheck = IsMustCheck;
             myClone.AlignmentHead = AlignmentHead;
+            myClone.ShowSearchIcon = ShowSearchIcon;
             // Color is a value type, so the clone gets its own copy of each colour.
             myClone.CheckColorON = CheckColorON;
             myClone.CheckColorOFF = CheckColorOFF;
