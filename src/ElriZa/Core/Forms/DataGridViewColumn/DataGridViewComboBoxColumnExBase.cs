@@ -487,6 +487,7 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
             column.MultiColumnSetting3 = MultiColumnSetting3;
             column.MultiColumnSetting4 = MultiColumnSetting4;
             column.DropDownStyle = DropDownStyle;
+            column.ShowSearchIcon = ShowSearchIcon;
             column.ControlSearchMode = ControlSearchMode;
 
             // EasySearchParams has only a getter, so the parameters are assigned through the
