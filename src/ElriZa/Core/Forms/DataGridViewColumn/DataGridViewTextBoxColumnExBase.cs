@@ -1041,9 +1041,10 @@ namespace Norroto.ElriZa.Core.Forms.DataGridViewColumn
             dataGridViewTextBoxColumnExBase.IsUniqueInput = this.IsUniqueInput;
             dataGridViewTextBoxColumnExBase.AlignmentHead = this.AlignmentHead;
             dataGridViewTextBoxColumnExBase.AlignmentRows = this.AlignmentRows;
+            dataGridViewTextBoxColumnExBase.ShowSearchIcon = this.ShowSearchIcon;
             dataGridViewTextBoxColumnExBase.ControlSearchMode = this.ControlSearchMode;
             // The EasySearchParams reference is shared, not copied, so a clone and its source read
-            // and change the same search settings and results. ShowSearchIcon is not copied.
+            // and change the same search settings and results.
             dataGridViewTextBoxColumnExBase.SetEasySearchParams = this.EasySearchParams;
             return dataGridViewTextBoxColumnExBase;
         }
