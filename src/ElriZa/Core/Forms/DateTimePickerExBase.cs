@@ -122,8 +122,8 @@ namespace Norroto.ElriZa.Core.Forms
         }
         /// <summary>
         /// ユーザー定義でDateTimePickerのVisibleプロパティを標記変更した場合は
-        /// OnEnabledAnyChanged()を実行して
-        /// EnabledAnyChanged Event を発行します。
+        /// OnVisibleAnyChanged()を実行して
+        /// VisibleAnyChanged Event を発行します。
         /// <para></para>
         /// ILinkControlインターフェイスによるEvent発行では
         /// 稀にonLoadイベント時にEventハンドラへの関連付けが消えているケースがありました。
@@ -138,10 +138,9 @@ namespace Norroto.ElriZa.Core.Forms
             set
             {
                 base.Visible = value;
-                // The Visible setter raises EnabledAnyChanged, not VisibleAnyChanged, so linked
-                // controls listening only for VisibleAnyChanged are not notified through this
-                // property.
-                this.OnEnabledAnyChanged(new System.EventArgs());
+                // Raises VisibleAnyChanged on every set so controls linked to visibility are
+                // resynchronised.
+                this.OnVisibleAnyChanged(new System.EventArgs());
             }
         }
 
@@ -480,13 +479,6 @@ namespace Norroto.ElriZa.Core.Forms
             {
                 ErrorCheckedEvent(this, afterEvent);
             }
-            // ErrorCheckResult fires before the messages from ErrorChecked are added, so result
-            // handlers see ErrorInfo without them.
-            IInputError.ErrorCheckResultEventHandler ErrorCheckResultEvent2 = this.ErrorCheckResult;
-            if (ErrorCheckResultEvent2 != null)
-            {
-                ErrorCheckResultEvent2(this, new ErrorCheckResultEventArgs(this));
-            }
             // Any message added by an ErrorChecked handler turns the result into a failure; the
             // messages are joined with CRLF for the error provider.
             if (afterEvent.ErrorMessage.Count > 0)
@@ -498,9 +490,15 @@ namespace Norroto.ElriZa.Core.Forms
                 }
                 // エラー通知表示
                 MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
-                return false;
             }
-            return true;
+            // ErrorCheckResult fires after the messages from ErrorChecked are added, so result
+            // handlers see them in ErrorInfo.
+            IInputError.ErrorCheckResultEventHandler ErrorCheckResultEvent2 = this.ErrorCheckResult;
+            if (ErrorCheckResultEvent2 != null)
+            {
+                ErrorCheckResultEvent2(this, new ErrorCheckResultEventArgs(this));
+            }
+            return afterEvent.ErrorMessage.Count == 0;
         }
         /// <summary>
         /// エラー情報を初期化します。
