@@ -36,7 +36,7 @@ namespace Norroto.ElriZa.Core.Forms
 			}
 		}
 
-		[Browsable(false)]
+		[Browsable(true)]
 		[DefaultValue("")]
 		[Description("自動設定で初期値として使用する検索結果として返されるメンバ名を設定してください")]
 		[Category("Extend - その他")]
