@@ -421,7 +421,7 @@ namespace Norroto.ElriZa.Core.Forms
                 case FolderPathSaveDirModeList.Normal:
                     // In Normal mode FolderPathSaveDir alone decides the folder, resolved against
                     // the startup folder set above.
-                    rtnStr = System.IO.Path.GetFullPath(FolderPathSaveDir);
+                    rtnStr = System.IO.Path.GetFullPath(string.IsNullOrEmpty(FolderPathSaveDir) ? "." : FolderPathSaveDir);
                     return rtnStr;
 
                 case FolderPathSaveDirModeList.ApplicationData:
