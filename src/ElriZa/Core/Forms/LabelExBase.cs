@@ -898,7 +898,7 @@ namespace Norroto.ElriZa.Core.Forms
                                     //指定の範囲に収まる幅を取得
                                     SizeF sf2 = g.MeasureString(s, this.Font);
                                     //収まるまで末尾の文字を削る
-                                    if (sf2.Width <= r.Width - r.X)
+                                    if (sf2.Width <= r.Width)
                                     {
                                         break;
                                     }
