@@ -48,7 +48,7 @@ namespace Norroto.ElriZa.Core.Forms
 			set
 			{
 				base.Visible = value;
-				OnEnabledAnyChanged(new EventArgs());
+				OnVisibleAnyChanged(new EventArgs());
 			}
 		}
 
