@@ -409,9 +409,8 @@ namespace Norroto.ElriZa.Core.Forms
             // 独自チェック
             ErrorCheckedEventArgs ErrorCheckedArgs = new ErrorCheckedEventArgs();
             if (ErrorCheckedEvent != null) { ErrorCheckedEvent(this, ErrorCheckedArgs); }
-            // ErrorCheckResult fires before the custom messages are added to _errorInfo, so
-            // listeners at this point do not yet see those messages.
-            if (ErrorCheckResultEvent != null) { ErrorCheckResultEvent(this, new ErrorCheckResultEventArgs(this)); }
+            // ErrorCheckResult fires after the custom messages are added to _errorInfo, so
+            // listeners see those messages.
             if (ErrorCheckedArgs.ErrorMessage.Count > 0)
             {
                 // カスタムメッセージによりエラーの場合
@@ -423,9 +422,11 @@ namespace Norroto.ElriZa.Core.Forms
                 // The messages are joined with CRLF into one error provider text. Example: "A" and
                 // "B" give "A\r\nB".
                 MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], this._errorProviderSetting);
+                if (ErrorCheckResultEvent != null) { ErrorCheckResultEvent(this, new ErrorCheckResultEventArgs(this)); }
                 return false;
             }
 
+            if (ErrorCheckResultEvent != null) { ErrorCheckResultEvent(this, new ErrorCheckResultEventArgs(this)); }
             return true;
         }
 
