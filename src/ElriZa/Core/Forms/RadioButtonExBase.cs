@@ -319,15 +319,11 @@ namespace Norroto.ElriZa.Core.Forms
             #endregion
 
             // Handlers add messages to ErrorMessage; any message at all makes the check fail,
-            // after ErrorCheckResult has already been raised.
+            // and ErrorCheckResult is raised after those errors are stored.
             ErrorCheckedEventArgs checkedArgs = new ErrorCheckedEventArgs();
             if (ErrorChecked != null)
             {
                 ErrorChecked(this, checkedArgs); //--------- ErrorCheckedイベント
-            }
-            if (ErrorCheckResult != null)
-            {
-                ErrorCheckResult(this, new ErrorCheckResultEventArgs(this)); //---------- ErrorCheckResultイベント
             }
 
             //呼び出し元でエラー処理がある場合にはエラー情報を更新
@@ -341,11 +337,20 @@ namespace Norroto.ElriZa.Core.Forms
                 //エラー表示
                 MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
 
+                if (ErrorCheckResult != null)
+                {
+                    ErrorCheckResult(this, new ErrorCheckResultEventArgs(this)); //---------- ErrorCheckResultイベント
+                }
+
                 //エラー有り
                 return false;
             }
             else
             {
+                if (ErrorCheckResult != null)
+                {
+                    ErrorCheckResult(this, new ErrorCheckResultEventArgs(this)); //---------- ErrorCheckResultイベント
+                }
                 return true;
             }
         }
