@@ -133,7 +133,7 @@ namespace Norroto.ElriZa.Core.Forms
             set
             {
                 base.Visible = value;
-                this.OnEnabledAnyChanged(new System.EventArgs());
+                this.OnVisibleAnyChanged(new System.EventArgs());
             }
         }
 
@@ -1099,7 +1099,7 @@ namespace Norroto.ElriZa.Core.Forms
                     }
                     else
                     {
-                        if (sBuf != narrowChar)
+                        if (sBuf != narrowChar && narrowChar.Length == 1)
                         {
                             // The key is replaced by the converted character, so the converted
                             // form is what gets inserted.
@@ -1143,7 +1143,7 @@ namespace Norroto.ElriZa.Core.Forms
                     }
                     else
                     {
-                        if (sBuf != lowerChar)
+                        if (sBuf != lowerChar && lowerChar.Length == 1)
                         {
                             e.KeyChar = char.Parse(lowerChar);
                         }
@@ -1164,7 +1164,7 @@ namespace Norroto.ElriZa.Core.Forms
                     }
                     else
                     {
-                        if (sBuf != upperChar)
+                        if (sBuf != upperChar && upperChar.Length == 1)
                         {
                             e.KeyChar = char.Parse(upperChar);
                         }
@@ -2207,7 +2207,13 @@ namespace Norroto.ElriZa.Core.Forms
                     // negatives are allowed. For example, MaxNumericSeisu 5, MaxNumericSyosu 2 and
                     // IsNumericMinus give 5 + 2 + 1 + 1 = 9, which fits "-12345.67". Thousands
                     // separators are not counted because they are stripped on entry.
+                    // When MaxNumericSeisu is 0, the current MaxLength stands for the integer digits,
+                    // as in the format checks.
                     int maxLength = MaxNumericSeisu;
+                    if (maxLength == 0)
+                    {
+                        maxLength = this.MaxLength;
+                    }
                     maxLength = maxLength + MaxNumericSyosu;
                     if (this.MaxNumericSyosu >= 1)
                     {
