@@ -305,7 +305,7 @@ namespace Norroto.ElriZa.Core.IO
 
 		/// <summary>
 		/// Release order goes from child objects to the application. The workbook is closed with
-		/// SaveChanges true before its reference is released, and Excel is told to quit before the
+		/// SaveChanges false before its reference is released, and Excel is told to quit before the
 		/// application reference is dropped, so no Excel process is left running.
 		/// </summary>
 		public void DisposeCom()
@@ -317,7 +317,7 @@ namespace Norroto.ElriZa.Core.IO
 			{
 				NewLateBinding.LateCall(this._excelWorkbook, null, "Close", new object[]
 				{
-					true
+					false
 				}, null, null, null, true);
 			}
 			this.DisposeComObject(ref this._excelWorkbook);
