@@ -228,11 +228,11 @@ namespace Norroto.ElriZa.Core
                 {
                     this.cmbPrinter.SelectedValue = win;
                 }
-                else
+                else if (this.cmbPrinter.Items.Count > 0)
                 {
                     // Neither the saved printer nor the Windows default printer is in the list, so
                     // the first installed printer is used. With no printers installed the list is
-                    // empty and index 0 is out of range.
+                    // empty and nothing is selected.
                     this.cmbPrinter.SelectedIndex = 0;
                 }
             }
