@@ -91,7 +91,7 @@ namespace Norroto.ElriZa.Core.Sort
             _sortDirection = direction;
 
             // リストの並びが変わったことを通知する
-            OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemMoved, prop));
+            OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
         }
     }
 }
