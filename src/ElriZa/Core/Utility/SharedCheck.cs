@@ -240,6 +240,11 @@ namespace Norroto.ElriZa.Core.Utility
             {
                 return false;
             }
+            // 月ごとの日数を確認(年の指定がないため2月29日を許容する閏年で判定)
+            if (int.Parse(src.Substring(src.Length - 2)) > DateTime.DaysInMonth(2000, int.Parse(src.Substring(0, 2))))
+            {
+                return false;
+            }
             return true;
         }
 
