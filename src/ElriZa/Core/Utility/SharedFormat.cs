@@ -1,5 +1,6 @@
 #nullable disable
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Microsoft.VisualBasic;
@@ -44,9 +45,9 @@ namespace Norroto.ElriZa.Core.Utility
         /// <returns></returns>
         public static string NumericF(double src)
         {
-            // The double is converted through its string form and then parsed. Values such as NaN,
-            // infinity, or ones printed in exponent notation make decimal.Parse throw.
-            return MyNumericF(decimal.Parse(src.ToString()), 0);
+            // The double is converted through its string form and then parsed. Values such as NaN or
+            // infinity make decimal.Parse throw.
+            return MyNumericF(decimal.Parse(src.ToString(), NumberStyles.Float), 0);
         }
 
         /// <summary>
