@@ -630,7 +630,7 @@ namespace Norroto.Elriza.Logger
                 // The file is opened and deserialized on every log call; a malformed file throws
                 // from Deserialize, and a missing LogOutputFolder element leaves it null, which
                 // throws at the Length check.
-                using (var fs = new FileStream(logConfigPath, FileMode.Open))
+                using (var fs = new FileStream(logConfigPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     MyConfig = (LogWriterSettings)serializer.Deserialize(fs);
                     fs.Close();
