@@ -111,7 +111,7 @@ namespace Norroto.Yubin7OfflineUpdater.Smartcat.Entity
             {
                 // An empty dependency string gives null, not an empty array, so callers must check
                 // for null.
-                if (_depend.Length == 0)
+                if (string.IsNullOrEmpty(_depend))
                 {
                     return null;
                 }
