@@ -93,7 +93,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return true;
                     }
                     // 半角に自動変換する場合
-                    if (str != hNarrow)
+                    if (str != hNarrow && hNarrow.Length == 1)
                     {
                         // 半角へ変換しStrConvで変換できないである日本語文字置き換える
                         e.KeyChar = char.Parse(hNarrow);
@@ -117,7 +117,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return true;
                     }
                     // 半角小文字に自動変換する場合
-                    if (str != hLower)
+                    if (str != hLower && hLower.Length == 1)
                     {
                         // 半角へ変換しStrConvで変換できないである日本語文字置き換える
                         e.KeyChar = char.Parse(hLower);
@@ -140,7 +140,7 @@ namespace Norroto.ElriZa.Core.Forms
                         return true;
                     }
                     // 半角大文字に自動変換する場合
-                    if (str != hUpper)
+                    if (str != hUpper && hUpper.Length == 1)
                     {
                         // 半角へ変換しStrConvで変換できないである日本語文字置き換える
                         e.KeyChar = char.Parse(hUpper);
