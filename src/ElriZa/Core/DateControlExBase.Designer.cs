@@ -965,16 +965,16 @@ namespace Norroto.ElriZa.Core {
             // エラーチェック終了後のイベント
             Forms.ErrorCheckedEventArgs eCD = new Forms.ErrorCheckedEventArgs();
             if (ErrorCheckedEvent != null) { ErrorCheckedEvent(this, eCD); }
+            foreach (string errItem in eCD.ErrorMessage)
+            {
+                _errorInfo.AddError(errItem);
+                _myErrMsg.Add(errItem);
+            }
             // エラーチェック結果イベント
             if (ErrorCheckResultEvent != null) { ErrorCheckResultEvent(this, new Forms.ErrorCheckResultEventArgs(this)); }
             // eCDのエラー情報の指定がある場合はエラー情報に記載する
             if (eCD.ErrorMessage.Count > 0)
             {
-                foreach (string errItem in eCD.ErrorMessage)
-                {
-                    _errorInfo.AddError(errItem);
-                    _myErrMsg.Add(errItem);
-                }
                 MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
                 return false;
             }

@@ -666,6 +666,8 @@ namespace Norroto.ElriZa.Core.Forms
             {
                 var e1 = new ErrorCheckedEventArgs();
                 ErrorCheckedEvent?.Invoke(this, e1);
+                foreach (var msg in e1.ErrorMessage)
+                    _errorInfo.AddError(msg);
                 // ErrorCheckResult is raised on every path past the gate: cancelled, failed
                 // built-in check, or here.
                 ErrorCheckResultEvent?.Invoke(this, new ErrorCheckResultEventArgs(this));
@@ -675,8 +677,6 @@ namespace Norroto.ElriZa.Core.Forms
                 if (e1.ErrorMessage.Count > 0)
                 {
                     // OnErrorChecked後にerrorMessageに内容が入っている場合は表示してFalseを返す
-                    foreach (var msg in e1.ErrorMessage)
-                        _errorInfo.AddError(msg);
                     MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
                     return false;
                 }

@@ -346,17 +346,16 @@ namespace Norroto.ElriZa.Core.Forms
 						IInputError.ErrorCheckedEventHandler errorCheckedEventHandler = this.ErrorChecked;
 						if (errorCheckedEventHandler != null)
 							errorCheckedEventHandler(this, errorCheckedEventArgs);
+						foreach (string text in errorCheckedEventArgs.ErrorMessage)
+							this._errorInfo.AddError(text);
 						IInputError.ErrorCheckResultEventHandler errorCheckResultEvent = this.ErrorCheckResult;
 						if (errorCheckResultEvent != null)
 							errorCheckResultEvent(this, new ErrorCheckResultEventArgs(this));
 						// Messages added by ErrorChecked handlers turn a passing built-in check
-						// into a failure. ErrorCheckResult has already been raised by this point,
-						// before these messages reach the error provider.
+						// into a failure.
 						bool flag3 = errorCheckedEventArgs.ErrorMessage.Count > 0;
 						if (flag3)
 						{
-							foreach (string text in errorCheckedEventArgs.ErrorMessage)
-								this._errorInfo.AddError(text);
 							// Error messages are joined with CRLF into a single tooltip text.
 							this.MyForm().MyErrProvider.SetError(this, this._errorInfo["\r\n"], this._errorProviderSetting);
 							result = false;

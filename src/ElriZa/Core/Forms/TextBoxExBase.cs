@@ -555,18 +555,17 @@ namespace Norroto.ElriZa.Core.Forms
             //★★★【　IInputError.ErrorChecked　】★★★
             if (this.ErrorCheckedEvent != null)
                 this.ErrorCheckedEvent(this, ValidInputCheckedEventArgs);
+            foreach (string tempMessage in ValidInputCheckedEventArgs.ErrorMessage)
+                _errorInfo.AddError(tempMessage);
 
             //★★★【　IInputError.ErrorCheckResult　】★★★
             if (this.ErrorCheckResultEvent != null)
                 this.ErrorCheckResultEvent(this, new ErrorCheckResultEventArgs(this));
 
-            // Messages added by ErrorChecked handlers turn the result into a failure, after
-            // ErrorCheckResult has already been raised. The value is not saved in this case.
+            // Messages added by ErrorChecked handlers turn the result into a failure. The value
+            // is not saved in this case.
             if (ValidInputCheckedEventArgs.ErrorMessage.Count > 0)
             {
-                foreach (string tempMessage in ValidInputCheckedEventArgs.ErrorMessage)
-                    _errorInfo.AddError(tempMessage);
-
                 // "\r\n" is passed to the ErrorInfo indexer to build the text shown by the error
                 // provider.
                 this.MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], this.ErrorProviderSetting);
