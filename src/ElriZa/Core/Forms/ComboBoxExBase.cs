@@ -54,9 +54,7 @@ namespace Norroto.ElriZa.Core.Forms
             set
             {
                 base.Visible = value;
-                // The Visible setter raises EnabledAnyChanged, not VisibleAnyChanged, so linked
-                // controls listen for Enabled changes to follow visibility too.
-                this.OnEnabledAnyChanged(new EventArgs());
+                this.OnVisibleAnyChanged(new EventArgs());
             }
         }
 
@@ -770,9 +768,11 @@ namespace Norroto.ElriZa.Core.Forms
             {
                 ecddel(this, eced);
             }
+            foreach (string s in eced.ErrorMessage)
+            {
+                _errorInfo.AddError(s);
+            }
 
-            // ErrorCheckResult is raised before the handler messages are applied, so its handlers
-            // see errors only from MyErrorCheck, not from ErrorChecked.
             var ecrdel2 = this.ErrorCheckResult;
             if (ecrdel2 != null)
             {
@@ -783,10 +783,6 @@ namespace Norroto.ElriZa.Core.Forms
             // for the provider. The value is saved only when no messages were added.
             if (eced.ErrorMessage.Count > 0)
             {
-                foreach (string s in eced.ErrorMessage)
-                {
-                    _errorInfo.AddError(s);
-                }
                 MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], _errorProviderSetting);
                 return false;
             }
@@ -1317,7 +1313,7 @@ namespace Norroto.ElriZa.Core.Forms
 
                 //★★★★★★★★★★
                 //エラー処理で処理停止の可能性を考慮し、最大バイト処理は最優先で行う
-                if (!SharedControl.MaxLengthSJisKeyPress(base.Text, this.MaxLength, this.SelectedText, e, this.IsMaxLengthSJis))
+                if (!SharedControl.MaxLengthSJisKeyPress(base.Text, this.MaxLength, this.SelectedText, e, this.IsMaxLengthSJis && this.MaxLength > 0))
                 {
 
                     //キー入力イベント時の制御(大文字固定や小文字固定)
