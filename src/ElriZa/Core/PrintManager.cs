@@ -644,7 +644,7 @@ namespace Norroto.ElriZa.Core
 				switch (_printSettingSaveDirMode)
 				{
 					case PrintSettingSaveDirModeList.Normal:
-						return System.IO.Path.GetFullPath(PrintSettingSaveDir);
+						return System.IO.Path.GetFullPath(string.IsNullOrEmpty(PrintSettingSaveDir) ? "." : PrintSettingSaveDir);
 
 					case PrintSettingSaveDirModeList.ApplicationData:
 						tPath = Norroto.ElriZa.Core.Utility.SharedApplication.GetSpFolderApplicationData();

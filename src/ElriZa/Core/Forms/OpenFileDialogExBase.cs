@@ -370,10 +370,9 @@ namespace Norroto.ElriZa.Core.Forms
             switch (_filePathSaveDirMode)
             {
                 case FilePathSaveDirModeList.Normal:
-                    // In Normal mode FilePathSaveDir is used alone. With the default empty value,
-                    // GetFullPath would reject it, which makes Normal mode depend on a non-empty
-                    // folder setting.
-                    return System.IO.Path.GetFullPath(FilePathSaveDir);
+                    // In Normal mode FilePathSaveDir is used alone; the default empty value is the
+                    // startup folder set above.
+                    return System.IO.Path.GetFullPath(string.IsNullOrEmpty(FilePathSaveDir) ? "." : FilePathSaveDir);
                 case FilePathSaveDirModeList.ApplicationData:
                     rtnStr = SharedApplication.GetSpFolderApplicationData();
                     break;

@@ -323,9 +323,8 @@ namespace Norroto.ElriZa.Core.Forms
             switch (_filePathSaveDirMode)
             {
                 case FilePathSaveDirModeList.Normal:
-                    // In Normal mode FilePathSaveDir is the whole path, so it must not be empty
-                    // here.
-                    return System.IO.Path.GetFullPath(FilePathSaveDir);
+                    // In Normal mode FilePathSaveDir is the whole path; empty is the startup folder set above.
+                    return System.IO.Path.GetFullPath(string.IsNullOrEmpty(FilePathSaveDir) ? "." : FilePathSaveDir);
                 case FilePathSaveDirModeList.ApplicationData:
                     p = SharedApplication.GetSpFolderApplicationData();
                     break;
