@@ -114,8 +114,8 @@ namespace Norroto.ElriZa.Core.Archive
             }
             expDir = @"""" + expDir + @"""";
             var _sb = new StringBuilder(1024);
-            // expFile is inserted unquoted, so callers must quote a name that contains spaces.
-            int _rc = UnZip(IntPtr.Zero, String.Format("-x {0} {1} {2}", _arcFileName, expDir, expFile), _sb, (UInt32)_sb.Capacity);
+            // expFile is quoted, so a name with spaces stays one argument.
+            int _rc = UnZip(IntPtr.Zero, String.Format("-x {0} {1} \"{2}\"", _arcFileName, expDir, expFile), _sb, (UInt32)_sb.Capacity);
             if (_rc != 0)
             {
                 throw new ApplicationException("圧縮ファイルの解凍に失敗しました。");
