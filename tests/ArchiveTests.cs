@@ -98,6 +98,19 @@ namespace Norroto.Tests
             }
         }
 
+        // One entry whose name holds a space is extracted by that name.
+        [Fact]
+        public void EntryWithSpaceIsExtractedByName()
+        {
+            File.WriteAllText(Path.Combine(dir, "c d.txt"), "C");
+            foreach (var a in new ArchiveBase[] { new ArchiveUnSevenZip(Make("s.7z", "7z", "\"c d.txt\"")), new ArchiveUnZip(Make("s.zip", "7z", "\"c d.txt\"")), new ArchiveUnlha(Make("s.lzh", "lha", "\"c d.txt\"")) })
+            {
+                string outDir = Path.Combine(dir, a.GetType().Name);
+                a.UnCompress(outDir, "c d.txt");
+                Assert.Equal("C", File.ReadAllText(Path.Combine(outDir, "c d.txt")));
+            }
+        }
+
         // A file that is no archive of the DLL's kind is refused before listing; a name not in the archive fails.
         [Fact]
         public void OtherFileOrUnknownNameIsRefused()

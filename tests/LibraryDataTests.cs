@@ -153,6 +153,13 @@ namespace Norroto.Tests
         }
 
         [Fact]
+        public void MonthDayKnowsMonthLengthsAndNumberFormatTakesExponents()
+        {
+            Assert.Equal(new[] { true, false, false, true }, new[] { "02/29", "02/30", "04/31", "12/31" }.Select(SharedCheck.IsMonthDateF));
+            Assert.Equal("100,000,000,000,000,000,000", SharedFormat.NumericF(1e20));
+        }
+
+        [Fact]
         public void NoImportableRowFailsDataCountWithMessage()
         {
             string path = Temp("empty.csv");

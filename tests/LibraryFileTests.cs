@@ -87,7 +87,9 @@ namespace Norroto.Tests
             {
                 LogWriterUtility.LogInfo("info");
                 LogWriterUtility.LogLineDebug("debug");
-                LogWriterUtility.LogWarn("警告", LogWriterUtility.LogAddButtonName("実行", LogWriterUtility.LogAddFormTitle("画面")));
+                // The settings are read while another reader holds the file open.
+                using (new FileStream(AppDomain.CurrentDomain.BaseDirectory + "LogWriter.Config.xml", FileMode.Open, FileAccess.Read, FileShare.Read))
+                    LogWriterUtility.LogWarn("警告", LogWriterUtility.LogAddButtonName("実行", LogWriterUtility.LogAddFormTitle("画面")));
                 LogWriterUtility.LogLineError("エラー行");
                 LogWriterUtility.LogFatal("致命", LogWriterUtility.LogAddProperties(new { Code = "01", Name = (string)null }));
                 Assert.Equal(2, LogWriterUtility.GetLogLevel());

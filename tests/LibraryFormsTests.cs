@@ -152,6 +152,50 @@ namespace Norroto.Tests
                 "False:独自エラー", "True:" }, errs);
         }
 
+        // ErrorCheckResult reports the failure that a message from an ErrorChecked handler makes.
+        [Fact]
+        public void ErrorCheckResultSeesTheErrorCheckedMessages()
+        {
+            var got = new List<string>();
+            Ui.Run(() =>
+            {
+                var controls = new Control[] { new TextBoxExBase { Text = "x" }, new ComboBoxExBase { Text = "x" }, new CheckBoxExBase(), new RadioButtonExBase(),
+                    new NumericUpDownExBase(), new DateTimePickerExBase(), new ListBoxExBase(), new CheckedListBoxExBase(), new DateControlExBase { Value = "2024/01/05" } };
+                var form = Screen(controls);
+                foreach (Norroto.ElriZa.Core.Intfs.IInputError c in controls)
+                {
+                    c.ErrorChecked += (s, e) => e.ErrorMessage.Add("独自エラー");
+                    c.ErrorCheckResult += (s, e) => got.Add(c.GetType().Name + ":" + e.IsError);
+                    c.ErrorCheck();
+                }
+                got.Add("closing");
+                form.Close();
+            });
+            Assert.Equal(new[] { "TextBoxExBase", "ComboBoxExBase", "CheckBoxExBase", "RadioButtonExBase", "NumericUpDownExBase", "DateTimePickerExBase",
+                "ListBoxExBase", "CheckedListBoxExBase", "DateControlExBase" }.Select(n => n + ":True"), got.TakeWhile(g => g != "closing"));
+        }
+
+        // An editable combo without MaxLength, and a Numeric box without MaxNumericSeisu, take what is typed.
+        [Fact]
+        public void BoxesWithoutALengthSettingKeepTypedText()
+        {
+            var got = new List<string>();
+            Ui.Run(() =>
+            {
+                var cmb = new ComboBoxExBase();
+                var num = new TextBoxExBase { IsAutoFormat = TextBoxExBase.AutoFormatList.Numeric };
+                var form = Screen(cmb, num);
+                var key = new KeyPressEventArgs('a');
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(cmb, new object[] { key });
+                cmb.Text = "りんご";
+                num.Focus();
+                num.Text = "1234";
+                got.Add(key.Handled + ":" + cmb.Text + ":" + num.Text);
+                form.Close();
+            });
+            Assert.Equal(new[] { "False:りんご:1234" }, got);
+        }
+
         private sealed class KeyTextBox : TextBoxExBase { public void PressEnter() => OnKeyPress(new KeyPressEventArgs('\r')); }
 
         [Fact]
@@ -307,10 +351,16 @@ namespace Norroto.Tests
                     bw.WaitWindowDoWork += (s, e) => { try { bw.SetMessage("x"); } catch (Exception ex) { got.Add(ex.GetType().Name); } };
                     FormContext.Run(form, () => bw.ShowJobIsNewThread(form));
                 }
+                using (var bw = new BackgroundWorkerWaitWindow())
+                {
+                    bw.WaitWindowDoWork += (s, e) => throw new InvalidOperationException("別スレッドで失敗");
+                    try { FormContext.Run(form, () => bw.ShowJobIsNewThread(form)); }
+                    catch (Exception ex) { got.Add(ex.Message); }
+                }
                 form.Close();
             });
             Assert.Equal(new[] { "|False", "BaseException:失敗", "cancel=True",
-                "BaseException:WaitWindowLoadメソッドは、[ ShowWaitWindow = DispForNewJobIsMain ]の場合のみ使用可能です", "open=0", "BaseException" }, got);
+                "BaseException:WaitWindowLoadメソッドは、[ ShowWaitWindow = DispForNewJobIsMain ]の場合のみ使用可能です", "open=0", "BaseException", "別スレッドで失敗" }, got);
         }
 
         // --- 4. 前回のパスを覚えるファイル・フォルダ選択 ---

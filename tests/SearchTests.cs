@@ -159,6 +159,18 @@ namespace Norroto.Tests
             Assert.False(tb.EasySearchParams.IsSearchCancel);
         }
 
+        // A typed bracket is text, not a pattern, and an empty cell is searched as empty text.
+        [Fact]
+        public void EasySearchTakesTypedBracketAsTextOverEmptyCells()
+        {
+            var tb = new TextBoxExBase { ControlSearchMode = ControlSearchModeList.EasySearch };
+            SetParams(tb.EasySearchParams, new List<Item> { new Item { Code = "N0" }, new Item { Code = "K1", Name = "[特]みかん" }, new Item { Code = "B2", Name = "みかん" } });
+            var shown = new List<int>();
+            RunForm(new Control[] { tb }, f => tb.ControlSearchExcute(), Choose("[特", shown));
+            Assert.Equal(new[] { 1 }, shown);
+            Assert.Equal("K1", tb.Text);
+        }
+
         [Fact]
         public void EasySearchFromComboBoxSelectsChosenItem()
         {
