@@ -326,7 +326,7 @@ namespace Norroto.ElriZa.Core.Forms
         }
 
         /// <summary>
-        /// These backing fields hold the handlers added through the events in DataGridViewExBase.2.cs.
+        /// These backing fields hold the handlers added through the events in DataGridViewExBase.Properties.cs.
         /// </summary>
         private ColumnUserControlSearchEventHandler ColumnUserControlSearchEvent;
         private ColumnSemiAutoSearchEventHandler ColumnSemiAutoSearchEvent;
