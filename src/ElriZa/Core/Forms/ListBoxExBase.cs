@@ -274,8 +274,7 @@ namespace Norroto.ElriZa.Core.Forms
 				{
 					// Any difference in the number of selected indices counts as a change. For
 					// example, a baseline of [2] against a current selection of [2, 5] gives true.
-					bool flag = base.SelectedIndices.Count != this._modifiedValue.Count;
-					if (flag)
+					if (base.SelectedIndices.Count != this._modifiedValue.Count)
 					{
 						result = true;
 					}
@@ -286,8 +285,7 @@ namespace Norroto.ElriZa.Core.Forms
 						// equal counts are only equal if they match at every position.
 						for (int i = 0; i <= num; i++)
 						{
-							bool flag2 = base.SelectedIndices[i] != this._modifiedValue[i];
-							if (flag2)
+							if (base.SelectedIndices[i] != this._modifiedValue[i])
 							{
 								return true;
 							}
@@ -322,8 +320,7 @@ namespace Norroto.ElriZa.Core.Forms
 			{
 				// If a selection is not required and nothing is selected, the control is valid at
 				// once. Neither MyErrorCheck nor the ErrorChecked handlers run in that case.
-				bool flag = !this._isMustSelect & base.SelectedIndex == -1;
-				if (flag)
+				if (!this._isMustSelect & base.SelectedIndex == -1)
 				{
 					IInputError.ErrorCheckResultEventHandler errorCheckResultEvent = this.ErrorCheckResult;
 					if (errorCheckResultEvent != null)
@@ -332,8 +329,7 @@ namespace Norroto.ElriZa.Core.Forms
 				}
 				else
 				{
-					bool flag2 = !this.MyErrorCheck();
-					if (flag2)
+					if (!this.MyErrorCheck())
 					{
 						IInputError.ErrorCheckResultEventHandler errorCheckResultEvent = this.ErrorCheckResult;
 						if (errorCheckResultEvent != null)
@@ -353,8 +349,7 @@ namespace Norroto.ElriZa.Core.Forms
 							errorCheckResultEvent(this, new ErrorCheckResultEventArgs(this));
 						// Messages added by ErrorChecked handlers turn a passing built-in check
 						// into a failure.
-						bool flag3 = errorCheckedEventArgs.ErrorMessage.Count > 0;
-						if (flag3)
+						if (errorCheckedEventArgs.ErrorMessage.Count > 0)
 						{
 							// Error messages are joined with CRLF into a single tooltip text.
 							this.MyForm().MyErrProvider.SetError(this, this._errorInfo["\r\n"], this._errorProviderSetting);
@@ -383,28 +378,23 @@ namespace Norroto.ElriZa.Core.Forms
 				controlClearingEventHandler(this, controlClearingEventArgs);
 			// A cancelled ControlClearing skips both the reset and ControlCleared. Errors,
 			// however, are already cleared above.
-			bool flag = !controlClearingEventArgs.Cancel;
-			if (flag)
+			if (!controlClearingEventArgs.Cancel)
 			{
-				bool isControlClear = this.IsControlClear;
-				if (isControlClear)
+				if (this.IsControlClear)
 				{
 					// SelectTop selects the first item only when the list has items, so an empty
 					// list stays unselected. UnSelect clears every selection.
 					var clearValue = this.ClearValue;
-					bool flag2 = clearValue != ClearValueMode.SelectTop;
-					if (flag2)
+					if (clearValue != ClearValueMode.SelectTop)
 					{
-						bool flag3 = clearValue == ClearValueMode.UnSelect;
-						if (flag3)
+						if (clearValue == ClearValueMode.UnSelect)
 						{
 							base.ClearSelected();
 						}
 					}
 					else
 					{
-						bool flag4 = base.Items.Count > 0;
-						if (flag4)
+						if (base.Items.Count > 0)
 						{
 							base.SelectedIndex = 0;
 						}
@@ -458,8 +448,7 @@ namespace Norroto.ElriZa.Core.Forms
                                   where pi.GetValue(x, null).Equals(key) 
                                   select this.Items.IndexOf(x);
 
-        var flag2 = source.Count<int>() == 0;
-        if (flag2)
+        if (source.Count<int>() == 0)
         {
           result = -1;
         }
@@ -508,28 +497,23 @@ namespace Norroto.ElriZa.Core.Forms
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
-			bool flag = !this.DesignMode;
-			if (flag)
+			if (!this.DesignMode)
 			{
 				// Cleared on every key press so that the skip flag set by an earlier Enter or Tab
 				// never outlives that press.
 				this._isCancelValidateCheck = false;
-				bool flag2 = SharedControl.IsKeyPressEnterOrTabKey(e);
-				if (flag2)
+				if (SharedControl.IsKeyPressEnterOrTabKey(e))
 				{
 					e.Handled = true;
-					bool flag3 = this.ErrorCheckByControl();
-					if (flag3)
+					if (this.ErrorCheckByControl())
 					{
 						KeyPressEnterEventArgs keyPressEnterEventArgs = new KeyPressEnterEventArgs();
 						IInputControl.KeyPressEnterEventHandler keyPressEnterEvent = this.KeyPressEnter;
 						if (keyPressEnterEvent != null)
 							keyPressEnterEvent(this, keyPressEnterEventArgs);
-						bool isMoveEnterKey = this._myControlSetting.IsMoveEnterKey;
-						if (isMoveEnterKey)
+						if (this._myControlSetting.IsMoveEnterKey)
 						{
-							bool flag4 = !keyPressEnterEventArgs.MoveCancel;
-							if (flag4)
+							if (!keyPressEnterEventArgs.MoveCancel)
 							{
 								// Set before moving focus so that the Validating raised by the
 								// focus change skips a second error check. The check has already
@@ -563,8 +547,7 @@ namespace Norroto.ElriZa.Core.Forms
 		{
 			try
 			{
-				bool flag = !this.DesignMode && this._isErrorCheckValidate && !SharedControl.GetSuspendCheckValidate(this) && !this._isCancelValidateCheck;
-				if (flag)
+				if (!this.DesignMode && this._isErrorCheckValidate && !SharedControl.GetSuspendCheckValidate(this) && !this._isCancelValidateCheck)
 				{
 					this.ErrorCheckByControl();
 				}
@@ -578,8 +561,7 @@ namespace Norroto.ElriZa.Core.Forms
 
 		protected override void OnPreviewKeyDown(PreviewKeyDownEventArgs e)
 		{
-			bool flag = !this.DesignMode && this._isControlTabKey && e.KeyCode == Keys.Tab;
-			if (flag)
+			if (!this.DesignMode && this._isControlTabKey && e.KeyCode == Keys.Tab)
 			{
 				// Without this, Windows Forms uses Tab for its own focus navigation and OnKeyPress
 				// never sees it. Marking it as an input key routes Tab through the same path as
@@ -630,8 +612,7 @@ namespace Norroto.ElriZa.Core.Forms
 			}
 			else
 			{
-				bool flag = !this.ErrorCheck();
-				if (flag)
+				if (!this.ErrorCheck())
 				{
 					result = false;
 				}
