@@ -87,7 +87,9 @@ namespace Norroto.Tests
             {
                 LogWriterUtility.LogInfo("info");
                 LogWriterUtility.LogLineDebug("debug");
-                LogWriterUtility.LogWarn("警告", LogWriterUtility.LogAddButtonName("実行", LogWriterUtility.LogAddFormTitle("画面")));
+                // The settings are read while another reader holds the file open.
+                using (new FileStream(AppDomain.CurrentDomain.BaseDirectory + "LogWriter.Config.xml", FileMode.Open, FileAccess.Read, FileShare.Read))
+                    LogWriterUtility.LogWarn("警告", LogWriterUtility.LogAddButtonName("実行", LogWriterUtility.LogAddFormTitle("画面")));
                 LogWriterUtility.LogLineError("エラー行");
                 LogWriterUtility.LogFatal("致命", LogWriterUtility.LogAddProperties(new { Code = "01", Name = (string)null }));
                 Assert.Equal(2, LogWriterUtility.GetLogLevel());
@@ -155,7 +157,7 @@ namespace Norroto.Tests
                 new ExceptionHandler { IsExportLog = true, LogFilePath = log };
                 Application.OnThreadException(ex);
             });
-            Assert.Contains($"データベースの操作等で例外が発生しました。\n※エラーの詳細は[ {log} ]を参照してください。\n\n[ システム定義のメッセージ ]\n外側", seen.Select(m => m.Replace("\r\n", "\n")));
+            Assert.Contains($"データベースの操作等で例外が発生しました。\n※エラーの詳細は[ {log} ]を参照してください。\n\n[ システム定義のメッセージ ]\nDB失敗", seen.Select(m => m.Replace("\r\n", "\n")));
             string text = File.ReadAllText(log);
             Assert.StartsWith("[ システム定義のエラーメッセージ ]" + Environment.NewLine + "外側", text);
             Assert.Contains("DB失敗", text);

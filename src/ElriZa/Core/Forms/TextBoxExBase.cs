@@ -133,7 +133,7 @@ namespace Norroto.ElriZa.Core.Forms
             set
             {
                 base.Visible = value;
-                this.OnEnabledAnyChanged(new System.EventArgs());
+                this.OnVisibleAnyChanged(new System.EventArgs());
             }
         }
 
@@ -555,18 +555,17 @@ namespace Norroto.ElriZa.Core.Forms
             //★★★【　IInputError.ErrorChecked　】★★★
             if (this.ErrorCheckedEvent != null)
                 this.ErrorCheckedEvent(this, ValidInputCheckedEventArgs);
+            foreach (string tempMessage in ValidInputCheckedEventArgs.ErrorMessage)
+                _errorInfo.AddError(tempMessage);
 
             //★★★【　IInputError.ErrorCheckResult　】★★★
             if (this.ErrorCheckResultEvent != null)
                 this.ErrorCheckResultEvent(this, new ErrorCheckResultEventArgs(this));
 
-            // Messages added by ErrorChecked handlers turn the result into a failure, after
-            // ErrorCheckResult has already been raised. The value is not saved in this case.
+            // Messages added by ErrorChecked handlers turn the result into a failure. The value
+            // is not saved in this case.
             if (ValidInputCheckedEventArgs.ErrorMessage.Count > 0)
             {
-                foreach (string tempMessage in ValidInputCheckedEventArgs.ErrorMessage)
-                    _errorInfo.AddError(tempMessage);
-
                 // "\r\n" is passed to the ErrorInfo indexer to build the text shown by the error
                 // provider.
                 this.MyForm().MyErrProvider.SetError(this, _errorInfo["\r\n"], this.ErrorProviderSetting);
@@ -1099,7 +1098,7 @@ namespace Norroto.ElriZa.Core.Forms
                     }
                     else
                     {
-                        if (sBuf != narrowChar)
+                        if (sBuf != narrowChar && narrowChar.Length == 1)
                         {
                             // The key is replaced by the converted character, so the converted
                             // form is what gets inserted.
@@ -1143,7 +1142,7 @@ namespace Norroto.ElriZa.Core.Forms
                     }
                     else
                     {
-                        if (sBuf != lowerChar)
+                        if (sBuf != lowerChar && lowerChar.Length == 1)
                         {
                             e.KeyChar = char.Parse(lowerChar);
                         }
@@ -1164,7 +1163,7 @@ namespace Norroto.ElriZa.Core.Forms
                     }
                     else
                     {
-                        if (sBuf != upperChar)
+                        if (sBuf != upperChar && upperChar.Length == 1)
                         {
                             e.KeyChar = char.Parse(upperChar);
                         }
@@ -2207,7 +2206,13 @@ namespace Norroto.ElriZa.Core.Forms
                     // negatives are allowed. For example, MaxNumericSeisu 5, MaxNumericSyosu 2 and
                     // IsNumericMinus give 5 + 2 + 1 + 1 = 9, which fits "-12345.67". Thousands
                     // separators are not counted because they are stripped on entry.
+                    // When MaxNumericSeisu is 0, the current MaxLength stands for the integer digits,
+                    // as in the format checks.
                     int maxLength = MaxNumericSeisu;
+                    if (maxLength == 0)
+                    {
+                        maxLength = this.MaxLength;
+                    }
                     maxLength = maxLength + MaxNumericSyosu;
                     if (this.MaxNumericSyosu >= 1)
                     {
