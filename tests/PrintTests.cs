@@ -21,6 +21,9 @@ namespace Norroto.Tests
     {
         private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 
+        /// <summary>A tag of one test run, without "f": the font draws "ff" as one glyph, which pdftotext reads as nothing.</summary>
+        private static string Tag(string kind) => kind + Guid.NewGuid().ToString("N").Replace("f", "").Substring(0, 8);
+
         /// <summary>A manager whose host draws two pages of text "tag page N" and honours the ordered range.</summary>
         private static PrintManagerEx Manager(string key, string tag, bool fresh = true)
         {
@@ -80,7 +83,7 @@ namespace Norroto.Tests
         public void PrintSendsBothPagesToThePrinter()
         {
             var since = DateTime.UtcNow.AddSeconds(-1);
-            string tag = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string tag = Tag("P");
             bool ok = false;
             var msgs = Ui.Run(() => ok = Manager("PrintTest", tag).Print(), Answer);
             Assert.True(ok, string.Join("|", msgs));
@@ -129,7 +132,7 @@ namespace Norroto.Tests
             });
             // 次回：設定画面を出さずに、選んだプリンタ・向き・位置補正で印刷する
             var since = DateTime.UtcNow.AddSeconds(-1);
-            string tag = "K" + Guid.NewGuid().ToString("N").Substring(0, 8), printer = null;
+            string tag = Tag("K"), printer = null;
             float offset = -1;
             var pm = Manager("KeepTest", tag, false);
             pm.SettingModePaperOrientation = true;
@@ -146,7 +149,7 @@ namespace Norroto.Tests
         public void PrintOrderDialogPrintsThePageShownInPreview()
         {
             var since = DateTime.UtcNow.AddSeconds(-1);
-            string tag = "O" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string tag = Tag("O");
             var msgs = Ui.Run(() => Manager("OrderTest", tag).Preview(), f =>
             {
                 if (f is PrintPreView pv)
@@ -171,7 +174,7 @@ namespace Norroto.Tests
         public void PrintOrderDialogReturnsOkAfterPrinting()
         {
             var since = DateTime.UtcNow.AddSeconds(-1);
-            string tag = "R" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string tag = Tag("R");
             DialogResult result = DialogResult.None;
             Ui.Run(() => { using (var d = new PrintOrderDialog(Manager("ResultTest", tag), 1, 2)) result = d.ShowDialog(); }, f =>
             {
