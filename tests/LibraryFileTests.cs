@@ -24,7 +24,7 @@ namespace Norroto.Tests
         {
             string src = Temp("plain.txt"), enc = Temp("enc.bin"), dec = Temp("dec.txt");
             File.WriteAllText(src, "郵便番号 1000001", Sjis);
-            File.Delete(Temp("Key.txt"));
+            File.Delete(Temp("Key.txt")); File.Delete(Temp("Iv.txt"));
             RijndaelEncryptedFile.EncryptFile(src, enc);
             Assert.False(File.Exists(Temp("Key.txt")));
             Assert.NotEqual(File.ReadAllBytes(src), File.ReadAllBytes(enc));
@@ -33,8 +33,7 @@ namespace Norroto.Tests
 
             string key = "0123456789abcdef0123456789ABCDEF", iv = "iv-iv-iv-iv-iv-1";
             RijndaelEncryptedFile.EncryptFile(src, enc, key, iv);
-            Assert.Equal(key, File.ReadAllText(Temp("Key.txt")));
-            Assert.Equal(iv, File.ReadAllText(Temp("Iv.txt")));
+            Assert.False(File.Exists(Temp("Key.txt")) || File.Exists(Temp("Iv.txt")));
             RijndaelEncryptedFile.DecryptFile(enc, dec, key, iv);
             Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(dec));
             Assert.ThrowsAny<Exception>(() => RijndaelEncryptedFile.DecryptFile(Temp("none.bin"), dec));

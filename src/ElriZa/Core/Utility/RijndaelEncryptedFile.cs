@@ -16,7 +16,7 @@ namespace Norroto.ElriZa.Core.Utility
 
         public static void EncryptFile(string sourceFile, string destFile, string keyCode, string ivCode)
         {
-            EncryptFileMain(sourceFile, destFile, System.IO.Path.GetDirectoryName(destFile), keyCode, ivCode, true);
+            EncryptFileMain(sourceFile, destFile, System.IO.Path.GetDirectoryName(destFile), keyCode, ivCode, false);
         }
 
         private static void EncryptFileMain(string sourceFile, string destFile, string destFileDirectory, string keyCode, string ivCode, bool passAutoCreateFlg)
