@@ -88,6 +88,11 @@ namespace Norroto.Tests
             sb = new SqlBuilder { EasyRegisterTable = "M_USER", EasyRegisterMode = SqlBuilder.EasyRegisterModeList.BindDelete, EasyBindDatabase = SqlBuilder.EasyBindDatabaseList.MDB };
             Assert.Equal("Delete * From M_USER\r\n", sb.ToSqlEsRg());
 
+            sb = new SqlBuilder();
+            sb.AddInsSqlBind("ID", ":ID", 1, true);
+            sb.AddInsSqlBind("NM", ":NM", null, true);
+            Assert.Equal(new[] { "ID=1" }, sb.SqlBindInfoList.Select(b => b.BindParamName + "=" + b.BindParamValue));
+
             var db = LoggingDb("array-SQL.log");
             sb = new SqlBuilder(db) { EasyRegisterTable = "M_USER", EasyRegisterMode = SqlBuilder.EasyRegisterModeList.BindArrayInsert };
             foreach (var row in new[] { (1, "a"), (2, "b") })

@@ -350,7 +350,7 @@ namespace Norroto.ElriZa.Core.DataAccess
         }
         public void AddInsSqlBind(string field, string bindName, object bindValue, bool nullEsc)
         {
-            if (nullEsc == false || (bindValue.ToString() != ""))
+            if (nullEsc == false || (bindValue != null && bindValue.ToString() != ""))
             {
                 this.AddInsSqlBind(field, bindName, bindValue);
             }
