@@ -1,5 +1,5 @@
 /* 7-zip32.dll の代わり（SevenZip, SevenZipGetRunning, SevenZipCheckArchive）。
- * 7z と zip の書庫を Debian の libarchive で一覧・展開する。
+ * 7z と zip の書庫を Debian の libarchive で一覧・展開する。行末は \r\n。
  *   l "書庫"                  一覧。罫線 "------------------- ----- ------------ ------------  ------------------------"
  *                             で挟んだ行に、53 桁目から名前を書く（ArchiveUnSevenZip の読み方）。
  *   x "書庫" -o"展開先\" 名前…  フォルダ付きで展開（名前は * などの型も可）。 */
@@ -20,18 +20,18 @@ static int list(const char *path, ArcOut *o)
     char tm[32];
     time_t t;
     if (!a) return 1;
-    arc_print(o, "   Date      Time    Attr         Size   Compressed  Name\n%s\n", RULE);
+    arc_print(o, "   Date      Time    Attr         Size   Compressed  Name\r\n%s\r\n", RULE);
     while ((r = archive_read_next_header(a, &e)) == ARCHIVE_OK) {
         int isdir = archive_entry_filetype(e) == AE_IFDIR;
         t = archive_entry_mtime(e);
         strftime(tm, sizeof tm, "%Y-%m-%d %H:%M:%S", localtime(&t));
-        arc_print(o, "%-19s %-5s %12lld %12s  %s\n", tm, isdir ? "D...." : "....A",
+        arc_print(o, "%-19s %-5s %12lld %12s  %s\r\n", tm, isdir ? "D...." : "....A",
                   (long long)archive_entry_size(e), "", archive_entry_pathname(e));
         if (isdir) dirs++; else files++;
         total += archive_entry_size(e);
     }
     archive_read_free(a);
-    arc_print(o, "%s\n%-19s %-5s %12lld %12s  %d files, %d folders\n", RULE, "", "", total, "", files, dirs);
+    arc_print(o, "%s\r\n%-19s %-5s %12lld %12s  %d files, %d folders\r\n", RULE, "", "", total, "", files, dirs);
     return r == ARCHIVE_EOF ? 0 : 1;
 }
 

@@ -51,9 +51,9 @@ namespace Norroto.ElriZa.Core.Archive
             }
 
             var concatStr = _sb.ToString();
-            // Trailing newlines are removed before splitting on "\n", so there is no empty last
-            // line. Lines may still end in "\r", which is why the rule comparisons use Trim.
-            var splitStrs = concatStr.TrimEnd('\n').Split(new[] { "\n" }, StringSplitOptions.None).ToList();
+            // Trailing newlines are removed before splitting on "\r\n" or "\n", so there is no empty
+            // last line and no line, name or path keeps a "\r".
+            var splitStrs = concatStr.TrimEnd('\r', '\n').Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).ToList();
             var dataStart = false;
             var rowCounter = 0;
             for (int i = 0; i <= splitStrs.Count - 1; i++)

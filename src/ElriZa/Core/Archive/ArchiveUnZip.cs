@@ -54,9 +54,9 @@ namespace Norroto.ElriZa.Core.Archive
             }
 
             var concatStr = _sb.ToString();
-            // Trailing newlines are removed before splitting on "\n", so the last element is the
-            // final text line, not an empty string.
-            var splitStrs = concatStr.TrimEnd('\n').Split(new[] { "\n" }, StringSplitOptions.None).ToList();
+            // Trailing newlines are removed before splitting on "\r\n" or "\n", so the last element is
+            // the final text line, not an empty string, and no line keeps a "\r".
+            var splitStrs = concatStr.TrimEnd('\r', '\n').Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).ToList();
 
             // The last line is never read. With 5 lines, only indices 0 to 3 are examined. Only
             // the lines between the dashed rules are added.
